@@ -1,0 +1,105 @@
+// Stands in for Mono.Android's Android.Graphics and Android.Graphics.Drawables (no drawing: sizes only).
+using System.IO;
+
+namespace Android.Graphics
+{
+    public struct Color
+    {
+        readonly int argb;
+
+        public Color(int argb) { this.argb = argb; }
+        public Color(int r, int g, int b) : this(r, g, b, 255) { }
+        public Color(int r, int g, int b, int a) { argb = (a << 24) | ((r & 255) << 16) | ((g & 255) << 8) | (b & 255); }
+
+        public int ToArgb() => argb;
+        public override string ToString() => $"#{argb:X8}";
+
+        public static implicit operator int(Color color) => color.argb;
+    }
+
+    public enum TypefaceStyle
+    {
+        Normal = 0,
+        Bold = 1,
+        Italic = 2
+    }
+
+    public sealed class Bitmap : Java.Lang.Object
+    {
+        Bitmap(int width, int height) { Width = width; Height = height; }
+
+        public int Width { get; }
+        public int Height { get; }
+
+        public static Bitmap CreateBitmap(int width, int height, Config config) => new Bitmap(width, height);
+        public static Bitmap CreateBitmap(Bitmap source, int x, int y, int width, int height) => new Bitmap(width, height);
+        public static Bitmap CreateScaledBitmap(Bitmap src, int dstWidth, int dstHeight, bool filter) => new Bitmap(dstWidth, dstHeight);
+
+        public bool Compress(CompressFormat format, int quality, Stream stream) => true;
+        public void Recycle() { }
+
+        public sealed class CompressFormat : Java.Lang.Object
+        {
+            public static CompressFormat Jpeg { get; } = new CompressFormat();
+            public static CompressFormat Png { get; } = new CompressFormat();
+        }
+
+        public sealed class Config : Java.Lang.Object
+        {
+            public static Config Argb8888 { get; } = new Config();
+        }
+    }
+
+    public static class BitmapFactory
+    {
+        public static Bitmap DecodeByteArray(byte[] data, int offset, int length) => Bitmap.CreateBitmap(1, 1, Bitmap.Config.Argb8888);
+        public static Bitmap DecodeFile(string pathName) => DecodeFile(pathName, null);
+
+        public static Bitmap DecodeFile(string pathName, Options opts)
+        {
+            if (opts != null)
+            {
+                opts.OutWidth = 1;
+                opts.OutHeight = 1;
+                if (opts.InJustDecodeBounds) return null;
+            }
+            return Bitmap.CreateBitmap(1, 1, Bitmap.Config.Argb8888);
+        }
+
+        public class Options : Java.Lang.Object
+        {
+            public bool InJustDecodeBounds { get; set; }
+            public int InSampleSize { get; set; }
+            public int OutWidth { get; set; }
+            public int OutHeight { get; set; }
+        }
+    }
+
+    public class Canvas : Java.Lang.Object
+    {
+        public Canvas(Bitmap bitmap) { Bitmap = bitmap; }
+        public Bitmap Bitmap { get; }
+    }
+}
+
+namespace Android.Graphics.Drawables
+{
+    public class Drawable : Java.Lang.Object
+    {
+        public virtual int IntrinsicWidth { get; set; } = 1;
+        public virtual int IntrinsicHeight { get; set; } = 1;
+        public int? Tint { get; set; }
+
+        public virtual void Draw(Canvas canvas) { }
+        public virtual Drawable Mutate() => this;
+        public virtual void SetBounds(int left, int top, int right, int bottom) { }
+        public virtual ConstantState GetConstantState() => new ConstantState(this);
+
+        public class ConstantState : Java.Lang.Object
+        {
+            readonly Drawable drawable;
+            public ConstantState(Drawable drawable) { this.drawable = drawable; }
+            public virtual Drawable NewDrawable() => new Drawable { IntrinsicWidth = drawable.IntrinsicWidth, IntrinsicHeight = drawable.IntrinsicHeight, Tint = drawable.Tint };
+        }
+    }
+}
