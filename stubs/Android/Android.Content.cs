@@ -131,6 +131,8 @@ namespace Android.Content
         public Intent PutExtra(string name, double value) { Extras.Put(name, value); return this; }
         public Intent PutExtra(string name, string[] value) { Extras.Put(name, value); return this; }
         public Intent PutExtra(string name, Bundle value) { Extras.Put(name, value); return this; }
+        public Intent PutExtra(string name, IParcelable value) { Extras.Put(name, value); return this; }
+        public Intent PutParcelableArrayListExtra(string name, IList<IParcelable> value) { Extras.Put(name, value); return this; }
         public void RemoveExtra(string name) { Extras.Remove(name); }
         public bool HasExtra(string name) => Extras.ContainsKey(name);
 
@@ -138,7 +140,7 @@ namespace Android.Content
         public bool GetBooleanExtra(string name, bool defaultValue) => Extras.GetBoolean(name, defaultValue);
         public int GetIntExtra(string name, int defaultValue) => Extras.GetInt(name, defaultValue);
         public long GetLongExtra(string name, long defaultValue) => Extras.GetLong(name, defaultValue);
-        public IList<Java.Lang.Object> GetParcelableArrayListExtra(string name) => Extras.Get(name) as IList<Java.Lang.Object>;
+        public IList<IParcelable> GetParcelableArrayListExtra(string name) => Extras.Get(name) as IList<IParcelable>;
     }
 
     [Flags]

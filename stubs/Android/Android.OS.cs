@@ -4,6 +4,10 @@ using System.Collections.Generic;
 
 namespace Android.OS
 {
+    public interface IParcelable : Android.Runtime.IJavaObject
+    {
+    }
+
     public sealed class Bundle : Java.Lang.Object
     {
         readonly Dictionary<string, object> values = new Dictionary<string, object>();

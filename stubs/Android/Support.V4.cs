@@ -10,7 +10,7 @@ using Android.Views;
 
 namespace Android.Support.V4.App
 {
-    public class FragmentActivity : Activity
+    public class FragmentActivity : Activity, Android.Arch.Lifecycle.ILifecycleOwner
     {
         public virtual FragmentManager SupportFragmentManager { get; } = new FragmentManager();
     }

@@ -1,0 +1,108 @@
+// Stands in for Glide (BumpTech.GlideLib, Xamarin.Android.Glide): no image loading here; Into keeps the request's source on the target.
+using Android.Content;
+using Android.Graphics.Drawables;
+using Android.Widget;
+using BumpTech.GlideLib.Load;
+using BumpTech.GlideLib.Requests;
+using BumpTech.GlideLib.Requests.Target;
+
+namespace BumpTech.GlideLib
+{
+    public sealed class Glide : Java.Lang.Object
+    {
+        public static RequestManager With(Context context) => new RequestManager();
+        public static RequestManager With(Android.Support.V4.App.Fragment fragment) => new RequestManager();
+    }
+
+    public class RequestManager : Java.Lang.Object
+    {
+        public RequestBuilder Load(string model) => new RequestBuilder(model);
+    }
+
+    public class RequestBuilder : Java.Lang.Object
+    {
+        public RequestBuilder(string model) { Model = model; }
+        public string Model { get; }
+        public RequestOptions Options { get; private set; }
+
+        public RequestBuilder Apply(RequestOptions options) { Options = options; return this; }
+        public RequestBuilder Thumbnail(RequestBuilder thumbnailRequest) => this;
+
+        public ImageView Into(ImageView view)
+        {
+            view?.SetImageDrawable(Options?.PlaceholderDrawable);
+            return view;
+        }
+
+        public SimpleTarget Into(SimpleTarget target)
+        {
+            target.OnLoadStarted(Options?.PlaceholderDrawable);
+            target.OnResourceReady(new Drawable(), null);
+            return target;
+        }
+    }
+}
+
+namespace BumpTech.GlideLib.Requests
+{
+    public class RequestOptions : Java.Lang.Object
+    {
+        public Drawable PlaceholderDrawable { get; private set; }
+        public Drawable FallbackDrawable { get; private set; }
+
+        public RequestOptions Placeholder(Drawable drawable) { PlaceholderDrawable = drawable; return this; }
+        public RequestOptions Fallback(Drawable drawable) { FallbackDrawable = drawable; return this; }
+        public RequestOptions Transform(ITransformation transformation) => this;
+        public RequestOptions Transforms(params ITransformation[] transformations) => this;
+        public RequestOptions InvokeDiskCacheStrategy(Load.Engines.DiskCacheStrategy strategy) => this;
+    }
+}
+
+namespace BumpTech.GlideLib.Requests.Target
+{
+    public abstract class SimpleTarget : Java.Lang.Object
+    {
+        public virtual void OnLoadStarted(Drawable placeholder) { }
+        public virtual void OnLoadFailed(Drawable errorDrawable) { }
+        public abstract void OnResourceReady(Java.Lang.Object resource, Transition.ITransition transition);
+    }
+}
+
+namespace BumpTech.GlideLib.Requests.Transition
+{
+    public interface ITransition : Android.Runtime.IJavaObject
+    {
+    }
+}
+
+namespace BumpTech.GlideLib.Load
+{
+    public interface ITransformation : Android.Runtime.IJavaObject
+    {
+    }
+
+    public class MultiTransformation : Java.Lang.Object, ITransformation
+    {
+        public MultiTransformation(params ITransformation[] transformations) { }
+    }
+}
+
+namespace BumpTech.GlideLib.Load.Engines
+{
+    public sealed class DiskCacheStrategy : Java.Lang.Object
+    {
+        public static DiskCacheStrategy None { get; } = new DiskCacheStrategy();
+    }
+}
+
+namespace BumpTech.GlideLib.Load.Resources.Bitmap
+{
+    public class CenterCrop : Java.Lang.Object, ITransformation
+    {
+    }
+
+    public class RoundedCorners : Java.Lang.Object, ITransformation
+    {
+        public RoundedCorners(int roundingRadius) { }
+    }
+}

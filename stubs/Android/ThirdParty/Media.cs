@@ -1,0 +1,177 @@
+// Stands in for the media libraries: ExoPlayer (Com.Google.Android.Exoplayer2, ExoPlayer.UI), CameraView (OtaliaStudios.CameraView)
+// and MediaTranscoder (YuyaTanaka.Transcoder). No camera, sound or video here: they keep their state and report nothing taken.
+using System.Collections.Generic;
+using Android.Content;
+using Android.Runtime;
+using Android.Views;
+using Java.Util.Concurrent;
+
+namespace Com.Google.Android.Exoplayer2
+{
+    public interface IPlayer : IJavaObject
+    {
+    }
+
+    public class SimpleExoPlayer : Java.Lang.Object, IPlayer
+    {
+        public bool PlayWhenReady { get; set; }
+        public Source.IMediaSource MediaSource { get; private set; }
+        public void Prepare(Source.IMediaSource mediaSource) { MediaSource = mediaSource; }
+        public void Release() { PlayWhenReady = false; MediaSource = null; }
+    }
+
+    public static class ExoPlayerFactory
+    {
+        public static SimpleExoPlayer NewSimpleInstance(Context context, Trackselection.ITrackSelector trackSelector) => new SimpleExoPlayer();
+    }
+}
+
+namespace Com.Google.Android.Exoplayer2.Source
+{
+    public interface IMediaSource : IJavaObject
+    {
+    }
+
+    public sealed class ExtractorMediaSource : Java.Lang.Object, IMediaSource
+    {
+        ExtractorMediaSource(global::Android.Net.Uri uri) { Uri = uri; }
+        public global::Android.Net.Uri Uri { get; }
+
+        public sealed class Factory : Java.Lang.Object
+        {
+            public Factory(Upstream.IDataSourceFactory dataSourceFactory) { }
+            public ExtractorMediaSource CreateMediaSource(global::Android.Net.Uri uri) => new ExtractorMediaSource(uri);
+        }
+    }
+}
+
+namespace Com.Google.Android.Exoplayer2.Trackselection
+{
+    public interface ITrackSelector : IJavaObject
+    {
+    }
+
+    public class DefaultTrackSelector : Java.Lang.Object, ITrackSelector
+    {
+    }
+}
+
+namespace Com.Google.Android.Exoplayer2.Upstream
+{
+    public interface IDataSourceFactory : IJavaObject
+    {
+    }
+
+    public sealed class DefaultDataSourceFactory : Java.Lang.Object, IDataSourceFactory
+    {
+        public DefaultDataSourceFactory(Context context, string userAgent) { }
+    }
+}
+
+namespace Com.Google.Android.Exoplayer2.Extractor
+{
+    public interface IExtractor : IJavaObject
+    {
+    }
+}
+
+namespace Com.Google.Android.Exoplayer2.UI
+{
+    public class PlayerView : global::Android.Widget.FrameLayout
+    {
+        public PlayerView(Context context) : base(context) { }
+        public IPlayer Player { get; set; }
+        public bool DispatchKeyEvent(KeyEvent e) => false;
+    }
+}
+
+namespace ExoPlayer.UI
+{
+    public interface IPlayerControlView : IJavaObject
+    {
+    }
+}
+
+namespace OtaliaStudios.CameraView
+{
+    public enum SessionType
+    {
+        Picture = 0,
+        Video = 1
+    }
+
+    public class CameraException : Java.Lang.Exception
+    {
+        public CameraException(int reason) { Reason = reason; }
+        public int Reason { get; }
+    }
+
+    public abstract class CameraListener : Java.Lang.Object
+    {
+        public virtual void OnCameraError(CameraException exception) { }
+        public virtual void OnPictureTaken(byte[] jpeg) { }
+        public virtual void OnVideoTaken(Java.IO.File video) { }
+    }
+
+    public class CameraView : global::Android.Widget.FrameLayout
+    {
+        readonly List<CameraListener> listeners = new List<CameraListener>();
+
+        public CameraView(Context context) : base(context) { }
+
+        public SessionType SessionType { get; set; }
+        public bool IsStarted { get; private set; }
+        public Java.IO.File VideoFile { get; private set; }
+
+        public void SetLifecycleOwner(global::Android.Arch.Lifecycle.ILifecycleOwner owner) { IsStarted = true; }
+        public void AddCameraListener(CameraListener listener) { listeners.Add(listener); }
+        public void Start() { IsStarted = true; }
+        public void CapturePicture() { }
+        public void StartCapturingVideo(Java.IO.File file) { VideoFile = file; }
+        public void StopCapturingVideo() { VideoFile = null; }
+    }
+}
+
+namespace YuyaTanaka.Transcoder
+{
+    public sealed class MediaTranscoder : Java.Lang.Object
+    {
+        public static MediaTranscoder Instance { get; } = new MediaTranscoder();
+
+        public IFuture TranscodeVideo(string inPath, string outPath, Format.IMediaFormatStrategy outFormatStrategy, IListener listener)
+        {
+            listener?.OnTranscodeFailed(new Java.Lang.Exception("No video transcoder on this device."));
+            return new Done();
+        }
+
+        public interface IListener : IJavaObject
+        {
+            void OnTranscodeProgress(double progress);
+            void OnTranscodeCompleted();
+            void OnTranscodeCanceled();
+            void OnTranscodeFailed(Java.Lang.Exception exception);
+        }
+
+        sealed class Done : Java.Lang.Object, IFuture
+        {
+            public bool IsDone => true;
+            public bool Cancel(bool mayInterruptIfRunning) => false;
+        }
+    }
+}
+
+namespace YuyaTanaka.Transcoder.Format
+{
+    public interface IMediaFormatStrategy : IJavaObject
+    {
+    }
+
+    public static class MediaFormatStrategyPresets
+    {
+        public static IMediaFormatStrategy CreateAndroid720pStrategy(int bitrate) => new Strategy();
+
+        sealed class Strategy : Java.Lang.Object, IMediaFormatStrategy
+        {
+        }
+    }
+}

@@ -1,0 +1,133 @@
+// Stands in for the picker libraries: BottomSheetPickers.Xamarin (time and date pickers), NBSP.MaterialFilePicker and
+// JaiselRahman.FilePicker. The pickers keep what they were set up with; nothing is picked until a host answers for the user.
+using System;
+using System.Text.RegularExpressions;
+using Android.App;
+using Android.OS;
+using Android.Runtime;
+using Android.Support.V4.App;
+using Android.Views;
+
+namespace BottomSheetPickers.Xamarin.Time
+{
+    public abstract class BottomSheetTimePickerDialog : Android.Support.Design.Widget.BottomSheetDialogFragment
+    {
+        public IOnTimeSetListener Listener { get; protected set; }
+        public bool Is24HourMode { get; protected set; }
+
+        public interface IOnTimeSetListener : IJavaObject
+        {
+            void OnTimeSet(ViewGroup viewGroup, int hourOfDay, int minute);
+        }
+    }
+}
+
+namespace BottomSheetPickers.Xamarin.Time.Grids
+{
+    public class GridTimePickerDialog : BottomSheetTimePickerDialog
+    {
+        public int Hour { get; private set; }
+        public int Minute { get; private set; }
+
+        public static GridTimePickerDialog NewInstance(IOnTimeSetListener callback, int hourOfDay, int minute, bool is24HourMode) =>
+            new GridTimePickerDialog { Listener = callback, Hour = hourOfDay, Minute = minute, Is24HourMode = is24HourMode };
+    }
+}
+
+namespace BottomSheetPickers.Xamarin.Time.NumberPads
+{
+    public class NumberPadTimePickerDialog : BottomSheetTimePickerDialog
+    {
+        public int HintResource { get; private set; }
+
+        public static NumberPadTimePickerDialog NewInstance(IOnTimeSetListener listener, bool is24HourMode) =>
+            new NumberPadTimePickerDialog { Listener = listener, Is24HourMode = is24HourMode };
+
+        public void SetHint(int resid) { HintResource = resid; }
+    }
+}
+
+namespace BottomSheetPickers.Xamarin.Date
+{
+    public class DatePickerDialog : Android.Support.Design.Widget.BottomSheetDialogFragment
+    {
+        public IOnDateSetListener Listener { get; private set; }
+        public int Year { get; private set; }
+        public int MonthOfYear { get; private set; }
+        public int DayOfMonth { get; private set; }
+
+        public static DatePickerDialog NewInstance(IOnDateSetListener callback, int year, int monthOfYear, int dayOfMonth) =>
+            new DatePickerDialog { Listener = callback, Year = year, MonthOfYear = monthOfYear, DayOfMonth = dayOfMonth };
+
+        public interface IOnDateSetListener : IJavaObject
+        {
+            void OnDateSet(DatePickerDialog dialog, int year, int monthOfYear, int dayOfMonth);
+        }
+    }
+}
+
+namespace NBSP.MaterialFilePicker
+{
+    public class MaterialFilePicker
+    {
+        public Activity Activity { get; private set; }
+        public Fragment Fragment { get; private set; }
+        public int RequestCode { get; private set; }
+        public Java.Util.Regex.Pattern Filter { get; private set; }
+        public string RootPath { get; private set; }
+        public bool ShowHidden { get; private set; }
+        public bool CloseMenu { get; private set; }
+        public bool Started { get; private set; }
+
+        public MaterialFilePicker WithActivity(Activity activity) { Activity = activity; return this; }
+        public MaterialFilePicker WithSupportFragment(Fragment fragment) { Fragment = fragment; return this; }
+        public MaterialFilePicker WithRequestCode(int requestCode) { RequestCode = requestCode; return this; }
+        public MaterialFilePicker WithFilter(Java.Util.Regex.Pattern pattern) { Filter = pattern; return this; }
+        public MaterialFilePicker WithRootPath(string rootPath) { RootPath = rootPath; return this; }
+        public MaterialFilePicker WithHiddenFiles(bool show) { ShowHidden = show; return this; }
+        public MaterialFilePicker WithCloseMenu(bool closeable) { CloseMenu = closeable; return this; }
+        public void Start() { Started = true; }
+    }
+}
+
+namespace JaiselRahman.FilePicker.Config
+{
+    public class Configurations : Java.Lang.Object, IParcelable
+    {
+        public bool CheckPermission { get; private set; }
+        public bool ShowImages { get; private set; }
+        public bool ShowVideos { get; private set; }
+        public string RootPath { get; private set; }
+        public bool SingleChoiceMode { get; private set; }
+
+        public class Builder : Java.Lang.Object
+        {
+            readonly Configurations configurations = new Configurations();
+
+            public Builder SetCheckPermission(bool checkPermission) { configurations.CheckPermission = checkPermission; return this; }
+            public Builder SetShowImages(bool showImages) { configurations.ShowImages = showImages; return this; }
+            public Builder SetShowVideos(bool showVideos) { configurations.ShowVideos = showVideos; return this; }
+            public Builder SetRootPath(string rootPath) { configurations.RootPath = rootPath; return this; }
+            public Builder SetSingleChoiceMode(bool singleChoice) { configurations.SingleChoiceMode = singleChoice; return this; }
+            public Configurations Build() => configurations;
+        }
+    }
+}
+
+namespace JaiselRahman.FilePicker.Model
+{
+    public class MediaFile : Java.Lang.Object, IParcelable
+    {
+        public string Path { get; set; }
+        public string Name { get; set; }
+        public string MimeType { get; set; }
+        public long Size { get; set; }
+    }
+}
+
+namespace JaiselRahman.FilePicker.Activity
+{
+    public class FilePickerActivity : Android.Support.V7.App.AppCompatActivity
+    {
+    }
+}

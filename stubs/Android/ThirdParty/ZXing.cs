@@ -1,0 +1,55 @@
+// Stands in for ZXing.Net.Mobile (ZXing.Mobile) and the Android part of ZXing.Net (BarcodeReader, BitmapLuminanceSource);
+// the rest of ZXing comes from the ZXing.Net package. No camera here: a scan ends as cancelled.
+using System.Collections.Generic;
+using System.Threading.Tasks;
+using Android.Views;
+
+namespace ZXing
+{
+    public class BarcodeReader : BarcodeReader<Android.Graphics.Bitmap>
+    {
+        public BarcodeReader() : base(bitmap => new BitmapLuminanceSource(bitmap)) { }
+    }
+
+    // The stand-in Bitmap holds no pixels, so its luminance is blank.
+    public class BitmapLuminanceSource : RGBLuminanceSource
+    {
+        public BitmapLuminanceSource(Android.Graphics.Bitmap bitmap)
+            : base(new byte[Width(bitmap) * Height(bitmap)], Width(bitmap), Height(bitmap), BitmapFormat.Gray8) { }
+
+        static int Width(Android.Graphics.Bitmap bitmap) => bitmap?.Width ?? 1;
+        static int Height(Android.Graphics.Bitmap bitmap) => bitmap?.Height ?? 1;
+    }
+}
+
+namespace ZXing.Mobile
+{
+    public class MobileBarcodeScanningOptions
+    {
+        public List<BarcodeFormat> PossibleFormats { get; set; } = new List<BarcodeFormat>();
+    }
+
+    public class MobileBarcodeScanner
+    {
+        public bool UseCustomOverlay { get; set; }
+        public View CustomOverlay { get; set; }
+        public bool IsTorchOn { get; private set; }
+
+        public Task<Result> Scan(MobileBarcodeScanningOptions options) => Task.FromResult<Result>(null);
+        public void ToggleTorch() { IsTorchOn = !IsTorchOn; }
+    }
+
+    public static class Resource
+    {
+        public static class Id
+        {
+            public static int contentFrame;
+        }
+
+        public static class Layout
+        {
+            public static int zxingscanneractivitylayout;
+            public static int zxingscannerfragmentlayout;
+        }
+    }
+}
