@@ -2221,8 +2221,8 @@ namespace Bellanex.ChatClient
             }
 
             //Fallback solution.
-            ClientConfig c = ClientConfig.LoadFromString(_platformInfo.GetClientConfig());
-            return c;
+            ClientConfig c2 = ClientConfig.LoadFromString(_platformInfo.GetClientConfig());
+            return c2;
         }
 
         public string UpdateLocalClientConfigCache(bool force)
@@ -3759,51 +3759,5 @@ namespace Bellanex.ChatClient
             }
         }
         #endregion
-    }
-
-    public enum ViewModelClientStatus
-	{
-        NotAvailable = 0,
-        NotConnected = 1,
-        LoginFailed = 2,
-        LoginFailedWithMessage = 3,
-        Connecting = 4,
-        Success = 5,
-        Receiving = 6,
-		Sending = 7
-	}
-
-	public enum ViewModelEventType
-	{
-        ConnectionChanged,
-        Error,
-        ContactUpdate,
-        FriendsRequestUpdate,
-        SessionUpdate,
-        //This means the item on the homepage is updated and need to be refreshed.
-        HomePageItem,
-        //The tracking id of the message which should be removed from the chat list immediately.
-        SendQueueStatusUpdate,
-        SchoolListUpdate,
-        ImageUpload,
-        VideoThumbnailUpload,
-        /// <summary>
-        /// This event will be returned along with the session#
-        /// </summary>
-        MessageRejected,
-        /// <summary>
-        /// This event will be returned along with the session#
-        /// </summary>
-        MessageDeleted,
-        /// <summary>
-        /// This event will be returned along with the session#
-        /// </summary>
-        MediaFileReceived,
-        AvatarUpdate,
-        NameUpdate,
-        MyProfileUpdated,
-        ChatGroupAvatarUpdate,
-        UploadProgress,
-        UploadStatus,
     }
 }

@@ -3,7 +3,7 @@ using SQLite;
 namespace Bellanex.ChatClient.VM
 {
 	[Table("AddFriendsRequests")]
-	public class AddFriendsRequest
+	public partial class AddFriendsRequest
 	{
 		[PrimaryKey]
 		public long	Uid{ get; set; }

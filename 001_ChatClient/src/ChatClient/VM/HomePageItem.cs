@@ -3,7 +3,7 @@ using SQLite;
 namespace Bellanex.ChatClient.VM
 {
 	[Table("HomePage")]
-	public class HomePageItem
+	public partial class HomePageItem
 	{
 		public string Title { get; set; }
 		public string Content { get; set; }

@@ -27,7 +27,7 @@ namespace Bellanex.ChatClient.VM
 
 		public static School FromAppLink(AppLink.AppLink_ChatGroupInfo_V2 info)
 		{
-			return new ChatClient.VM.School()
+			return new School()
 			{
 				SchooldID = info.School_ID ?? -1,
 				DisplayName = info.School_Name,

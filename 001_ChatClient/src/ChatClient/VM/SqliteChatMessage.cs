@@ -6,7 +6,7 @@ namespace Bellanex.ChatClient.VM
 	using System;
 	using Bellanex.ChatClient;
 
-	public class SQLiteChatMessage
+	public partial class SQLiteChatMessage
 	{
 		public byte Type { get; set; }
 
