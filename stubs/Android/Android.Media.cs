@@ -8,8 +8,6 @@ namespace Android.Media
 {
     public class MediaPlayer : Java.Lang.Object
     {
-        public const string ExtraMediaUri = "android.intent.extra.MEDIA_URI";
-        public const string ResultPath = "ResultPath";
 
         public string DataSource { get; private set; }
         public bool IsPlaying { get; private set; }
@@ -91,6 +89,7 @@ namespace Android.Media
     {
         public int TrackCount => 0;
         public void SetDataSource(string path) { }
+        public void SetDataSource(Java.IO.FileDescriptor fd) { }
         public MediaFormat GetTrackFormat(int index) => new MediaFormat();
     }
 

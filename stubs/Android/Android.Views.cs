@@ -137,6 +137,7 @@ namespace Android.Views
         IMenuItem SetIcon(int iconRes);
         IMenuItem SetOnActionExpandListener(IMenuItemOnActionExpandListener listener);
         IMenuItem SetTitle(string title);
+        IMenuItem SetTitle(Java.Lang.ICharSequence title);
         IMenuItem SetTitle(int title);
         IMenuItem SetVisible(bool visible);
     }

@@ -85,5 +85,6 @@ namespace Android.Support.Design.Widget
     {
         public TextInputLayout(Context context) : base(context) { }
         public EditText EditText { get; set; }
+        public string Hint { get; set; }
     }
 }

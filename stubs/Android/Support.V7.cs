@@ -142,6 +142,7 @@ namespace Android.Support.V7.View.Menu
         public IMenuItem SetIcon(int iconRes) { Icon = new Drawable(); return this; }
         public IMenuItem SetOnActionExpandListener(IMenuItemOnActionExpandListener listener) { ActionExpandListener = listener; return this; }
         public IMenuItem SetTitle(string title) { Title = title; return this; }
+        public IMenuItem SetTitle(ICharSequence title) { Title = title?.ToString(); return this; }
         public IMenuItem SetTitle(int title) { TitleResource = title; return this; }
         public IMenuItem SetVisible(bool visible) { IsVisible = visible; return this; }
     }

@@ -78,6 +78,8 @@ namespace FendaVik.FlexibleAdapter
             Show();
         }
 
+        public void UpdateItem(int position, IFlexible item) { UpdateItem(position, item, null); }
+
         public void UpdateItem(int position, IFlexible item, Java.Lang.Object payload)
         {
             if (position < 0 || position >= shown.Count) return;

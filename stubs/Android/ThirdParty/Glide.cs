@@ -17,12 +17,14 @@ namespace BumpTech.GlideLib
     public class RequestManager : Java.Lang.Object
     {
         public RequestBuilder Load(string model) => new RequestBuilder(model);
+        public RequestBuilder Load(Android.Net.Uri model) => new RequestBuilder(model);
+        public RequestBuilder Load(byte[] model) => new RequestBuilder(model);
     }
 
     public class RequestBuilder : Java.Lang.Object
     {
-        public RequestBuilder(string model) { Model = model; }
-        public string Model { get; }
+        public RequestBuilder(object model) { Model = model; }
+        public object Model { get; }
         public RequestOptions Options { get; private set; }
 
         public RequestBuilder Apply(RequestOptions options) { Options = options; return this; }
