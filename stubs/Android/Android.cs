@@ -1,5 +1,4 @@
-// Stands in for Mono.Android's smaller namespaces: Android (Manifest, Resource), Android.Animation, Android.Database,
-// Android.Hardware, Android.Net, Android.Provider, Android.Util and Android.Webkit.
+// Stands in for Mono.Android's small namespaces: Android (Manifest, Resource), Animation, Database, Hardware, Net, Provider, Util, Webkit.
 using System;
 using System.Collections.Generic;
 using Android.Content;

@@ -127,7 +127,7 @@ namespace Java.IO
 {
     public class File : Java.Lang.Object
     {
-        public File(string path) { AbsolutePath = System.IO.Path.GetFullPath(path); }
+        public File(string path) { AbsolutePath = string.IsNullOrEmpty(path) ? "" : System.IO.Path.GetFullPath(path); }
         public File(File parent, string child) : this(System.IO.Path.Combine(parent.AbsolutePath, child)) { }
         public string AbsolutePath { get; }
         public string Path => AbsolutePath;

@@ -1,5 +1,4 @@
-// Stands in for the Android Support V7 AppCompat, RecyclerView, CardView, Preference and VectorDrawable libraries,
-// and the Constraint Layout and Arch Lifecycle packages (Xamarin.Android.Support.*).
+// Stands in for the Support V7 libraries (AppCompat, RecyclerView, CardView, Preference), VectorDrawable, ConstraintLayout and Arch Lifecycle.
 using System;
 using System.Collections.Generic;
 using Android.App;

@@ -1,5 +1,4 @@
-// Stands in for the FlexibleAdapter binding (FendaVik.FlexibleAdapter, eu.davidea:flexible-adapter) apart from
-// the three Helpers classes that 002_Renvolia holds.
+// Stands in for the FlexibleAdapter binding (FendaVik.FlexibleAdapter) apart from the three Helpers classes that 002_Renvolia holds.
 using System;
 using System.Collections;
 using System.Collections.Generic;

@@ -1,5 +1,4 @@
-// Stands in for the media libraries: ExoPlayer (Com.Google.Android.Exoplayer2, ExoPlayer.UI), CameraView (OtaliaStudios.CameraView)
-// and MediaTranscoder (YuyaTanaka.Transcoder). No camera, sound or video here: they keep their state and report nothing taken.
+// Stands in for ExoPlayer, CameraView (OtaliaStudios) and MediaTranscoder (YuyaTanaka): no camera, sound or video, they keep their state only.
 using System.Collections.Generic;
 using Android.Content;
 using Android.Runtime;

@@ -1,5 +1,4 @@
-// Stands in for the picker libraries: BottomSheetPickers.Xamarin (time and date pickers), NBSP.MaterialFilePicker and
-// JaiselRahman.FilePicker. The pickers keep what they were set up with; nothing is picked until a host answers for the user.
+// Stands in for BottomSheetPickers.Xamarin, NBSP.MaterialFilePicker and JaiselRahman.FilePicker: they keep their settings, nothing is picked.
 using System;
 using System.Text.RegularExpressions;
 using Android.App;

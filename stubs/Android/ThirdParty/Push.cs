@@ -1,5 +1,4 @@
-// Stands in for the push SDKs: JPush (JPush.Xamarin), Xiaomi MiPush (XiaoMi.Push.SDK), Huawei HMS push (HuaWei.HMS.Agent,
-// HMS.Support.Push). No push service here: registration gives no token, the receivers are called only by a host that sends a broadcast.
+// Stands in for the push SDKs (JPush, Xiaomi MiPush, Huawei HMS): no push service, so no token; receivers run only when a host broadcasts.
 using System.Collections.Generic;
 using Android.App;
 using Android.Content;

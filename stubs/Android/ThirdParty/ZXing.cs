@@ -1,5 +1,4 @@
-// Stands in for ZXing.Net.Mobile (ZXing.Mobile) and the Android part of ZXing.Net (BarcodeReader, BitmapLuminanceSource);
-// the rest of ZXing comes from the ZXing.Net package. No camera here: a scan ends as cancelled.
+// Stands in for ZXing.Net.Mobile and the Android part of ZXing.Net (the rest comes from the ZXing.Net package); no camera, so a scan is cancelled.
 using System.Collections.Generic;
 using System.Threading.Tasks;
 using Android.Views;
@@ -15,10 +14,10 @@ namespace ZXing
     public class BitmapLuminanceSource : RGBLuminanceSource
     {
         public BitmapLuminanceSource(Android.Graphics.Bitmap bitmap)
-            : base(new byte[Width(bitmap) * Height(bitmap)], Width(bitmap), Height(bitmap), BitmapFormat.Gray8) { }
+            : base(new byte[WidthOf(bitmap) * HeightOf(bitmap)], WidthOf(bitmap), HeightOf(bitmap), BitmapFormat.Gray8) { }
 
-        static int Width(Android.Graphics.Bitmap bitmap) => bitmap?.Width ?? 1;
-        static int Height(Android.Graphics.Bitmap bitmap) => bitmap?.Height ?? 1;
+        static int WidthOf(Android.Graphics.Bitmap bitmap) => bitmap?.Width ?? 1;
+        static int HeightOf(Android.Graphics.Bitmap bitmap) => bitmap?.Height ?? 1;
     }
 }
 
