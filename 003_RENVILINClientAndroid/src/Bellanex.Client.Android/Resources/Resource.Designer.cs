@@ -3,7 +3,6 @@
 namespace Bellanex.Client.AndroidClient {
     
     
-    [global::System.CodeDom.Compiler.GeneratedCodeAttribute("Xamarin.Android.Build.Tasks", "1.0.0.0")]
     public partial class Resource {
         
         public partial class Dimension {

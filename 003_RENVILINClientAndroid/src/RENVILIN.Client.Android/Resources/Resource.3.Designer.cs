@@ -1,7 +1,6 @@
 #pragma warning disable 1591
 
 namespace Bellanex.Client.AndroidClient {
-	[System.CodeDom.Compiler.GeneratedCodeAttribute("Xamarin.Android.Build.Tasks", "1.0.0.0")]
 	public partial class Resource {
 		public class Drawable {
 			// aapt resource value: 0x7f020000

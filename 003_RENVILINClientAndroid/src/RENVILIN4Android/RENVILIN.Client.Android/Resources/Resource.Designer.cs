@@ -1,5 +1,3 @@
-using Resource = global::RENVILIN.Client.Android.Resource;
-
 namespace Binding
 {
 	/// <summary>
@@ -24,25 +22,25 @@ namespace Binding
 
 		public global::Android.Support.V7.Widget.AppCompatImageView ProfileIcon { 
 			get { 
-				return this.FindView<global::Android.Support.V7.Widget.AppCompatImageView>(Resource.Id.profile_icon, ref __ProfileIcon );
+				return this.FindView<global::Android.Support.V7.Widget.AppCompatImageView>(Resource.Id.ProfileIcon, ref __ProfileIcon );
 			}
 		}
 
 		public global::Android.Support.V7.Widget.AppCompatTextView DisplayName { 
 			get { 
-				return this.FindView<global::Android.Support.V7.Widget.AppCompatTextView>(Resource.Id.display_name, ref __DisplayName );
+				return this.FindView<global::Android.Support.V7.Widget.AppCompatTextView>(Resource.Id.DisplayName, ref __DisplayName );
 			}
 		}
 
 		public global::Android.Support.V7.Widget.AppCompatTextView ReadStatus { 
 			get { 
-				return this.FindView<global::Android.Support.V7.Widget.AppCompatTextView>(Resource.Id.read_status, ref __ReadStatus );
+				return this.FindView<global::Android.Support.V7.Widget.AppCompatTextView>(Resource.Id.ReadStatus, ref __ReadStatus );
 			}
 		}
 
 		public global::Android.Support.V7.Widget.AppCompatTextView Timestamp { 
 			get { 
-				return this.FindView<global::Android.Support.V7.Widget.AppCompatTextView>(Resource.Id.timestamp, ref __Timestamp );
+				return this.FindView<global::Android.Support.V7.Widget.AppCompatTextView>(Resource.Id.Timestamp, ref __Timestamp );
 			}
 		}
 	}
@@ -69,13 +67,13 @@ namespace Binding
 
 		public global::Android.Support.V7.Widget.AppCompatImageView AppIcon { 
 			get { 
-				return this.FindView<global::Android.Support.V7.Widget.AppCompatImageView>(Resource.Id.app_icon, ref __AppIcon );
+				return this.FindView<global::Android.Support.V7.Widget.AppCompatImageView>(Resource.Id.AppIcon, ref __AppIcon );
 			}
 		}
 
 		public global::Android.Support.V7.Widget.AppCompatTextView AboutApp { 
 			get { 
-				return this.FindView<global::Android.Support.V7.Widget.AppCompatTextView>(Resource.Id.about_app, ref __AboutApp );
+				return this.FindView<global::Android.Support.V7.Widget.AppCompatTextView>(Resource.Id.AboutApp, ref __AboutApp );
 			}
 		}
 	}
@@ -101,7 +99,7 @@ namespace Binding
 
 		public global::Com.Google.Android.Exoplayer2.UI.PlayerView PlayerView { 
 			get { 
-				return this.FindView<global::Com.Google.Android.Exoplayer2.UI.PlayerView>(Resource.Id.player_view, ref __PlayerView );
+				return this.FindView<global::Com.Google.Android.Exoplayer2.UI.PlayerView>(Resource.Id.PlayerView, ref __PlayerView );
 			}
 		}
 	}
@@ -128,13 +126,13 @@ namespace Binding
 
 		public global::Android.Support.Constraints.ConstraintLayout PreviewRoot { 
 			get { 
-				return this.FindView<global::Android.Support.Constraints.ConstraintLayout>(Resource.Id.preview_root, ref __PreviewRoot );
+				return this.FindView<global::Android.Support.Constraints.ConstraintLayout>(Resource.Id.PreviewRoot, ref __PreviewRoot );
 			}
 		}
 
 		public global::Android.Support.V7.Widget.AppCompatImageView ImageView { 
 			get { 
-				return this.FindView<global::Android.Support.V7.Widget.AppCompatImageView>(Resource.Id.image_view, ref __ImageView );
+				return this.FindView<global::Android.Support.V7.Widget.AppCompatImageView>(Resource.Id.ImageView, ref __ImageView );
 			}
 		}
 	}
@@ -166,43 +164,43 @@ namespace Binding
 
 		public global::Android.Support.V7.Widget.AppCompatTextView GroupSectionHeader { 
 			get { 
-				return this.FindView<global::Android.Support.V7.Widget.AppCompatTextView>(Resource.Id.group_section_header, ref __GroupSectionHeader );
+				return this.FindView<global::Android.Support.V7.Widget.AppCompatTextView>(Resource.Id.GroupSectionHeader, ref __GroupSectionHeader );
 			}
 		}
 
 		public global::Android.Support.V7.Widget.AppCompatImageView GroupIcon { 
 			get { 
-				return this.FindView<global::Android.Support.V7.Widget.AppCompatImageView>(Resource.Id.group_icon, ref __GroupIcon );
+				return this.FindView<global::Android.Support.V7.Widget.AppCompatImageView>(Resource.Id.GroupIcon, ref __GroupIcon );
 			}
 		}
 
 		public global::Android.Support.V7.Widget.AppCompatTextView GroupName { 
 			get { 
-				return this.FindView<global::Android.Support.V7.Widget.AppCompatTextView>(Resource.Id.group_name, ref __GroupName );
+				return this.FindView<global::Android.Support.V7.Widget.AppCompatTextView>(Resource.Id.GroupName, ref __GroupName );
 			}
 		}
 
 		public global::Android.Support.V7.Widget.AppCompatTextView SchoolSectionHeader { 
 			get { 
-				return this.FindView<global::Android.Support.V7.Widget.AppCompatTextView>(Resource.Id.school_section_header, ref __SchoolSectionHeader );
+				return this.FindView<global::Android.Support.V7.Widget.AppCompatTextView>(Resource.Id.SchoolSectionHeader, ref __SchoolSectionHeader );
 			}
 		}
 
 		public global::Android.Support.V7.Widget.AppCompatImageView SchoolIcon { 
 			get { 
-				return this.FindView<global::Android.Support.V7.Widget.AppCompatImageView>(Resource.Id.school_icon, ref __SchoolIcon );
+				return this.FindView<global::Android.Support.V7.Widget.AppCompatImageView>(Resource.Id.SchoolIcon, ref __SchoolIcon );
 			}
 		}
 
 		public global::Android.Support.V7.Widget.AppCompatTextView SchoolName { 
 			get { 
-				return this.FindView<global::Android.Support.V7.Widget.AppCompatTextView>(Resource.Id.school_name, ref __SchoolName );
+				return this.FindView<global::Android.Support.V7.Widget.AppCompatTextView>(Resource.Id.SchoolName, ref __SchoolName );
 			}
 		}
 
 		public global::Android.Support.V7.Widget.AppCompatButton JoinGroup { 
 			get { 
-				return this.FindView<global::Android.Support.V7.Widget.AppCompatButton>(Resource.Id.join_group, ref __JoinGroup );
+				return this.FindView<global::Android.Support.V7.Widget.AppCompatButton>(Resource.Id.JoinGroup, ref __JoinGroup );
 			}
 		}
 	}
@@ -229,13 +227,13 @@ namespace Binding
 
 		public global::Android.Support.V4.View.ViewPager DashboardPager { 
 			get { 
-				return this.FindView<global::Android.Support.V4.View.ViewPager>(Resource.Id.dashboard_pager, ref __DashboardPager );
+				return this.FindView<global::Android.Support.V4.View.ViewPager>(Resource.Id.DashboardPager, ref __DashboardPager );
 			}
 		}
 
 		public global::Android.Support.Design.Widget.BottomNavigationView DashboardNavigation { 
 			get { 
-				return this.FindView<global::Android.Support.Design.Widget.BottomNavigationView>(Resource.Id.dashboard_navigation, ref __DashboardNavigation );
+				return this.FindView<global::Android.Support.Design.Widget.BottomNavigationView>(Resource.Id.DashboardNavigation, ref __DashboardNavigation );
 			}
 		}
 	}
@@ -262,13 +260,13 @@ namespace Binding
 
 		public global::Android.Support.V4.View.ViewPager SchoolOverviewPager { 
 			get { 
-				return this.FindView<global::Android.Support.V4.View.ViewPager>(Resource.Id.school_overview_pager, ref __SchoolOverviewPager );
+				return this.FindView<global::Android.Support.V4.View.ViewPager>(Resource.Id.SchoolOverviewPager, ref __SchoolOverviewPager );
 			}
 		}
 
 		public global::Android.Support.Design.Widget.BottomNavigationView SchoolOverviewNavigation { 
 			get { 
-				return this.FindView<global::Android.Support.Design.Widget.BottomNavigationView>(Resource.Id.school_overview_navigation, ref __SchoolOverviewNavigation );
+				return this.FindView<global::Android.Support.Design.Widget.BottomNavigationView>(Resource.Id.SchoolOverviewNavigation, ref __SchoolOverviewNavigation );
 			}
 		}
 	}
@@ -295,13 +293,13 @@ namespace Binding
 
 		public global::Android.Support.V4.View.ViewPager RecipientsPager { 
 			get { 
-				return this.FindView<global::Android.Support.V4.View.ViewPager>(Resource.Id.recipients_pager, ref __RecipientsPager );
+				return this.FindView<global::Android.Support.V4.View.ViewPager>(Resource.Id.RecipientsPager, ref __RecipientsPager );
 			}
 		}
 
 		public global::Android.Support.Design.Widget.BottomNavigationView RecipientsNavigation { 
 			get { 
-				return this.FindView<global::Android.Support.Design.Widget.BottomNavigationView>(Resource.Id.recipients_navigation, ref __RecipientsNavigation );
+				return this.FindView<global::Android.Support.Design.Widget.BottomNavigationView>(Resource.Id.RecipientsNavigation, ref __RecipientsNavigation );
 			}
 		}
 	}
@@ -332,37 +330,37 @@ namespace Binding
 
 		public global::Android.Support.V7.Widget.AppCompatImageView BundledFilesIcon { 
 			get { 
-				return this.FindView<global::Android.Support.V7.Widget.AppCompatImageView>(Resource.Id.bundled_files_icon, ref __BundledFilesIcon );
+				return this.FindView<global::Android.Support.V7.Widget.AppCompatImageView>(Resource.Id.BundledFilesIcon, ref __BundledFilesIcon );
 			}
 		}
 
 		public global::ZhangHai.MaterialProgressBar.MaterialProgressBar ProgressBar { 
 			get { 
-				return this.FindView<global::ZhangHai.MaterialProgressBar.MaterialProgressBar>(Resource.Id.progress_bar, ref __ProgressBar );
+				return this.FindView<global::ZhangHai.MaterialProgressBar.MaterialProgressBar>(Resource.Id.ProgressBar, ref __ProgressBar );
 			}
 		}
 
 		public global::Android.Support.V7.Widget.AppCompatTextView BundledFileName { 
 			get { 
-				return this.FindView<global::Android.Support.V7.Widget.AppCompatTextView>(Resource.Id.bundled_file_name, ref __BundledFileName );
+				return this.FindView<global::Android.Support.V7.Widget.AppCompatTextView>(Resource.Id.BundledFileName, ref __BundledFileName );
 			}
 		}
 
 		public global::Android.Support.V7.Widget.AppCompatTextView BundledFileSize { 
 			get { 
-				return this.FindView<global::Android.Support.V7.Widget.AppCompatTextView>(Resource.Id.bundled_file_size, ref __BundledFileSize );
+				return this.FindView<global::Android.Support.V7.Widget.AppCompatTextView>(Resource.Id.BundledFileSize, ref __BundledFileSize );
 			}
 		}
 
 		public global::Android.Support.V7.Widget.AppCompatButton RetryDownload { 
 			get { 
-				return this.FindView<global::Android.Support.V7.Widget.AppCompatButton>(Resource.Id.retry_download, ref __RetryDownload );
+				return this.FindView<global::Android.Support.V7.Widget.AppCompatButton>(Resource.Id.RetryDownload, ref __RetryDownload );
 			}
 		}
 
 		public global::Android.Support.V7.Widget.AppCompatButton OpenWith { 
 			get { 
-				return this.FindView<global::Android.Support.V7.Widget.AppCompatButton>(Resource.Id.open_with, ref __OpenWith );
+				return this.FindView<global::Android.Support.V7.Widget.AppCompatButton>(Resource.Id.OpenWith, ref __OpenWith );
 			}
 		}
 	}
@@ -425,73 +423,73 @@ namespace Binding
 
 		public global::Android.Support.V7.Widget.AppCompatCheckBox AutoRecord { 
 			get { 
-				return this.FindView<global::Android.Support.V7.Widget.AppCompatCheckBox>(Resource.Id.auto_record, ref __AutoRecord );
+				return this.FindView<global::Android.Support.V7.Widget.AppCompatCheckBox>(Resource.Id.AutoRecord, ref __AutoRecord );
 			}
 		}
 
 		public global::Android.Support.V7.Widget.AppCompatCheckBox ShowHelp { 
 			get { 
-				return this.FindView<global::Android.Support.V7.Widget.AppCompatCheckBox>(Resource.Id.show_help, ref __ShowHelp );
+				return this.FindView<global::Android.Support.V7.Widget.AppCompatCheckBox>(Resource.Id.ShowHelp, ref __ShowHelp );
 			}
 		}
 
 		public global::Android.Support.V7.Widget.AppCompatTextView VolumeBarHelp { 
 			get { 
-				return this.FindView<global::Android.Support.V7.Widget.AppCompatTextView>(Resource.Id.volume_bar_help, ref __VolumeBarHelp );
+				return this.FindView<global::Android.Support.V7.Widget.AppCompatTextView>(Resource.Id.VolumeBarHelp, ref __VolumeBarHelp );
 			}
 		}
 
 		public global::Android.Widget.ProgressBar VolumeBar { 
 			get { 
-				return this.FindView<global::Android.Widget.ProgressBar>(Resource.Id.volume_bar, ref __VolumeBar );
+				return this.FindView<global::Android.Widget.ProgressBar>(Resource.Id.VolumeBar, ref __VolumeBar );
 			}
 		}
 
 		public global::Android.Support.V7.Widget.AppCompatTextView Timestamp { 
 			get { 
-				return this.FindView<global::Android.Support.V7.Widget.AppCompatTextView>(Resource.Id.timestamp, ref __Timestamp );
+				return this.FindView<global::Android.Support.V7.Widget.AppCompatTextView>(Resource.Id.Timestamp, ref __Timestamp );
 			}
 		}
 
 		public global::Android.Support.V7.Widget.AppCompatTextView Duration { 
 			get { 
-				return this.FindView<global::Android.Support.V7.Widget.AppCompatTextView>(Resource.Id.duration, ref __Duration );
+				return this.FindView<global::Android.Support.V7.Widget.AppCompatTextView>(Resource.Id.Duration, ref __Duration );
 			}
 		}
 
 		public global::Android.Support.Design.Widget.FloatingActionButton Record { 
 			get { 
-				return this.FindView<global::Android.Support.Design.Widget.FloatingActionButton>(Resource.Id.record, ref __Record );
+				return this.FindView<global::Android.Support.Design.Widget.FloatingActionButton>(Resource.Id.Record, ref __Record );
 			}
 		}
 
 		public global::Android.Support.V7.Widget.AppCompatTextView RecordHelp { 
 			get { 
-				return this.FindView<global::Android.Support.V7.Widget.AppCompatTextView>(Resource.Id.record_help, ref __RecordHelp );
+				return this.FindView<global::Android.Support.V7.Widget.AppCompatTextView>(Resource.Id.RecordHelp, ref __RecordHelp );
 			}
 		}
 
 		public global::Android.Support.Design.Widget.FloatingActionButton Play { 
 			get { 
-				return this.FindView<global::Android.Support.Design.Widget.FloatingActionButton>(Resource.Id.play, ref __Play );
+				return this.FindView<global::Android.Support.Design.Widget.FloatingActionButton>(Resource.Id.Play, ref __Play );
 			}
 		}
 
 		public global::Android.Support.V7.Widget.AppCompatTextView PlayHelp { 
 			get { 
-				return this.FindView<global::Android.Support.V7.Widget.AppCompatTextView>(Resource.Id.play_help, ref __PlayHelp );
+				return this.FindView<global::Android.Support.V7.Widget.AppCompatTextView>(Resource.Id.PlayHelp, ref __PlayHelp );
 			}
 		}
 
 		public global::Android.Support.Design.Widget.FloatingActionButton Send { 
 			get { 
-				return this.FindView<global::Android.Support.Design.Widget.FloatingActionButton>(Resource.Id.send, ref __Send );
+				return this.FindView<global::Android.Support.Design.Widget.FloatingActionButton>(Resource.Id.Send, ref __Send );
 			}
 		}
 
 		public global::Android.Support.V7.Widget.AppCompatTextView SendHelp { 
 			get { 
-				return this.FindView<global::Android.Support.V7.Widget.AppCompatTextView>(Resource.Id.send_help, ref __SendHelp );
+				return this.FindView<global::Android.Support.V7.Widget.AppCompatTextView>(Resource.Id.SendHelp, ref __SendHelp );
 			}
 		}
 	}
@@ -520,25 +518,25 @@ namespace Binding
 
 		public global::Android.Support.V7.Widget.AppCompatSeekBar AudioProgress { 
 			get { 
-				return this.FindView<global::Android.Support.V7.Widget.AppCompatSeekBar>(Resource.Id.audio_progress, ref __AudioProgress );
+				return this.FindView<global::Android.Support.V7.Widget.AppCompatSeekBar>(Resource.Id.AudioProgress, ref __AudioProgress );
 			}
 		}
 
 		public global::Android.Support.V7.Widget.AppCompatTextView Timestamp { 
 			get { 
-				return this.FindView<global::Android.Support.V7.Widget.AppCompatTextView>(Resource.Id.timestamp, ref __Timestamp );
+				return this.FindView<global::Android.Support.V7.Widget.AppCompatTextView>(Resource.Id.Timestamp, ref __Timestamp );
 			}
 		}
 
 		public global::Android.Support.V7.Widget.AppCompatTextView Duration { 
 			get { 
-				return this.FindView<global::Android.Support.V7.Widget.AppCompatTextView>(Resource.Id.duration, ref __Duration );
+				return this.FindView<global::Android.Support.V7.Widget.AppCompatTextView>(Resource.Id.Duration, ref __Duration );
 			}
 		}
 
 		public global::Android.Support.Design.Widget.FloatingActionButton AudioPlay { 
 			get { 
-				return this.FindView<global::Android.Support.Design.Widget.FloatingActionButton>(Resource.Id.audio_play, ref __AudioPlay );
+				return this.FindView<global::Android.Support.Design.Widget.FloatingActionButton>(Resource.Id.AudioPlay, ref __AudioPlay );
 			}
 		}
 	}
@@ -593,13 +591,13 @@ namespace Binding
 
 		public global::Android.Support.V7.Widget.AppCompatImageView AudioIcon { 
 			get { 
-				return this.FindView<global::Android.Support.V7.Widget.AppCompatImageView>(Resource.Id.audio_icon, ref __AudioIcon );
+				return this.FindView<global::Android.Support.V7.Widget.AppCompatImageView>(Resource.Id.AudioIcon, ref __AudioIcon );
 			}
 		}
 
 		public global::Android.Support.V7.Widget.AppCompatTextView AudioSize { 
 			get { 
-				return this.FindView<global::Android.Support.V7.Widget.AppCompatTextView>(Resource.Id.audio_size, ref __AudioSize );
+				return this.FindView<global::Android.Support.V7.Widget.AppCompatTextView>(Resource.Id.AudioSize, ref __AudioSize );
 			}
 		}
 	}
@@ -656,13 +654,13 @@ namespace Binding
 
 		public global::Android.Support.V7.Widget.AppCompatImageView AudioIcon { 
 			get { 
-				return this.FindView<global::Android.Support.V7.Widget.AppCompatImageView>(Resource.Id.audio_icon, ref __AudioIcon );
+				return this.FindView<global::Android.Support.V7.Widget.AppCompatImageView>(Resource.Id.AudioIcon, ref __AudioIcon );
 			}
 		}
 
 		public global::Android.Support.V7.Widget.AppCompatTextView AudioSize { 
 			get { 
-				return this.FindView<global::Android.Support.V7.Widget.AppCompatTextView>(Resource.Id.audio_size, ref __AudioSize );
+				return this.FindView<global::Android.Support.V7.Widget.AppCompatTextView>(Resource.Id.AudioSize, ref __AudioSize );
 			}
 		}
 
@@ -701,13 +699,13 @@ namespace Binding
 
 		public global::Android.Support.V7.Widget.AppCompatImageView ExtraItemIcon { 
 			get { 
-				return this.FindView<global::Android.Support.V7.Widget.AppCompatImageView>(Resource.Id.extra_item_icon, ref __ExtraItemIcon );
+				return this.FindView<global::Android.Support.V7.Widget.AppCompatImageView>(Resource.Id.ExtraItemIcon, ref __ExtraItemIcon );
 			}
 		}
 
 		public global::Android.Support.V7.Widget.AppCompatTextView ExtraItemTitle { 
 			get { 
-				return this.FindView<global::Android.Support.V7.Widget.AppCompatTextView>(Resource.Id.extra_item_title, ref __ExtraItemTitle );
+				return this.FindView<global::Android.Support.V7.Widget.AppCompatTextView>(Resource.Id.ExtraItemTitle, ref __ExtraItemTitle );
 			}
 		}
 	}
@@ -736,7 +734,7 @@ namespace Binding
 
 		public global::Android.Support.V7.Widget.AppCompatImageView IconContainer { 
 			get { 
-				return this.FindView<global::Android.Support.V7.Widget.AppCompatImageView>(Resource.Id.icon_container, ref __IconContainer );
+				return this.FindView<global::Android.Support.V7.Widget.AppCompatImageView>(Resource.Id.IconContainer, ref __IconContainer );
 			}
 		}
 
@@ -748,13 +746,13 @@ namespace Binding
 
 		public global::Android.Widget.ProgressBar ProgressBar { 
 			get { 
-				return this.FindView<global::Android.Widget.ProgressBar>(Resource.Id.progress_bar, ref __ProgressBar );
+				return this.FindView<global::Android.Widget.ProgressBar>(Resource.Id.ProgressBar, ref __ProgressBar );
 			}
 		}
 
 		public global::Android.Support.V7.Widget.AppCompatTextView ProgressText { 
 			get { 
-				return this.FindView<global::Android.Support.V7.Widget.AppCompatTextView>(Resource.Id.progressText, ref __ProgressText );
+				return this.FindView<global::Android.Support.V7.Widget.AppCompatTextView>(Resource.Id.ProgressText, ref __ProgressText );
 			}
 		}
 	}
@@ -781,13 +779,13 @@ namespace Binding
 
 		public global::Android.Support.V7.Widget.AppCompatImageView ProfileIcon { 
 			get { 
-				return this.FindView<global::Android.Support.V7.Widget.AppCompatImageView>(Resource.Id.profile_icon, ref __ProfileIcon );
+				return this.FindView<global::Android.Support.V7.Widget.AppCompatImageView>(Resource.Id.ProfileIcon, ref __ProfileIcon );
 			}
 		}
 
 		public global::Android.Support.V7.Widget.AppCompatTextView ProfileName { 
 			get { 
-				return this.FindView<global::Android.Support.V7.Widget.AppCompatTextView>(Resource.Id.profile_name, ref __ProfileName );
+				return this.FindView<global::Android.Support.V7.Widget.AppCompatTextView>(Resource.Id.ProfileName, ref __ProfileName );
 			}
 		}
 	}
