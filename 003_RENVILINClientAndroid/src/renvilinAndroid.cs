@@ -339,19 +339,19 @@ namespace Bellanex.Client.AndroidClient.Activities
 		private void OnActionButtonClicked(object sender, EventArgs e)
 		{
 			PopupMenu menu = new PopupMenu(this, ReplyBar.ReplyAttachment);
-			menu.MenuInflater.Inflate(Resource.Menu.chat_menu, menu.Menu);
+			menu.MenuInflater.Inflate(Resource.Menu.add_attachments, menu.Menu);
 			if (sessionId <= 99999 || Announcement != null)
-				menu.Menu.FindItem(Resource.Id.MenuReply_PostAnnouncement).SetVisible(false);
-			menu.Menu.FindItem(Resource.Id.MenuReply_RichText).SetVisible(false);
+				menu.Menu.FindItem(Resource.Id.AttachmentAnnounce).SetVisible(false);
+			menu.Menu.FindItem(Resource.Id.AttachmentRichText).SetVisible(false);
 			menu.MenuItemClick += (o, args) =>
 			{
 				var itemId = args.Item.ItemId;
 				switch (itemId)
 				{
-					case Resource.Id.MenuReply_Camera:
+					case Resource.Id.AttachmentCamera:
 						StartActivityForResult(new Intent(this, typeof(ScratchPad)).PutExtra("Mode", 1), CameraCallback);
 						break;
-					case Resource.Id.MenuReply_Picture:
+					case Resource.Id.AttachmentGallery:
 						if (OSHelpers.IsSystemVersionAtLeast(23) && ContextCompat.CheckSelfPermission(this, Android.Manifest.Permission.ReadExternalStorage) != Permission.Granted)
 						{
 							UIHelpers.ShowStorageAccessWarning(this);
@@ -361,10 +361,10 @@ namespace Bellanex.Client.AndroidClient.Activities
 						var imagePickerBuilder = new JaiselRahman.FilePicker.Config.Configurations.Builder().SetCheckPermission(false).SetShowImages(true).SetShowVideos(true).SetRootPath(directory).SetSingleChoiceMode(true).Build();
 						StartActivityForResult(new Intent(this, typeof(JaiselRahman.FilePicker.Activity.FilePickerActivity)).PutExtra("CONFIGS", imagePickerBuilder), MediaPickerCallback);
 						break;
-					case Resource.Id.MenuReply_PostAnnouncement:
+					case Resource.Id.AttachmentAnnounce:
 						ShowAnnouncementEditor(this, EventArgs.Empty);
 						break;
-					case Resource.Id.MenuReply_File:
+					case Resource.Id.AttachmentFiles:
 						if (OSHelpers.IsSystemVersionAtLeast(23) && ContextCompat.CheckSelfPermission(this, Android.Manifest.Permission.ReadExternalStorage) != Permission.Granted)
 						{
 							UIHelpers.ShowStorageAccessWarning(this);
@@ -372,7 +372,7 @@ namespace Bellanex.Client.AndroidClient.Activities
 						}
 						UIHelpers.ShowFilePicker(this, FilePickerCallback, ".*");
 						break;
-					case Resource.Id.MenuReply_RichText:
+					case Resource.Id.AttachmentRichText:
 						StartActivityForResult(new Intent(this, typeof(TextEditor)).PutExtra("Source", ReplyBar.ReplyEditor.Text), RichTextEditorCallback);
 						break;
 				}
@@ -671,21 +671,21 @@ namespace Bellanex.Client.AndroidClient.Activities
 		/// <returns>Boolean value indicating whether to continue to show this menu or not.</returns>
 		public override bool OnCreateOptionsMenu(IMenu menu)
 		{
-			MenuInflater.Inflate(Resource.Menu.chat_info, menu);
+			MenuInflater.Inflate(Resource.Menu.session, menu);
 
 			if (sessionType == UidType.Group)
 			{
 				var chatGroupInfo = Main.Client.GetChatGroupInfoFromLocalCache(sessionId);
 				if (chatGroupInfo == null || chatGroupInfo.Status != GroupState.Admitted)
-					menu.FindItem(Resource.Id.MenuChat_Info).SetVisible(false);
+					menu.FindItem(Resource.Id.SessionInfo).SetVisible(false);
 			}
 			if (Announcement == null)
-				menu.FindItem(Resource.Id.MenuChat_Expand).SetVisible(false);
+				menu.FindItem(Resource.Id.SessionExpand).SetVisible(false);
 			else
 			{
-				menu.FindItem(Resource.Id.MenuChat_Info).SetVisible(false);
+				menu.FindItem(Resource.Id.SessionInfo).SetVisible(false);
 				if (Announcement.Expand == 1)
-					menu.FindItem(Resource.Id.MenuChat_Expand).SetVisible(false);
+					menu.FindItem(Resource.Id.SessionExpand).SetVisible(false);
 			}
 			return true;
 		}
@@ -697,14 +697,14 @@ namespace Bellanex.Client.AndroidClient.Activities
 		public override bool OnOptionsItemSelected(IMenuItem item)
 		{
 			var itemId = item.ItemId;
-			if (itemId == Resource.Id.MenuChat_Expand)
+			if (itemId == Resource.Id.SessionExpand)
 			{
 				Announcement.Expand = 1;
 				Main.Client.ToggleAnnouncementVisibility(Announcement.ZhihuiID, true);
 				ToggleAnnouncementBoard(this, EventArgs.Empty);
 				return true;
 			}
-			else if (itemId == Resource.Id.MenuChat_Info)
+			else if (itemId == Resource.Id.SessionInfo)
 			{
 				switch (sessionType)
 				{
@@ -1090,26 +1090,26 @@ namespace Bellanex.Client.AndroidClient.Activities
 			{
 				case PlainMessage message:
 					if (message.Status == MessageStatus.Failed || message.Status == MessageStatus.Sending) return;
-					menu.MenuInflater.Inflate(Resource.Menu.popup_message_text, menu.Menu);
+					menu.MenuInflater.Inflate(Resource.Menu.text_actions, menu.Menu);
 					if (message.SenderId != Main.Client.Uid && !Main.Client.IsUserAdmin(sessionId, Main.Client.Uid) || DateTime.Now - message.Time > TimeSpan.FromDays(3))
-						menu.Menu.FindItem(Resource.Id.MenuMsg_Revoke).SetVisible(false);
-					var shareActionProvider = (ShareActionProvider)MenuItemCompat.GetActionProvider(menu.Menu.FindItem(Resource.Id.MenuMsg_Share));
+						menu.Menu.FindItem(Resource.Id.ActionUndo).SetVisible(false);
+					var shareActionProvider = (ShareActionProvider)MenuItemCompat.GetActionProvider(menu.Menu.FindItem(Resource.Id.ActionShare));
 					shareActionProvider.SetShareIntent(ShareCompat.IntentBuilder.From(this).SetType("text/plain").SetText(message.Body).Intent);
 					menu.MenuItemClick += (o, args) =>
 					{
 						var optionId = args.Item.ItemId;
 						switch (optionId)
 						{
-							case Resource.Id.MenuMsg_Copy:
+							case Resource.Id.ActionCopy:
 								if (GetSystemService(ClipboardService) is ClipboardManager clipboardManager)
 									clipboardManager.PrimaryClip = ClipData.NewPlainText(GetString(Resource.String.lbl_message_copy), message.Body);
 								break;
-							case Resource.Id.MenuMsg_Forward:
+							case Resource.Id.ActionForward:
 								pendingMessageType = CompositedMessageType.Text;
 								pendingMessage = message.Body;
 								StartActivityForResult(new Intent(this, typeof(SelectRecipients)), ForwardMessageCallback);
 								break;
-							case Resource.Id.MenuMsg_Revoke:
+							case Resource.Id.ActionUndo:
 								new AlertDialog.Builder(this).SetCancelable(false).SetIcon(Resource.Mipmap.ic_launcher_round).SetTitle(Resource.String.lbl_withdraw_message).SetMessage(Resource.String.lbl_confirm_withdraw_message).SetPositiveButton(Resource.String.lbl_confirm, (oo, eventArgs) =>
 								{
 									Task.Run(() => TakeBackMessage(message));
@@ -1120,20 +1120,20 @@ namespace Bellanex.Client.AndroidClient.Activities
 					break;
 				case MediaMessage message:
 					if (message.Status == MessageStatus.Failed || message.Status == MessageStatus.Sending) return;
-					menu.MenuInflater.Inflate(Resource.Menu.popup_message_image, menu.Menu);
+					menu.MenuInflater.Inflate(Resource.Menu.media_actions, menu.Menu);
 					if (message.SenderId != Main.Client.Uid && !Main.Client.IsUserAdmin(sessionId, Main.Client.Uid) || DateTime.Now - message.Time > TimeSpan.FromDays(3))
-						menu.Menu.FindItem(Resource.Id.MenuMsg_Revoke).SetVisible(false);
-					menu.Menu.FindItem(Resource.Id.MenuMsg_Share).SetVisible(false);
+						menu.Menu.FindItem(Resource.Id.ActionUndo).SetVisible(false);
+					menu.Menu.FindItem(Resource.Id.ActionShare).SetVisible(false);
 					menu.MenuItemClick += (o, args) =>
 					{
 						var optionId = args.Item.ItemId;
 						switch (optionId)
 						{
-							case Resource.Id.MenuMsg_Copy:
+							case Resource.Id.ActionCopy:
 								if (GetSystemService(ClipboardService) is ClipboardManager clipboardManager)
 									clipboardManager.PrimaryClip = ClipData.NewPlainText(GetString(Resource.String.lbl_message_copy), message.Path);
 								break;
-							case Resource.Id.MenuMsg_Forward:
+							case Resource.Id.ActionForward:
 								Task.Run(async () =>
 								{
 									try
@@ -1170,7 +1170,7 @@ namespace Bellanex.Client.AndroidClient.Activities
 									}
 								});
 								break;
-							case Resource.Id.MenuMsg_Revoke:
+							case Resource.Id.ActionUndo:
 								new AlertDialog.Builder(this).SetCancelable(false).SetIcon(Resource.Mipmap.ic_launcher_round).SetTitle(Resource.String.lbl_withdraw_message).SetMessage(Resource.String.lbl_confirm_withdraw_message).SetPositiveButton(Resource.String.lbl_confirm, (oo, eventArgs) =>
 								{
 									Task.Run(() => TakeBackMessage(message));
@@ -1181,20 +1181,20 @@ namespace Bellanex.Client.AndroidClient.Activities
 					break;
 				case MediaBundleMessage message:
 					if (message.Status == MessageStatus.Failed || message.Status == MessageStatus.Sending) return;
-					menu.MenuInflater.Inflate(Resource.Menu.popup_message_image, menu.Menu);
+					menu.MenuInflater.Inflate(Resource.Menu.media_actions, menu.Menu);
 					if (message.SenderId != Main.Client.Uid && !Main.Client.IsUserAdmin(sessionId, Main.Client.Uid) || DateTime.Now - message.Time > TimeSpan.FromDays(3))
-						menu.Menu.FindItem(Resource.Id.MenuMsg_Revoke).SetVisible(false);
-					menu.Menu.FindItem(Resource.Id.MenuMsg_Share).SetVisible(false);
+						menu.Menu.FindItem(Resource.Id.ActionUndo).SetVisible(false);
+					menu.Menu.FindItem(Resource.Id.ActionShare).SetVisible(false);
 					menu.MenuItemClick += (o, args) =>
 					{
 						var optionId = args.Item.ItemId;
 						switch (optionId)
 						{
-							case Resource.Id.MenuMsg_Copy:
+							case Resource.Id.ActionCopy:
 								if (GetSystemService(ClipboardService) is ClipboardManager clipboardManager)
 									clipboardManager.PrimaryClip = ClipData.NewPlainText(GetString(Resource.String.lbl_message_copy), message.Path);
 								break;
-							case Resource.Id.MenuMsg_Forward:
+							case Resource.Id.ActionForward:
 								Task.Run(async () =>
 								{
 									try
@@ -1236,7 +1236,7 @@ namespace Bellanex.Client.AndroidClient.Activities
 									}
 								});
 								break;
-							case Resource.Id.MenuMsg_Revoke:
+							case Resource.Id.ActionUndo:
 								new AlertDialog.Builder(this).SetCancelable(false).SetIcon(Resource.Mipmap.ic_launcher_round).SetTitle(Resource.String.lbl_withdraw_message).SetMessage(Resource.String.lbl_confirm_withdraw_message).SetPositiveButton(Resource.String.lbl_confirm, (oo, eventArgs) =>
 								{
 									Task.Run(() => TakeBackMessage(message));
@@ -1247,17 +1247,17 @@ namespace Bellanex.Client.AndroidClient.Activities
 					break;
 				case FileBundleMessage message:
 					if (message.Status == MessageStatus.Failed || message.Status == MessageStatus.Sending) return;
-					menu.MenuInflater.Inflate(Resource.Menu.popup_message_image, menu.Menu);
+					menu.MenuInflater.Inflate(Resource.Menu.media_actions, menu.Menu);
 					if (message.SenderId != Main.Client.Uid && !Main.Client.IsUserAdmin(sessionId, Main.Client.Uid) || DateTime.Now - message.Time > TimeSpan.FromDays(3))
-						menu.Menu.FindItem(Resource.Id.MenuMsg_Revoke).SetVisible(false);
-					menu.Menu.FindItem(Resource.Id.MenuMsg_Copy).SetVisible(false);
-					menu.Menu.FindItem(Resource.Id.MenuMsg_Share).SetVisible(false);
+						menu.Menu.FindItem(Resource.Id.ActionUndo).SetVisible(false);
+					menu.Menu.FindItem(Resource.Id.ActionCopy).SetVisible(false);
+					menu.Menu.FindItem(Resource.Id.ActionShare).SetVisible(false);
 					menu.MenuItemClick += (o, args) =>
 					{
 						var optionId = args.Item.ItemId;
 						switch (optionId)
 						{
-							case Resource.Id.MenuMsg_Forward:
+							case Resource.Id.ActionForward:
 								Task.Run(async () =>
 								{
 									try
@@ -1298,7 +1298,7 @@ namespace Bellanex.Client.AndroidClient.Activities
 									}
 								});
 								break;
-							case Resource.Id.MenuMsg_Revoke:
+							case Resource.Id.ActionUndo:
 								new AlertDialog.Builder(this).SetCancelable(false).SetIcon(Resource.Mipmap.ic_launcher_round).SetTitle(Resource.String.lbl_withdraw_message).SetMessage(Resource.String.lbl_confirm_withdraw_message).SetPositiveButton(Resource.String.lbl_confirm, (oo, eventArgs) =>
 								{
 									Task.Run(() => TakeBackMessage(message));
@@ -1309,17 +1309,17 @@ namespace Bellanex.Client.AndroidClient.Activities
 					break;
 				case VoicemailMessage message:
 					if (message.Status == MessageStatus.Failed || message.Status == MessageStatus.Sending) return;
-					menu.MenuInflater.Inflate(Resource.Menu.popup_message_image, menu.Menu);
+					menu.MenuInflater.Inflate(Resource.Menu.media_actions, menu.Menu);
 					if (message.SenderId != Main.Client.Uid && !Main.Client.IsUserAdmin(sessionId, Main.Client.Uid) || DateTime.Now - message.Time > TimeSpan.FromDays(3))
-						menu.Menu.FindItem(Resource.Id.MenuMsg_Revoke).SetVisible(false);
-					menu.Menu.FindItem(Resource.Id.MenuMsg_Copy).SetVisible(false);
-					menu.Menu.FindItem(Resource.Id.MenuMsg_Share).SetVisible(false);
+						menu.Menu.FindItem(Resource.Id.ActionUndo).SetVisible(false);
+					menu.Menu.FindItem(Resource.Id.ActionCopy).SetVisible(false);
+					menu.Menu.FindItem(Resource.Id.ActionShare).SetVisible(false);
 					menu.MenuItemClick += (o, args) =>
 					{
 						var optionId = args.Item.ItemId;
 						switch (optionId)
 						{
-							case Resource.Id.MenuMsg_Forward:
+							case Resource.Id.ActionForward:
 								Task.Run(async () =>
 								{
 									try
@@ -1353,7 +1353,7 @@ namespace Bellanex.Client.AndroidClient.Activities
 									}
 								});
 								break;
-							case Resource.Id.MenuMsg_Revoke:
+							case Resource.Id.ActionUndo:
 								new AlertDialog.Builder(this).SetCancelable(false).SetIcon(Resource.Mipmap.ic_launcher_round).SetTitle(Resource.String.lbl_withdraw_message).SetMessage(Resource.String.lbl_confirm_withdraw_message).SetPositiveButton(Resource.String.lbl_confirm, (oo, eventArgs) =>
 								{
 									Task.Run(() => TakeBackMessage(message));

@@ -23,8 +23,8 @@ namespace Bellanex.Client.AndroidClient.FlexibleAdapterItems
 
         public AnnouncementMessageHolder(View view, FlexibleAdapter adapter) : base(view, adapter)
         {
-            MessageTitle = view.FindViewById<AppCompatTextView>(Resource.Id.item_message_title);
-            MessageBody = view.FindViewById<AppCompatTextView>(Resource.Id.item_message_body);
+            MessageTitle = view.FindViewById<AppCompatTextView>(Resource.Id.message_announcement_title);
+            MessageBody = view.FindViewById<AppCompatTextView>(Resource.Id.message_announcement_body);
             MessageTitle.SetOnClickListener(this);
             MessageTitle.SetOnLongClickListener(this);
             MessageBody.SetOnClickListener(this);
@@ -34,8 +34,8 @@ namespace Bellanex.Client.AndroidClient.FlexibleAdapterItems
         public AnnouncementMessageHolder(View view, FlexibleAdapter adapter, bool stickyHeader) : base(view, adapter,
             stickyHeader)
         {
-            MessageTitle = view.FindViewById<AppCompatTextView>(Resource.Id.item_message_title);
-            MessageBody = view.FindViewById<AppCompatTextView>(Resource.Id.item_message_body);
+            MessageTitle = view.FindViewById<AppCompatTextView>(Resource.Id.message_announcement_title);
+            MessageBody = view.FindViewById<AppCompatTextView>(Resource.Id.message_announcement_body);
             MessageTitle.SetOnClickListener(this);
             MessageTitle.SetOnLongClickListener(this);
             MessageBody.SetOnClickListener(this);
@@ -110,7 +110,7 @@ namespace Bellanex.Client.AndroidClient.FlexibleAdapterItems
             Swipeable = false;
         }
 
-        public override int LayoutRes => Resource.Layout.item_message_zhihui_received;
+        public override int LayoutRes => Resource.Layout.announcement_received;
 
         public override Java.Lang.Object CreateViewHolder(View view, FlexibleAdapter adapter)
         {

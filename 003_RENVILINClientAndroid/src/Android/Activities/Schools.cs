@@ -83,16 +83,16 @@ namespace Bellanex.Client.AndroidClient.Activities
 
 		public override bool OnCreateOptionsMenu(IMenu menu)
 		{
-			MenuInflater.Inflate(Resource.Menu.organization_search_menu, menu);
+			MenuInflater.Inflate(Resource.Menu.schools, menu);
 
 			if (chooserMode)
 			{
-				var findItem = menu.FindItem(Resource.Id.action_create_organization);
+				var findItem = menu.FindItem(Resource.Id.SchoolAdd);
 				findItem?.SetVisible(false);
 			}
 
 			SearchManager searchManager = (SearchManager)GetSystemService(SearchService);
-			var searchItem = menu.FindItem(Resource.Id.action_search);
+			var searchItem = menu.FindItem(Resource.Id.SchoolSearch);
 			if (searchItem != null)
 			{
 				// Get the SearchView and set the searchable configuration
@@ -117,7 +117,7 @@ namespace Bellanex.Client.AndroidClient.Activities
 				case Android.Resource.Id.Home:
 					OnBackPressed();
 					return true;
-				case Resource.Id.action_create_organization:
+				case Resource.Id.SchoolAdd:
 					StartActivity(new Intent(this, typeof(CreateOrganization)));
 					Finish();
 					return true;

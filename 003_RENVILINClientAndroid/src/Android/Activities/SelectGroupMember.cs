@@ -37,10 +37,10 @@ namespace Bellanex.Client.AndroidClient.Activities
 
 		public override bool OnCreateOptionsMenu(IMenu menu)
 		{
-			MenuInflater.Inflate(Resource.Menu.select_recipient_menu, menu);
+			MenuInflater.Inflate(Resource.Menu.selection, menu);
 
 			var searchManager = (SearchManager)GetSystemService(SearchService);
-			var searchItem = menu.FindItem(Resource.Id.action_search);
+			var searchItem = menu.FindItem(Resource.Id.SelectionSearch);
 			if (searchItem != null)
 			{
 				// Get the SearchView and set the searchable configuration
@@ -65,7 +65,7 @@ namespace Bellanex.Client.AndroidClient.Activities
 				case Android.Resource.Id.Home:
 					OnBackPressed();
 					return true;
-				case Resource.Id.action_done:
+				case Resource.Id.SelectionConfirm:
 					SetResult(Result.Ok, new Intent().PutExtra(ResultUsers, JsonConvert.SerializeObject(recipients.Recipients)));
 					Finish();
 					return true;

@@ -86,12 +86,12 @@ namespace Bellanex.Client.AndroidClient.Activities
 
 			switch (e.Item.ItemId)
 			{
-				case Resource.Id.action_conversations:
+				case Resource.Id.RecipientsNavConversations:
 					{
 						R.RecipientsPager.CurrentItem = 0;
 						break;
 					}
-				case Resource.Id.action_contacts:
+				case Resource.Id.RecipientsNavContacts:
 					{
 						R.RecipientsPager.CurrentItem = 1;
 						break;
@@ -120,10 +120,10 @@ namespace Bellanex.Client.AndroidClient.Activities
 
 		public override bool OnCreateOptionsMenu(IMenu menu)
 		{
-			MenuInflater.Inflate(Resource.Menu.select_recipient_menu, menu);
+			MenuInflater.Inflate(Resource.Menu.selection, menu);
 
 			SearchManager searchManager = (SearchManager)GetSystemService(SearchService);
-			var searchItem = menu.FindItem(Resource.Id.action_search);
+			var searchItem = menu.FindItem(Resource.Id.SelectionSearch);
 			if (searchItem != null)
 			{
 				// Get the SearchView and set the searchable configuration
@@ -139,7 +139,7 @@ namespace Bellanex.Client.AndroidClient.Activities
 					searchView.QueryHint = GetString(Resource.String.ctx_search);
 					searchView.SetSearchableInfo(searchManager.GetSearchableInfo(ComponentName));
 
-					if (R.RecipientsNavigation.SelectedItemId == Resource.Id.action_contacts)
+					if (R.RecipientsNavigation.SelectedItemId == Resource.Id.RecipientsNavContacts)
 					{
 						searchView.SetOnQueryTextListener(contacts);
 					}
@@ -161,7 +161,7 @@ namespace Bellanex.Client.AndroidClient.Activities
 					SetResult(Result.Canceled);
 					OnBackPressed();
 					return true;
-				case Resource.Id.action_done:
+				case Resource.Id.SelectionConfirm:
 					CompleteSelection();
 					return true;
 				default:

@@ -203,25 +203,25 @@ namespace Bellanex.Client.AndroidClient.Fragments
             
             var anchorView = layoutManager.FindViewByPosition(position);
             var popupMenu = new PopupMenu(Activity, anchorView);
-            popupMenu.MenuInflater.Inflate(Resource.Menu.contacts_delete_or_send_message, popupMenu.Menu);
+            popupMenu.MenuInflater.Inflate(Resource.Menu.contact_actions, popupMenu.Menu);
 
             if (user.Id < 99999)
             {
-                popupMenu.Menu.FindItem(Resource.Id.contacts_unfriend).SetVisible(false);
+                popupMenu.Menu.FindItem(Resource.Id.ContactActionDelete).SetVisible(false);
             }
             
             popupMenu.MenuItemClick += (sender, args) =>
             {
                 switch (args.Item.ItemId)
                 {
-                    case Resource.Id.contacts_send_message:
+                    case Resource.Id.ContactActionChat:
                     {
                         StartActivity(new Intent(Activity, typeof(Chat))
                             .PutExtra("ID", user.Id)
                             .PutExtra("Type", (int) ChatSessionType.OTO));
                         break;
                     }
-                    case Resource.Id.contacts_unfriend:
+                    case Resource.Id.ContactActionDelete:
                     {
                         Unfriend(user.Id);
                         break;

@@ -175,24 +175,24 @@ namespace Bellanex.Client.AndroidClient.Fragments
 
             var anchorView = layoutManager.FindViewByPosition(position);
             var popupMenu = new PopupMenu(Activity, anchorView);
-            popupMenu.MenuInflater.Inflate(Resource.Menu.home_clear_or_remove_score, popupMenu.Menu);
+            popupMenu.MenuInflater.Inflate(Resource.Menu.conversation_actions, popupMenu.Menu);
 
             if (homeItem.Score == 0)
             {
-                popupMenu.Menu.FindItem(Resource.Id.home_clear_score).SetVisible(false);
+                popupMenu.Menu.FindItem(Resource.Id.ConvoClearBadge).SetVisible(false);
             }
             
             popupMenu.MenuItemClick += (sender, args) =>
             {
                 switch (args.Item.ItemId)
                 {
-                    case Resource.Id.home_clear_score:
+                    case Resource.Id.ConvoClearBadge:
                     {
                         Main.Client.MyHomePage.ClearHomePageItemScore(homeItem.Id, homeItem.Type);
                         Task.Run(Refresh);
                         break;
                     }
-                    case Resource.Id.home_remove:
+                    case Resource.Id.ConvoClearHistory:
                     {
                         Main.Client.MyHomePage.DeleteHomePageItem(homeItem.Id, (int) homeItem.Type);
                         Task.Run(Refresh);

@@ -21,10 +21,10 @@ namespace Bellanex.Client.AndroidClient.FlexibleAdapterItems
 
         protected AbstractMessageHolder(Android.Views.View view, FlexibleAdapter adapter) : base(view, adapter)
         {
-            Icon = view.FindViewById<AppCompatImageView>(Resource.Id.item_message_icon);
-            Nickname = view.FindViewById<AppCompatTextView>(Resource.Id.item_message_nickname);
-            Status = view.FindViewById<Android.Widget.ProgressBar>(Resource.Id.item_message_status);
-            ResendButton = view.FindViewById<AppCompatImageView>(Resource.Id.item_message_resend);
+            Icon = view.FindViewById<AppCompatImageView>(Resource.Id.message_profile);
+            Nickname = view.FindViewById<AppCompatTextView>(Resource.Id.message_nickname);
+            Status = view.FindViewById<Android.Widget.ProgressBar>(Resource.Id.message_status);
+            ResendButton = view.FindViewById<AppCompatImageView>(Resource.Id.message_resend);
             view.SetOnClickListener(null);
             view.SetOnLongClickListener(null);
             Icon?.SetOnClickListener(this);
@@ -35,10 +35,10 @@ namespace Bellanex.Client.AndroidClient.FlexibleAdapterItems
         protected AbstractMessageHolder(Android.Views.View view, FlexibleAdapter adapter, bool stickyHeader) :
             base(view, adapter, stickyHeader)
         {
-            Icon = view.FindViewById<AppCompatImageView>(Resource.Id.item_message_icon);
-            Nickname = view.FindViewById<AppCompatTextView>(Resource.Id.item_message_nickname);
-            Status = view.FindViewById<Android.Widget.ProgressBar>(Resource.Id.item_message_status);
-            ResendButton = view.FindViewById<AppCompatImageView>(Resource.Id.item_message_resend);
+            Icon = view.FindViewById<AppCompatImageView>(Resource.Id.message_profile);
+            Nickname = view.FindViewById<AppCompatTextView>(Resource.Id.message_nickname);
+            Status = view.FindViewById<Android.Widget.ProgressBar>(Resource.Id.message_status);
+            ResendButton = view.FindViewById<AppCompatImageView>(Resource.Id.message_resend);
             view.SetOnClickListener(null);
             view.SetOnLongClickListener(null);
             Icon?.SetOnClickListener(this);

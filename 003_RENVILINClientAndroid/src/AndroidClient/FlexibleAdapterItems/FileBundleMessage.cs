@@ -70,7 +70,7 @@ namespace Bellanex.Client.AndroidClient.FlexibleAdapterItems
         {
         }
 
-        public override int LayoutRes => Resource.Layout.item_message_file_received;
+        public override int LayoutRes => Resource.Layout.files_received;
     }
 
     public class FileBundleSent : FileBundleMessage
@@ -79,7 +79,7 @@ namespace Bellanex.Client.AndroidClient.FlexibleAdapterItems
         {
         }
 
-        public override int LayoutRes => Resource.Layout.item_message_file_sent;
+        public override int LayoutRes => Resource.Layout.files_sent;
 
         public void UpdateProgress(int percentage, AppCompatActivity activity)
         {

@@ -51,7 +51,7 @@ namespace Bellanex.Client.AndroidClient.FlexibleAdapterItems
             Swipeable = false;
         }
 
-        public override int LayoutRes => Resource.Layout.item_message_media_received;
+        public override int LayoutRes => Resource.Layout.picture_received;
 
         public override void BindViewHolder(FlexibleAdapter adapter, Java.Lang.Object viewHolder, int position,
             IList<Java.Lang.Object> payloads)
@@ -83,7 +83,7 @@ namespace Bellanex.Client.AndroidClient.FlexibleAdapterItems
             Swipeable = false;
         }
 
-        public override int LayoutRes => Resource.Layout.item_message_media_sent;
+        public override int LayoutRes => Resource.Layout.picture_sent;
 
         public override void BindViewHolder(FlexibleAdapter adapter, Java.Lang.Object viewHolder, int position,
             IList<Java.Lang.Object> payloads)

@@ -38,7 +38,7 @@ namespace Bellanex.Client.AndroidClient.FlexibleAdapterItems
             Swipeable = false;
         }
 
-        public override int LayoutRes => Resource.Layout.item_message_plain_received;
+        public override int LayoutRes => Resource.Layout.message_received;
 
         public override void BindViewHolder(FlexibleAdapter adapter, Java.Lang.Object viewHolder, int position,
             IList<Java.Lang.Object> payloads)
@@ -72,7 +72,7 @@ namespace Bellanex.Client.AndroidClient.FlexibleAdapterItems
             Swipeable = false;
         }
 
-        public override int LayoutRes => Resource.Layout.item_message_plain_sent;
+        public override int LayoutRes => Resource.Layout.message_sent;
 
         public override void BindViewHolder(FlexibleAdapter adapter, Java.Lang.Object viewHolder, int position,
             IList<Java.Lang.Object> payloads)

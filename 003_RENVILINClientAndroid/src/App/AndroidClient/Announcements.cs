@@ -119,18 +119,18 @@ namespace Bellanex.Client.AndroidClient.Activities
 				return;
 			var view = layoutManager.FindViewByPosition(position);
 			var popup = new PopupMenu(this, view);
-			popup.MenuInflater.Inflate(Resource.Menu.clearable_menu, popup.Menu);
+			popup.MenuInflater.Inflate(Resource.Menu.conversation_actions, popup.Menu);
 			if (item.Score == 0)
-				popup.Menu.FindItem(Resource.Id.MI_ClearScore).SetVisible(false);
+				popup.Menu.FindItem(Resource.Id.ConvoClearBadge).SetVisible(false);
 			popup.MenuItemClick += (object sender, PopupMenu.MenuItemClickEventArgs args) =>
 			{
 				switch (args.Item.ItemId)
 				{
-					case Resource.Id.MI_ClearScore:
+					case Resource.Id.ConvoClearBadge:
 						Main.Client.MyHomePage.ClearHomePageItemScore(item.Id, item.Type);
 						Task.Run(Refresh);
 						break;
-					case Resource.Id.MI_Delete:
+					case Resource.Id.ConvoClearHistory:
 						Main.Client.MyHomePage.DeleteHomePageItem(item.Id, (int)item.Type);
 						Task.Run(Refresh);
 						break;

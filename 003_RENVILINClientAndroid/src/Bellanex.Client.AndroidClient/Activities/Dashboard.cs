@@ -132,13 +132,13 @@ namespace Bellanex.Client.AndroidClient.Activities
             search?.CollapseActionView();
             switch (e.Item.ItemId)
             {
-                case Resource.Id.navigationHome:
+                case Resource.Id.DashboardNavHome:
                     DashboardPager.CurrentItem = 0;
                     break;
-                case Resource.Id.navigationContacts:
+                case Resource.Id.DashboardNavContacts:
                     DashboardPager.CurrentItem = 1;
                     break;
-                case Resource.Id.navigationProfile:
+                case Resource.Id.DashboardNavMe:
                     DashboardPager.CurrentItem = 2;
                     break;
             }
@@ -154,8 +154,8 @@ namespace Bellanex.Client.AndroidClient.Activities
 
         public override bool OnCreateOptionsMenu(IMenu menu)
         {
-            MenuInflater.Inflate(Resource.Menu.menu_dashboard, menu);
-            if (DashboardNavigation.SelectedItemId == Resource.Id.navigationContacts)
+            MenuInflater.Inflate(Resource.Menu.dashboard, menu);
+            if (DashboardNavigation.SelectedItemId == Resource.Id.DashboardNavContacts)
             {
                 var searchManager = (SearchManager)GetSystemService(SearchService);
                 var searchItem = menu.FindItem(Resource.Id.menuSearch);

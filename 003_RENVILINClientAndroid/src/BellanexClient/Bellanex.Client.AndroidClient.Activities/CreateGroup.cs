@@ -57,7 +57,7 @@ namespace Bellanex.Client.AndroidClient.Activities
         protected override void OnCreate(Bundle savedInstanceState)
         {
             base.OnCreate(savedInstanceState);
-            SetContentView(Resource.Layout.CreateGroup);
+            SetContentView(Resource.Layout.create_group);
 
             UIHelpers.EnableNavigableActionBar(SupportActionBar, Resource.String.CreateGroupTitle);
 

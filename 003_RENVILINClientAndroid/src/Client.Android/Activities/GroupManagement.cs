@@ -259,8 +259,8 @@ namespace Bellanex.Client.AndroidClient.Activities
         private void OnChangeGroupName(object sender, EventArgs e)
         {
             this.ChangeGroupNameButton.Enabled = false;
-            var v = this.LayoutInflater.Inflate(Resource.Layout.simple_input, null);
-            var editor = v.FindViewById<AppCompatEditText>(Resource.Id.editor);
+            var v = this.LayoutInflater.Inflate(Resource.Layout.alert_edit, null);
+            var editor = v.FindViewById<AppCompatEditText>(Resource.Id.Editor);
 
             editor.Text = this.group?.OriginalName ?? string.Empty;
             editor.SetSelection(0, editor.Text.Length);

@@ -14,6 +14,141 @@ namespace Bellanex.Client.AndroidClient {
 			private String() {
 			}
 			
+			// aapt resource value: 0x7f0b02a2
+			public const int Anonymous = 2131428002;
+			
+			// aapt resource value: 0x7f0b02a3
+			public const int AtLeastOneGroupMembers = 2131428003;
+			
+			// aapt resource value: 0x7f0b02a4
+			public const int Cancel = 2131428004;
+			
+			// aapt resource value: 0x7f0b02a5
+			public const int ContactFromPhone = 2131428005;
+			
+			// aapt resource value: 0x7f0b02a6
+			public const int ContactOnAccount = 2131428006;
+			
+			// aapt resource value: 0x7f0b02a7
+			public const int CreateGroupNameIllegal = 2131428007;
+			
+			// aapt resource value: 0x7f0b02a8
+			public const int CreateGroupNoMembers = 2131428008;
+			
+			// aapt resource value: 0x7f0b02a9
+			public const int CreateGroupTitle = 2131428009;
+			
+			// aapt resource value: 0x7f0b02aa
+			public const int Default_Http_Error = 2131428010;
+			
+			// aapt resource value: 0x7f0b02ab
+			public const int Default_Phone_Not_Supported = 2131428011;
+			
+			// aapt resource value: 0x7f0b02ac
+			public const int DialerCallback_EntriesAdded = 2131428012;
+			
+			// aapt resource value: 0x7f0b02ad
+			public const int DialerCallback_EntriesInstruction = 2131428013;
+			
+			// aapt resource value: 0x7f0b02ae
+			public const int EnterMobileNumber = 2131428014;
+			
+			// aapt resource value: 0x7f0b02af
+			public const int FailToAddMemberDetailsFormat = 2131428015;
+			
+			// aapt resource value: 0x7f0b02b0
+			public const int FailToAddMemberTitle = 2131428016;
+			
+			// aapt resource value: 0x7f0b02b1
+			public const int FailedToLoadContracts = 2131428017;
+			
+			// aapt resource value: 0x7f0b02b2
+			public const int FailedToParseResult = 2131428018;
+			
+			// aapt resource value: 0x7f0b02b3
+			public const int Fragment_School_Class_Ask_Enroll_Message = 2131428019;
+			
+			// aapt resource value: 0x7f0b02b4
+			public const int Fragment_School_Class_Ask_Enroll_Title = 2131428020;
+			
+			// aapt resource value: 0x7f0b02b5
+			public const int Fragment_School_Class_Asking_Enroll = 2131428021;
+			
+			// aapt resource value: 0x7f0b02b6
+			public const int Fragment_School_Class_Enroll = 2131428022;
+			
+			// aapt resource value: 0x7f0b02b7
+			public const int Fragment_School_Teacher_Action_Not_Supported = 2131428023;
+			
+			// aapt resource value: 0x7f0b02b8
+			public const int Here = 2131428024;
+			
+			// aapt resource value: 0x7f0b02b9
+			public const int IncorrectMobileNumber = 2131428025;
+			
+			// aapt resource value: 0x7f0b02ba
+			public const int OK = 2131428026;
+			
+			// aapt resource value: 0x7f0b02bb
+			public const int Permission_Grant_To = 2131428027;
+			
+			// aapt resource value: 0x7f0b02bc
+			public const int Permission_Revoke_From = 2131428028;
+			
+			// aapt resource value: 0x7f0b02bd
+			public const int Permission_Teacher = 2131428029;
+			
+			// aapt resource value: 0x7f0b02be
+			public const int PleaseFillInThisRequiredField = 2131428030;
+			
+			// aapt resource value: 0x7f0b02bf
+			public const int Processing = 2131428031;
+			
+			// aapt resource value: 0x7f0b02c0
+			public const int QuickRegistration_OpenMessages = 2131428032;
+			
+			// aapt resource value: 0x7f0b02c1
+			public const int QuickRegistration_PassTooLong = 2131428033;
+			
+			// aapt resource value: 0x7f0b02c2
+			public const int QuickRegistration_PassTooShort = 2131428034;
+			
+			// aapt resource value: 0x7f0b02c3
+			public const int QuickRegistration_RequiredField = 2131428035;
+			
+			// aapt resource value: 0x7f0b02c4
+			public const int QuickRegistration_Retry = 2131428036;
+			
+			// aapt resource value: 0x7f0b02c5
+			public const int QuickRegistration_SMSSent = 2131428037;
+			
+			// aapt resource value: 0x7f0b02c6
+			public const int QuickRegistration_Success = 2131428038;
+			
+			// aapt resource value: 0x7f0b02c7
+			public const int QuickRegistration_UnknownError = 2131428039;
+			
+			// aapt resource value: 0x7f0b02c8
+			public const int RemoveImportedItemText = 2131428040;
+			
+			// aapt resource value: 0x7f0b02c9
+			public const int RemoveItemText = 2131428041;
+			
+			// aapt resource value: 0x7f0b02ca
+			public const int RemoveItemTitle = 2131428042;
+			
+			// aapt resource value: 0x7f0b02cb
+			public const int TeachersOnAccount = 2131428043;
+			
+			// aapt resource value: 0x7f0b02cc
+			public const int UnknownError = 2131428044;
+			
+			// aapt resource value: 0x7f0b02cd
+			public const int UnknownErrorPleaseTryAgainLater = 2131428045;
+			
+			// aapt resource value: 0x7f0b02ce
+			public const int UsernameMustNotExceed64Characters = 2131428046;
+			
 			// aapt resource value: 0x7f0b0004
 			public const int abc_action_bar_home_description = 2131427332;
 			
@@ -134,6 +269,9 @@ namespace Bellanex.Client.AndroidClient {
 			// aapt resource value: 0x7f0b00dc
 			public const int about_app = 2131427548;
 			
+			// aapt resource value: 0x7f0b02cf
+			public const int accept = 2131428047;
+			
 			// aapt resource value: 0x7f0b01b6
 			public const int accept_request = 2131427766;
 			
@@ -145,6 +283,9 @@ namespace Bellanex.Client.AndroidClient {
 			
 			// aapt resource value: 0x7f0b0138
 			public const int account_registered = 2131427640;
+			
+			// aapt resource value: 0x7f0b02d0
+			public const int action_accepted = 2131428048;
 			
 			// aapt resource value: 0x7f0b004b
 			public const int action_close = 2131427403;
@@ -158,6 +299,12 @@ namespace Bellanex.Client.AndroidClient {
 			// aapt resource value: 0x7f0b0265
 			public const int action_forward_message = 2131427941;
 			
+			// aapt resource value: 0x7f0b02d1
+			public const int action_ok = 2131428049;
+			
+			// aapt resource value: 0x7f0b02d2
+			public const int action_return_to_previous_activity = 2131428050;
+			
 			// aapt resource value: 0x7f0b0264
 			public const int action_share_attachment = 2131427940;
 			
@@ -167,11 +314,32 @@ namespace Bellanex.Client.AndroidClient {
 			// aapt resource value: 0x7f0b0266
 			public const int action_take_back = 2131427942;
 			
+			// aapt resource value: 0x7f0b02d3
+			public const int actionbar_organizations = 2131428051;
+			
+			// aapt resource value: 0x7f0b02d4
+			public const int activity_group_info_leaveconfirmation_message = 2131428052;
+			
+			// aapt resource value: 0x7f0b02d5
+			public const int activity_group_info_leaveconfirmation_title = 2131428053;
+			
+			// aapt resource value: 0x7f0b02d6
+			public const int activity_group_info_quit = 2131428054;
+			
+			// aapt resource value: 0x7f0b02d7
+			public const int activity_group_info_transponderlink_generating = 2131428055;
+			
 			// aapt resource value: 0x7f0b0116
 			public const int add = 2131427606;
 			
 			// aapt resource value: 0x7f0b014f
 			public const int add_announcement = 2131427663;
+			
+			// aapt resource value: 0x7f0b02d8
+			public const int add_friend = 2131428056;
+			
+			// aapt resource value: 0x7f0b02d9
+			public const int add_friend_note = 2131428057;
 			
 			// aapt resource value: 0x7f0b0186
 			public const int add_group_members = 2131427718;
@@ -179,14 +347,26 @@ namespace Bellanex.Client.AndroidClient {
 			// aapt resource value: 0x7f0b027b
 			public const int add_instructors = 2131427963;
 			
+			// aapt resource value: 0x7f0b02da
+			public const int add_instructors_subtitle = 2131428058;
+			
+			// aapt resource value: 0x7f0b02db
+			public const int add_instructors_title = 2131428059;
+			
 			// aapt resource value: 0x7f0b014d
 			public const int add_pictures = 2131427661;
+			
+			// aapt resource value: 0x7f0b02dc
+			public const int add_teacher = 2131428060;
 			
 			// aapt resource value: 0x7f0b0217
 			public const int add_teachers = 2131427863;
 			
 			// aapt resource value: 0x7f0b01ab
 			public const int add_to_contacts = 2131427755;
+			
+			// aapt resource value: 0x7f0b02dd
+			public const int add_to_my_contacts = 2131428061;
 			
 			// aapt resource value: 0x7f0b013f
 			public const int add_user_menu = 2131427647;
@@ -209,11 +389,20 @@ namespace Bellanex.Client.AndroidClient {
 			// aapt resource value: 0x7f0b027d
 			public const int adding_instructors = 2131427965;
 			
+			// aapt resource value: 0x7f0b02de
+			public const int admin = 2131428062;
+			
 			// aapt resource value: 0x7f0b019d
 			public const int admin_added = 2131427741;
 			
 			// aapt resource value: 0x7f0b019e
 			public const int admin_removed = 2131427742;
+			
+			// aapt resource value: 0x7f0b02df
+			public const int agree_friend_request_confirmation_message = 2131428063;
+			
+			// aapt resource value: 0x7f0b02e0
+			public const int agree_to_attend = 2131428064;
 			
 			// aapt resource value: 0x7f0b01ce
 			public const int alert_alt_name_error = 2131427790;
@@ -248,6 +437,12 @@ namespace Bellanex.Client.AndroidClient {
 			// aapt resource value: 0x7f0b01ef
 			public const int alert_time_confirmation = 2131427823;
 			
+			// aapt resource value: 0x7f0b02e1
+			public const int all_communication_records_will_be_permanently_deleted = 2131428065;
+			
+			// aapt resource value: 0x7f0b02e2
+			public const int allow_notifications = 2131428066;
+			
 			// aapt resource value: 0x7f0b01cd
 			public const int alt_name_opt = 2131427789;
 			
@@ -269,6 +464,15 @@ namespace Bellanex.Client.AndroidClient {
 			// aapt resource value: 0x7f0b01e3
 			public const int annc_title = 2131427811;
 			
+			// aapt resource value: 0x7f0b02e3
+			public const int announcement = 2131428067;
+			
+			// aapt resource value: 0x7f0b02e4
+			public const int announcement_dialog_push_time = 2131428068;
+			
+			// aapt resource value: 0x7f0b02e5
+			public const int announcement_editor_title = 2131428069;
+			
 			// aapt resource value: 0x7f0b01ff
 			public const int announcement_empty_body = 2131427839;
 			
@@ -280,6 +484,12 @@ namespace Bellanex.Client.AndroidClient {
 			
 			// aapt resource value: 0x7f0b01fc
 			public const int announcement_no_preview = 2131427836;
+			
+			// aapt resource value: 0x7f0b02e6
+			public const int announcement_note_notification_delay_overview = 2131428070;
+			
+			// aapt resource value: 0x7f0b02e7
+			public const int announcement_note_sms_delay_review = 2131428071;
 			
 			// aapt resource value: 0x7f0b01fd
 			public const int announcement_pending_action = 2131427837;
@@ -293,14 +503,29 @@ namespace Bellanex.Client.AndroidClient {
 			// aapt resource value: 0x7f0b0152
 			public const int announcement_responses = 2131427666;
 			
+			// aapt resource value: 0x7f0b02e8
+			public const int announcement_sender_info = 2131428072;
+			
 			// aapt resource value: 0x7f0b01f7
 			public const int announcement_status = 2131427831;
+			
+			// aapt resource value: 0x7f0b02e9
+			public const int announcement_warning_unconfirmed = 2131428073;
+			
+			// aapt resource value: 0x7f0b02ea
+			public const int announcements = 2131428074;
+			
+			// aapt resource value: 0x7f0b02eb
+			public const int api_error_bad_response = 2131428075;
 			
 			// aapt resource value: 0x7f0b00db
 			public const int app_alpha = 2131427547;
 			
 			// aapt resource value: 0x7f0b00d9
 			public const int app_desc = 2131427545;
+			
+			// aapt resource value: 0x7f0b02ec
+			public const int app_group_members = 2131428076;
 			
 			// aapt resource value: 0x7f0b0045
 			public const int app_name = 2131427397;
@@ -455,17 +680,80 @@ namespace Bellanex.Client.AndroidClient {
 			// aapt resource value: 0x7f0b00b4
 			public const int bsp_year_picker_description = 2131427508;
 			
+			// aapt resource value: 0x7f0b02ed
+			public const int build_info = 2131428077;
+			
 			// aapt resource value: 0x7f0b026f
 			public const int bundle_browser = 2131427951;
 			
 			// aapt resource value: 0x7f0b0270
 			public const int bundled_files_count = 2131427952;
 			
+			// aapt resource value: 0x7f0b02ee
+			public const int button_quit = 2131428078;
+			
+			// aapt resource value: 0x7f0b02ef
+			public const int button_verify = 2131428079;
+			
 			// aapt resource value: 0x7f0b0115
 			public const int call = 2131427605;
 			
+			// aapt resource value: 0x7f0b02f0
+			public const int camera_failed = 2131428080;
+			
+			// aapt resource value: 0x7f0b02f1
+			public const int camera_failedTips = 2131428081;
+			
+			// aapt resource value: 0x7f0b02f2
+			public const int camera_lowStorage = 2131428082;
+			
+			// aapt resource value: 0x7f0b02f3
+			public const int camera_lowStorageTips = 2131428083;
+			
+			// aapt resource value: 0x7f0b02f4
+			public const int camera_missingPermissions = 2131428084;
+			
+			// aapt resource value: 0x7f0b02f5
+			public const int camera_recordFailed = 2131428085;
+			
+			// aapt resource value: 0x7f0b02f6
+			public const int camera_recordFailedTips = 2131428086;
+			
+			// aapt resource value: 0x7f0b02f7
+			public const int camera_saveFailed = 2131428087;
+			
+			// aapt resource value: 0x7f0b02f8
+			public const int camera_saveFailedTips = 2131428088;
+			
+			// aapt resource value: 0x7f0b02f9
+			public const int camera_scanCanceled = 2131428089;
+			
+			// aapt resource value: 0x7f0b02fa
+			public const int camera_scanTitle = 2131428090;
+			
+			// aapt resource value: 0x7f0b02fb
+			public const int camera_scratchPadContinueSilent = 2131428091;
+			
+			// aapt resource value: 0x7f0b02fc
+			public const int camera_shootTooltip = 2131428092;
+			
+			// aapt resource value: 0x7f0b02fd
+			public const int camera_shootingText = 2131428093;
+			
+			// aapt resource value: 0x7f0b02fe
+			public const int camera_silentRecord = 2131428094;
+			
+			// aapt resource value: 0x7f0b02ff
+			public const int camera_videoStartedTooltip = 2131428095;
+			
+			// aapt resource value: 0x7f0b0300
+			public const int camera_videoTooltip = 2131428096;
+			
 			// aapt resource value: 0x7f0b00f8
 			public const int cancel = 2131427576;
+			
+			// aapt resource value: 0x7f0b0301
+			public const int cannot_invite_non_chinese_user = 2131428097;
 			
 			// aapt resource value: 0x7f0b018b
 			public const int cannot_remove_self = 2131427723;
@@ -521,6 +809,39 @@ namespace Bellanex.Client.AndroidClient {
 			// aapt resource value: 0x7f0b0108
 			public const int chat = 2131427592;
 			
+			// aapt resource value: 0x7f0b0302
+			public const int chat_group_invite_only_setting_description = 2131428098;
+			
+			// aapt resource value: 0x7f0b0303
+			public const int chat_group_invite_only_setting_title = 2131428099;
+			
+			// aapt resource value: 0x7f0b0304
+			public const int chat_group_mute_setting_description = 2131428100;
+			
+			// aapt resource value: 0x7f0b0305
+			public const int chat_group_mute_setting_title = 2131428101;
+			
+			// aapt resource value: 0x7f0b0306
+			public const int chat_group_push_disabled_forever_setting_subtitle = 2131428102;
+			
+			// aapt resource value: 0x7f0b0307
+			public const int chat_group_push_disabled_time_setting_subtitle = 2131428103;
+			
+			// aapt resource value: 0x7f0b0308
+			public const int chat_group_push_setting_description = 2131428104;
+			
+			// aapt resource value: 0x7f0b0309
+			public const int chat_group_push_setting_title = 2131428105;
+			
+			// aapt resource value: 0x7f0b030a
+			public const int chatlist_unknown_announce = 2131428106;
+			
+			// aapt resource value: 0x7f0b030b
+			public const int chatlist_unknown_group = 2131428107;
+			
+			// aapt resource value: 0x7f0b030c
+			public const int chatlist_unknown_person = 2131428108;
+			
 			// aapt resource value: 0x7f0b00f5
 			public const int check_for_updates = 2131427573;
 			
@@ -533,11 +854,26 @@ namespace Bellanex.Client.AndroidClient {
 			// aapt resource value: 0x7f0b013c
 			public const int clear_badge = 2131427644;
 			
+			// aapt resource value: 0x7f0b030d
+			public const int clear_conversation_history = 2131428109;
+			
 			// aapt resource value: 0x7f0b00f9
 			public const int close = 2131427577;
 			
+			// aapt resource value: 0x7f0b030e
+			public const int cm_addf_accept = 2131428110;
+			
+			// aapt resource value: 0x7f0b030f
+			public const int cm_addf_rejected = 2131428111;
+			
+			// aapt resource value: 0x7f0b0310
+			public const int cm_addf_replied = 2131428112;
+			
 			// aapt resource value: 0x7f0b0136
 			public const int code_sent = 2131427638;
+			
+			// aapt resource value: 0x7f0b0311
+			public const int communication_error = 2131428113;
 			
 			// aapt resource value: 0x7f0b00f7
 			public const int confirm = 2131427575;
@@ -584,6 +920,9 @@ namespace Bellanex.Client.AndroidClient {
 			// aapt resource value: 0x7f0b01c4
 			public const int contacts_selector = 2131427780;
 			
+			// aapt resource value: 0x7f0b0312
+			public const int continue_ = 2131428114;
+			
 			// aapt resource value: 0x7f0b029b
 			public const int continue_recording = 2131427995;
 			
@@ -605,8 +944,38 @@ namespace Bellanex.Client.AndroidClient {
 			// aapt resource value: 0x7f0b0207
 			public const int create_failed = 2131427847;
 			
+			// aapt resource value: 0x7f0b0313
+			public const int create_group_add_from_contacts_list = 2131428115;
+			
+			// aapt resource value: 0x7f0b0314
+			public const int create_group_add_from_keypad = 2131428116;
+			
+			// aapt resource value: 0x7f0b0315
+			public const int create_group_add_from_phone_list = 2131428117;
+			
 			// aapt resource value: 0x7f0b0162
 			public const int create_group_chat = 2131427682;
+			
+			// aapt resource value: 0x7f0b0316
+			public const int create_group_inviting = 2131428118;
+			
+			// aapt resource value: 0x7f0b0317
+			public const int create_group_note1 = 2131428119;
+			
+			// aapt resource value: 0x7f0b0318
+			public const int create_group_note2 = 2131428120;
+			
+			// aapt resource value: 0x7f0b0319
+			public const int create_group_remove_invite_content = 2131428121;
+			
+			// aapt resource value: 0x7f0b031a
+			public const int create_group_remove_invite_title = 2131428122;
+			
+			// aapt resource value: 0x7f0b031b
+			public const int create_group_remove_member_content = 2131428123;
+			
+			// aapt resource value: 0x7f0b031c
+			public const int create_group_successfully = 2131428124;
 			
 			// aapt resource value: 0x7f0b0200
 			public const int create_institution = 2131427840;
@@ -625,6 +994,12 @@ namespace Bellanex.Client.AndroidClient {
 			
 			// aapt resource value: 0x7f0b0175
 			public const int creating_group = 2131427701;
+			
+			// aapt resource value: 0x7f0b031d
+			public const int ctx_search = 2131428125;
+			
+			// aapt resource value: 0x7f0b031e
+			public const int ctx_search_result = 2131428126;
 			
 			// aapt resource value: 0x7f0b00df
 			public const int current_release_notes = 2131427551;
@@ -683,6 +1058,30 @@ namespace Bellanex.Client.AndroidClient {
 			// aapt resource value: 0x7f0b017b
 			public const int dialer_prompt = 2131427707;
 			
+			// aapt resource value: 0x7f0b031f
+			public const int dialog_button_cancel = 2131428127;
+			
+			// aapt resource value: 0x7f0b0320
+			public const int dialog_button_confirm = 2131428128;
+			
+			// aapt resource value: 0x7f0b0321
+			public const int dialog_continue = 2131428129;
+			
+			// aapt resource value: 0x7f0b0322
+			public const int dialog_i_understand = 2131428130;
+			
+			// aapt resource value: 0x7f0b0323
+			public const int dialog_known = 2131428131;
+			
+			// aapt resource value: 0x7f0b0324
+			public const int dialog_ok = 2131428132;
+			
+			// aapt resource value: 0x7f0b0325
+			public const int dialog_other_storage_access = 2131428133;
+			
+			// aapt resource value: 0x7f0b0326
+			public const int dialog_sure = 2131428134;
+			
 			// aapt resource value: 0x7f0b0110
 			public const int disabled = 2131427600;
 			
@@ -707,6 +1106,12 @@ namespace Bellanex.Client.AndroidClient {
 			// aapt resource value: 0x7f0b020a
 			public const int edit_profile = 2131427850;
 			
+			// aapt resource value: 0x7f0b0327
+			public const int editor_creatingAnnouncement = 2131428135;
+			
+			// aapt resource value: 0x7f0b0328
+			public const int editor_noTitleWarning = 2131428136;
+			
 			// aapt resource value: 0x7f0b012a
 			public const int emoji_placeholder = 2131427626;
 			
@@ -716,6 +1121,9 @@ namespace Bellanex.Client.AndroidClient {
 			// aapt resource value: 0x7f0b00e5
 			public const int empty_list = 2131427557;
 			
+			// aapt resource value: 0x7f0b0329
+			public const int emulator_model = 2131428137;
+			
 			// aapt resource value: 0x7f0b0111
 			public const int enter = 2131427601;
 			
@@ -724,6 +1132,27 @@ namespace Bellanex.Client.AndroidClient {
 			
 			// aapt resource value: 0x7f0b0168
 			public const int enter_phone_number = 2131427688;
+			
+			// aapt resource value: 0x7f0b032a
+			public const int err_general_error = 2131428138;
+			
+			// aapt resource value: 0x7f0b032b
+			public const int errorException = 2131428139;
+			
+			// aapt resource value: 0x7f0b032c
+			public const int errorGeneral = 2131428140;
+			
+			// aapt resource value: 0x7f0b032d
+			public const int errorPlayAudio = 2131428141;
+			
+			// aapt resource value: 0x7f0b032e
+			public const int errorTranscode = 2131428142;
+			
+			// aapt resource value: 0x7f0b032f
+			public const int error_act_confirm_announcement_failed = 2131428143;
+			
+			// aapt resource value: 0x7f0b0330
+			public const int error_affect_startup = 2131428144;
 			
 			// aapt resource value: 0x7f0b022e
 			public const int error_android_version_title = 2131427886;
@@ -761,6 +1190,12 @@ namespace Bellanex.Client.AndroidClient {
 			// aapt resource value: 0x7f0b022b
 			public const int error_chat_route = 2131427883;
 			
+			// aapt resource value: 0x7f0b0331
+			public const int error_communicate_with_server = 2131428145;
+			
+			// aapt resource value: 0x7f0b0332
+			public const int error_date_past = 2131428146;
+			
 			// aapt resource value: 0x7f0b022a
 			public const int error_disconnected = 2131427882;
 			
@@ -769,6 +1204,9 @@ namespace Bellanex.Client.AndroidClient {
 			
 			// aapt resource value: 0x7f0b0155
 			public const int error_file_inaccessible = 2131427669;
+			
+			// aapt resource value: 0x7f0b0333
+			public const int error_has_occured = 2131428147;
 			
 			// aapt resource value: 0x7f0b0222
 			public const int error_illegal = 2131427874;
@@ -842,6 +1280,9 @@ namespace Bellanex.Client.AndroidClient {
 			// aapt resource value: 0x7f0b0223
 			public const int error_short = 2131427875;
 			
+			// aapt resource value: 0x7f0b0334
+			public const int error_storage_access = 2131428148;
+			
 			// aapt resource value: 0x7f0b01f2
 			public const int error_time_machine = 2131427826;
 			
@@ -862,6 +1303,9 @@ namespace Bellanex.Client.AndroidClient {
 			
 			// aapt resource value: 0x7f0b0211
 			public const int error_video_player = 2131427857;
+			
+			// aapt resource value: 0x7f0b0335
+			public const int exception_unreachable = 2131428149;
 			
 			// aapt resource value: 0x7f0b010c
 			public const int exit = 2131427596;
@@ -974,6 +1418,9 @@ namespace Bellanex.Client.AndroidClient {
 			// aapt resource value: 0x7f0b0031
 			public const int fab_transformation_sheet_behavior = 2131427377;
 			
+			// aapt resource value: 0x7f0b0336
+			public const int fail_to_verify_member = 2131428150;
+			
 			// aapt resource value: 0x7f0b026d
 			public const int file = 2131427949;
 			
@@ -991,6 +1438,9 @@ namespace Bellanex.Client.AndroidClient {
 			
 			// aapt resource value: 0x7f0b026e
 			public const int file_type = 2131427950;
+			
+			// aapt resource value: 0x7f0b0337
+			public const int finish = 2131428151;
 			
 			// aapt resource value: 0x7f0b01c3
 			public const int foreign_teachers = 2131427779;
@@ -1010,11 +1460,41 @@ namespace Bellanex.Client.AndroidClient {
 			// aapt resource value: 0x7f0b01a8
 			public const int friend_requests = 2131427752;
 			
+			// aapt resource value: 0x7f0b0338
+			public const int general_cancel = 2131428152;
+			
+			// aapt resource value: 0x7f0b0339
+			public const int general_confirm = 2131428153;
+			
+			// aapt resource value: 0x7f0b033a
+			public const int general_ok = 2131428154;
+			
+			// aapt resource value: 0x7f0b033b
+			public const int general_separator = 2131428155;
+			
+			// aapt resource value: 0x7f0b033c
+			public const int general_unknown = 2131428156;
+			
+			// aapt resource value: 0x7f0b033d
+			public const int general_unknown_exception = 2131428157;
+			
 			// aapt resource value: 0x7f0b01d8
 			public const int generating_barcode = 2131427800;
 			
+			// aapt resource value: 0x7f0b033e
+			public const int generic_donotdisturb = 2131428158;
+			
+			// aapt resource value: 0x7f0b033f
+			public const int generic_no = 2131428159;
+			
+			// aapt resource value: 0x7f0b0340
+			public const int generic_yes = 2131428160;
+			
 			// aapt resource value: 0x7f0b010f
 			public const int go = 2131427599;
+			
+			// aapt resource value: 0x7f0b0341
+			public const int got_it = 2131428161;
 			
 			// aapt resource value: 0x7f0b0182
 			public const int group_admin = 2131427714;
@@ -1082,6 +1562,9 @@ namespace Bellanex.Client.AndroidClient {
 			// aapt resource value: 0x7f0b0196
 			public const int group_settings_disabled = 2131427734;
 			
+			// aapt resource value: 0x7f0b0342
+			public const int here_semantic_male = 2131428162;
+			
 			// aapt resource value: 0x7f0b01ed
 			public const int hh_mm = 2131427821;
 			
@@ -1090,6 +1573,12 @@ namespace Bellanex.Client.AndroidClient {
 			
 			// aapt resource value: 0x7f0b0032
 			public const int hide_bottom_view_on_scroll_behavior = 2131427378;
+			
+			// aapt resource value: 0x7f0b0343
+			public const int hint_search = 2131428163;
+			
+			// aapt resource value: 0x7f0b0344
+			public const int history_of_having_been_deleted = 2131428164;
 			
 			// aapt resource value: 0x7f0b005c
 			public const int hms_abort = 2131427420;
@@ -1172,6 +1661,9 @@ namespace Bellanex.Client.AndroidClient {
 			// aapt resource value: 0x7f0b0293
 			public const int init_error = 2131427987;
 			
+			// aapt resource value: 0x7f0b0345
+			public const int input_error_empty = 2131428165;
+			
 			// aapt resource value: 0x7f0b0164
 			public const int invite_contacts = 2131427684;
 			
@@ -1187,11 +1679,128 @@ namespace Bellanex.Client.AndroidClient {
 			// aapt resource value: 0x7f0b0295
 			public const int io_error = 2131427989;
 			
+			// aapt resource value: 0x7f0b0346
+			public const int item_change_mygroupnickname = 2131428166;
+			
+			// aapt resource value: 0x7f0b0347
+			public const int item_clearhistory = 2131428167;
+			
+			// aapt resource value: 0x7f0b0348
+			public const int item_clearhistory_confirmation = 2131428168;
+			
+			// aapt resource value: 0x7f0b0349
+			public const int item_clearhistory_done = 2131428169;
+			
+			// aapt resource value: 0x7f0b034a
+			public const int item_showsendername = 2131428170;
+			
+			// aapt resource value: 0x7f0b034b
+			public const int item_view_groupmembers = 2131428171;
+			
+			// aapt resource value: 0x7f0b034c
+			public const int item_view_grouppreferences = 2131428172;
+			
+			// aapt resource value: 0x7f0b034d
+			public const int join_group_note = 2131428173;
+			
 			// aapt resource value: 0x7f0b021c
 			public const int join_now = 2131427868;
 			
 			// aapt resource value: 0x7f0b0188
 			public const int kick_member = 2131427720;
+			
+			// aapt resource value: 0x7f0b034e
+			public const int lbl_announcement_preview = 2131428174;
+			
+			// aapt resource value: 0x7f0b034f
+			public const int lbl_apply = 2131428175;
+			
+			// aapt resource value: 0x7f0b0350
+			public const int lbl_cancel = 2131428176;
+			
+			// aapt resource value: 0x7f0b0351
+			public const int lbl_cannot_save_picture = 2131428177;
+			
+			// aapt resource value: 0x7f0b0352
+			public const int lbl_confirm = 2131428178;
+			
+			// aapt resource value: 0x7f0b0353
+			public const int lbl_confirm_resend_message = 2131428179;
+			
+			// aapt resource value: 0x7f0b0354
+			public const int lbl_confirm_save_loaction = 2131428180;
+			
+			// aapt resource value: 0x7f0b0355
+			public const int lbl_confirm_save_loaction_prompt = 2131428181;
+			
+			// aapt resource value: 0x7f0b0356
+			public const int lbl_confirm_withdraw_message = 2131428182;
+			
+			// aapt resource value: 0x7f0b0357
+			public const int lbl_empty_message = 2131428183;
+			
+			// aapt resource value: 0x7f0b0358
+			public const int lbl_file_too_big = 2131428184;
+			
+			// aapt resource value: 0x7f0b0359
+			public const int lbl_file_too_big_title = 2131428185;
+			
+			// aapt resource value: 0x7f0b035a
+			public const int lbl_forward_to_all = 2131428186;
+			
+			// aapt resource value: 0x7f0b035b
+			public const int lbl_message_copy = 2131428187;
+			
+			// aapt resource value: 0x7f0b035c
+			public const int lbl_message_withdraw_failed = 2131428188;
+			
+			// aapt resource value: 0x7f0b035d
+			public const int lbl_missing_storage_permissions = 2131428189;
+			
+			// aapt resource value: 0x7f0b035e
+			public const int lbl_no_group_members = 2131428190;
+			
+			// aapt resource value: 0x7f0b035f
+			public const int lbl_ok = 2131428191;
+			
+			// aapt resource value: 0x7f0b0360
+			public const int lbl_option_skip = 2131428192;
+			
+			// aapt resource value: 0x7f0b0361
+			public const int lbl_option_transcode = 2131428193;
+			
+			// aapt resource value: 0x7f0b0362
+			public const int lbl_resend_message = 2131428194;
+			
+			// aapt resource value: 0x7f0b0363
+			public const int lbl_transcode_for_compatibility = 2131428195;
+			
+			// aapt resource value: 0x7f0b0364
+			public const int lbl_transcode_for_compatibility_title = 2131428196;
+			
+			// aapt resource value: 0x7f0b0365
+			public const int lbl_unknown_error = 2131428197;
+			
+			// aapt resource value: 0x7f0b0366
+			public const int lbl_unknown_error_with_text = 2131428198;
+			
+			// aapt resource value: 0x7f0b0367
+			public const int lbl_unknown_group = 2131428199;
+			
+			// aapt resource value: 0x7f0b0368
+			public const int lbl_unknown_user = 2131428200;
+			
+			// aapt resource value: 0x7f0b0369
+			public const int lbl_unsupport_forward_session = 2131428201;
+			
+			// aapt resource value: 0x7f0b036a
+			public const int lbl_unsupported_message_with_placeholder = 2131428202;
+			
+			// aapt resource value: 0x7f0b036b
+			public const int lbl_withdraw_message = 2131428203;
+			
+			// aapt resource value: 0x7f0b036c
+			public const int lbl_withdrawn_message = 2131428204;
 			
 			// aapt resource value: 0x7f0b00d1
 			public const int library_appupdater_author = 2131427537;
@@ -1250,6 +1859,12 @@ namespace Bellanex.Client.AndroidClient {
 			// aapt resource value: 0x7f0b0296
 			public const int limit_reached = 2131427990;
 			
+			// aapt resource value: 0x7f0b036d
+			public const int link_handler_require_login = 2131428205;
+			
+			// aapt resource value: 0x7f0b036e
+			public const int listitem_member_admin = 2131428206;
+			
 			// aapt resource value: 0x7f0b0219
 			public const int loading_class_info = 2131427865;
 			
@@ -1283,6 +1898,18 @@ namespace Bellanex.Client.AndroidClient {
 			// aapt resource value: 0x7f0b0208
 			public const int me = 2131427848;
 			
+			// aapt resource value: 0x7f0b036f
+			public const int me_options_change_nickname = 2131428207;
+			
+			// aapt resource value: 0x7f0b0370
+			public const int me_options_connect_pc = 2131428208;
+			
+			// aapt resource value: 0x7f0b0371
+			public const int me_options_logout = 2131428209;
+			
+			// aapt resource value: 0x7f0b0372
+			public const int me_options_profile_picture = 2131428210;
+			
 			// aapt resource value: 0x7f0b015e
 			public const int media = 2131427678;
 			
@@ -1307,14 +1934,50 @@ namespace Bellanex.Client.AndroidClient {
 			// aapt resource value: 0x7f0b0241
 			public const int menu_search_directory = 2131427905;
 			
+			// aapt resource value: 0x7f0b0373
+			public const int message_info_zhihui_no_body = 2131428211;
+			
+			// aapt resource value: 0x7f0b0374
+			public const int message_info_zhihui_no_title = 2131428212;
+			
+			// aapt resource value: 0x7f0b0375
+			public const int message_info_zhihui_response_required = 2131428213;
+			
+			// aapt resource value: 0x7f0b0376
+			public const int message_logged_out = 2131428214;
+			
+			// aapt resource value: 0x7f0b0377
+			public const int message_mustAuthorize = 2131428215;
+			
+			// aapt resource value: 0x7f0b0378
+			public const int message_noPermission = 2131428216;
+			
 			// aapt resource value: 0x7f0b0154
 			public const int message_options_error = 2131427668;
+			
+			// aapt resource value: 0x7f0b0379
+			public const int message_unidentified_barcode = 2131428217;
+			
+			// aapt resource value: 0x7f0b037a
+			public const int message_uploading = 2131428218;
+			
+			// aapt resource value: 0x7f0b037b
+			public const int message_user_deleted = 2131428219;
 			
 			// aapt resource value: 0x7f0b013d
 			public const int messages = 2131427645;
 			
+			// aapt resource value: 0x7f0b037c
+			public const int messages_imported_invites_title = 2131428220;
+			
+			// aapt resource value: 0x7f0b037d
+			public const int messages_will_be_sent = 2131428221;
+			
 			// aapt resource value: 0x7f0b015c
 			public const int messaging_restricted = 2131427676;
+			
+			// aapt resource value: 0x7f0b037e
+			public const int micIsOff = 2131428222;
 			
 			// aapt resource value: 0x7f0b0171
 			public const int mobile_invite_message = 2131427697;
@@ -1349,11 +2012,23 @@ namespace Bellanex.Client.AndroidClient {
 			// aapt resource value: 0x7f0b01e2
 			public const int new_annc = 2131427810;
 			
+			// aapt resource value: 0x7f0b037f
+			public const int new_connection = 2131428223;
+			
+			// aapt resource value: 0x7f0b0380
+			public const int new_message = 2131428224;
+			
 			// aapt resource value: 0x7f0b00fb
 			public const int next = 2131427579;
 			
 			// aapt resource value: 0x7f0b0131
 			public const int nickname = 2131427633;
+			
+			// aapt resource value: 0x7f0b0381
+			public const int nickname_fallback = 2131428225;
+			
+			// aapt resource value: 0x7f0b0382
+			public const int no = 2131428226;
 			
 			// aapt resource value: 0x7f0b0231
 			public const int no_activity_resolved = 2131427889;
@@ -1361,11 +2036,17 @@ namespace Bellanex.Client.AndroidClient {
 			// aapt resource value: 0x7f0b0278
 			public const int no_app_to_handle_this_file = 2131427960;
 			
+			// aapt resource value: 0x7f0b0383
+			public const int no_contacts_app = 2131428227;
+			
 			// aapt resource value: 0x7f0b021e
 			public const int no_mobile = 2131427870;
 			
 			// aapt resource value: 0x7f0b0179
 			public const int no_one_else_in_group = 2131427705;
+			
+			// aapt resource value: 0x7f0b0384
+			public const int no_response = 2131428228;
 			
 			// aapt resource value: 0x7f0b0286
 			public const int no_storage_message = 2131427974;
@@ -1379,6 +2060,27 @@ namespace Bellanex.Client.AndroidClient {
 			// aapt resource value: 0x7f0b0233
 			public const int notification = 2131427891;
 			
+			// aapt resource value: 0x7f0b0385
+			public const int notification_channel_group = 2131428229;
+			
+			// aapt resource value: 0x7f0b0386
+			public const int notification_channel_group_details = 2131428230;
+			
+			// aapt resource value: 0x7f0b0387
+			public const int notification_channel_p2p = 2131428231;
+			
+			// aapt resource value: 0x7f0b0388
+			public const int notification_channel_p2p_details = 2131428232;
+			
+			// aapt resource value: 0x7f0b0389
+			public const int notification_channel_system = 2131428233;
+			
+			// aapt resource value: 0x7f0b038a
+			public const int notification_channel_system_details = 2131428234;
+			
+			// aapt resource value: 0x7f0b038b
+			public const int notification_general_ongoing = 2131428235;
+			
 			// aapt resource value: 0x7f0b0236
 			public const int notification_icon = 2131427894;
 			
@@ -1388,8 +2090,14 @@ namespace Bellanex.Client.AndroidClient {
 			// aapt resource value: 0x7f0b012b
 			public const int notification_mask = 2131427627;
 			
+			// aapt resource value: 0x7f0b038c
+			public const int notification_ticker = 2131428236;
+			
 			// aapt resource value: 0x7f0b00f6
 			public const int ok = 2131427574;
+			
+			// aapt resource value: 0x7f0b038d
+			public const int ok_response = 2131428237;
 			
 			// aapt resource value: 0x7f0b0048
 			public const int open_camera = 2131427400;
@@ -1445,6 +2153,12 @@ namespace Bellanex.Client.AndroidClient {
 			// aapt resource value: 0x7f0b0117
 			public const int permission_required = 2131427607;
 			
+			// aapt resource value: 0x7f0b038e
+			public const int permissions_title = 2131428238;
+			
+			// aapt resource value: 0x7f0b038f
+			public const int phone_number_fallback = 2131428239;
+			
 			// aapt resource value: 0x7f0b0247
 			public const int photo_mode = 2131427911;
 			
@@ -1466,6 +2180,9 @@ namespace Bellanex.Client.AndroidClient {
 			// aapt resource value: 0x7f0b0246
 			public const int preview = 2131427910;
 			
+			// aapt resource value: 0x7f0b0390
+			public const int preview_image_title = 2131428240;
+			
 			// aapt resource value: 0x7f0b024b
 			public const int preview_mode = 2131427915;
 			
@@ -1486,6 +2203,45 @@ namespace Bellanex.Client.AndroidClient {
 			
 			// aapt resource value: 0x7f0b0189
 			public const int promote_member = 2131427721;
+			
+			// aapt resource value: 0x7f0b0391
+			public const int prompt_alert_title = 2131428241;
+			
+			// aapt resource value: 0x7f0b0392
+			public const int prompt_authentication_failed = 2131428242;
+			
+			// aapt resource value: 0x7f0b0393
+			public const int prompt_delete_contact_confirm = 2131428243;
+			
+			// aapt resource value: 0x7f0b0394
+			public const int prompt_demote_group_admin = 2131428244;
+			
+			// aapt resource value: 0x7f0b0395
+			public const int prompt_group_admin_demoted = 2131428245;
+			
+			// aapt resource value: 0x7f0b0396
+			public const int prompt_group_admin_promoted = 2131428246;
+			
+			// aapt resource value: 0x7f0b0397
+			public const int prompt_logout = 2131428247;
+			
+			// aapt resource value: 0x7f0b0398
+			public const int prompt_logout_complete = 2131428248;
+			
+			// aapt resource value: 0x7f0b0399
+			public const int prompt_logout_title = 2131428249;
+			
+			// aapt resource value: 0x7f0b039a
+			public const int prompt_promote_group_admin = 2131428250;
+			
+			// aapt resource value: 0x7f0b039b
+			public const int prompt_remove_group_member_message = 2131428251;
+			
+			// aapt resource value: 0x7f0b039c
+			public const int prompt_remove_group_member_title = 2131428252;
+			
+			// aapt resource value: 0x7f0b039d
+			public const int prompt_teacher_addition_success = 2131428253;
 			
 			// aapt resource value: 0x7f0b01e7
 			public const int push = 2131427815;
@@ -1535,8 +2291,14 @@ namespace Bellanex.Client.AndroidClient {
 			// aapt resource value: 0x7f0b0271
 			public const int redownload = 2131427953;
 			
+			// aapt resource value: 0x7f0b039e
+			public const int refuse_to_attend = 2131428254;
+			
 			// aapt resource value: 0x7f0b0130
 			public const int register = 2131427632;
+			
+			// aapt resource value: 0x7f0b039f
+			public const int release_edition = 2131428255;
 			
 			// aapt resource value: 0x7f0b010e
 			public const int remove = 2131427598;
@@ -1564,6 +2326,9 @@ namespace Bellanex.Client.AndroidClient {
 			
 			// aapt resource value: 0x7f0b01b3
 			public const int request_sent_success = 2131427763;
+			
+			// aapt resource value: 0x7f0b03a0
+			public const int requesterror_general = 2131428256;
 			
 			// aapt resource value: 0x7f0b0245
 			public const int retake = 2131427909;
@@ -1604,6 +2369,9 @@ namespace Bellanex.Client.AndroidClient {
 			// aapt resource value: 0x7f0b024c
 			public const int scanning = 2131427916;
 			
+			// aapt resource value: 0x7f0b03a1
+			public const int school_create_failed = 2131428257;
+			
 			// aapt resource value: 0x7f0b0180
 			public const int school_info = 2131427712;
 			
@@ -1615,6 +2383,9 @@ namespace Bellanex.Client.AndroidClient {
 			
 			// aapt resource value: 0x7f0b0214
 			public const int schools_menu = 2131427860;
+			
+			// aapt resource value: 0x7f0b03a2
+			public const int scratchPad_failed = 2131428258;
 			
 			// aapt resource value: 0x7f0b0113
 			public const int search = 2131427603;
@@ -1630,6 +2401,9 @@ namespace Bellanex.Client.AndroidClient {
 			
 			// aapt resource value: 0x7f0b001f
 			public const int search_menu_title = 2131427359;
+			
+			// aapt resource value: 0x7f0b03a3
+			public const int search_people = 2131428259;
 			
 			// aapt resource value: 0x7f0b0141
 			public const int search_result = 2131427649;
@@ -1697,6 +2471,9 @@ namespace Bellanex.Client.AndroidClient {
 			// aapt resource value: 0x7f0b01d9
 			public const int show_barcode = 2131427801;
 			
+			// aapt resource value: 0x7f0b03a4
+			public const int show_draft_discard = 2131428260;
+			
 			// aapt resource value: 0x7f0b028c
 			public const int show_help = 2131427980;
 			
@@ -1742,8 +2519,23 @@ namespace Bellanex.Client.AndroidClient {
 			// aapt resource value: 0x7f0b0039
 			public const int status_bar_notification_info_overflow = 2131427385;
 			
+			// aapt resource value: 0x7f0b03a5
+			public const int status_connected = 2131428261;
+			
+			// aapt resource value: 0x7f0b03a6
+			public const int status_connecting = 2131428262;
+			
+			// aapt resource value: 0x7f0b03a7
+			public const int status_connecting_to_chat_server = 2131428263;
+			
+			// aapt resource value: 0x7f0b03a8
+			public const int status_connection_exception = 2131428264;
+			
 			// aapt resource value: 0x7f0b01fb
 			public const int status_none = 2131427835;
+			
+			// aapt resource value: 0x7f0b03a9
+			public const int status_offline = 2131428265;
 			
 			// aapt resource value: 0x7f0b01f9
 			public const int status_read = 2131427833;
@@ -1759,6 +2551,27 @@ namespace Bellanex.Client.AndroidClient {
 			
 			// aapt resource value: 0x7f0b0112
 			public const int stop = 2131427602;
+			
+			// aapt resource value: 0x7f0b03aa
+			public const int stream_scratchPad = 2131428266;
+			
+			// aapt resource value: 0x7f0b03ab
+			public const int string_cancel = 2131428267;
+			
+			// aapt resource value: 0x7f0b03ac
+			public const int string_confirm = 2131428268;
+			
+			// aapt resource value: 0x7f0b03ad
+			public const int string_has_new_friend_requests = 2131428269;
+			
+			// aapt resource value: 0x7f0b03ae
+			public const int string_my_schools = 2131428270;
+			
+			// aapt resource value: 0x7f0b03af
+			public const int string_no_new_friend_requests = 2131428271;
+			
+			// aapt resource value: 0x7f0b03b0
+			public const int string_ok = 2131428272;
 			
 			// aapt resource value: 0x7f0b0001
 			public const int summary_collapsed_preference_list = 2131427329;
@@ -1787,8 +2600,47 @@ namespace Bellanex.Client.AndroidClient {
 			// aapt resource value: 0x7f0b00f2
 			public const int test_notification_title = 2131427570;
 			
+			// aapt resource value: 0x7f0b03b1
+			public const int text_barcodeExpiration = 2131428273;
+			
+			// aapt resource value: 0x7f0b03b2
+			public const int text_editor = 2131428274;
+			
 			// aapt resource value: 0x7f0b01b4
 			public const int timestamped_request_message = 2131427764;
+			
+			// aapt resource value: 0x7f0b03b3
+			public const int title_class_search = 2131428275;
+			
+			// aapt resource value: 0x7f0b03b4
+			public const int title_class_teacher = 2131428276;
+			
+			// aapt resource value: 0x7f0b03b5
+			public const int title_connection_exception = 2131428277;
+			
+			// aapt resource value: 0x7f0b03b6
+			public const int title_dashboard_home = 2131428278;
+			
+			// aapt resource value: 0x7f0b03b7
+			public const int title_friend_requests = 2131428279;
+			
+			// aapt resource value: 0x7f0b03b8
+			public const int title_group_members = 2131428280;
+			
+			// aapt resource value: 0x7f0b03b9
+			public const int title_invalid_link = 2131428281;
+			
+			// aapt resource value: 0x7f0b03ba
+			public const int title_school_overview = 2131428282;
+			
+			// aapt resource value: 0x7f0b03bb
+			public const int title_settings = 2131428283;
+			
+			// aapt resource value: 0x7f0b03bc
+			public const int title_warning = 2131428284;
+			
+			// aapt resource value: 0x7f0b03bd
+			public const int toast_push_token_error = 2131428285;
 			
 			// aapt resource value: 0x7f0b029f
 			public const int transcode = 2131427999;
@@ -1862,6 +2714,9 @@ namespace Bellanex.Client.AndroidClient {
 			// aapt resource value: 0x7f0b00e0
 			public const int unknown_model = 2131427552;
 			
+			// aapt resource value: 0x7f0b03be
+			public const int unknown_school_name = 2131428286;
+			
 			// aapt resource value: 0x7f0b00ff
 			public const int unread = 2131427583;
 			
@@ -1873,6 +2728,9 @@ namespace Bellanex.Client.AndroidClient {
 			
 			// aapt resource value: 0x7f0b025f
 			public const int upload_failed_title = 2131427935;
+			
+			// aapt resource value: 0x7f0b03bf
+			public const int upload_file_completed = 2131428287;
 			
 			// aapt resource value: 0x7f0b0258
 			public const int upload_files = 2131427928;
@@ -1961,8 +2819,17 @@ namespace Bellanex.Client.AndroidClient {
 			// aapt resource value: 0x7f0b023b
 			public const int use_markdown_desc = 2131427899;
 			
+			// aapt resource value: 0x7f0b03c0
+			public const int user = 2131428288;
+			
 			// aapt resource value: 0x7f0b0280
 			public const int user_link = 2131427968;
+			
+			// aapt resource value: 0x7f0b03c1
+			public const int user_profile_username = 2131428289;
+			
+			// aapt resource value: 0x7f0b03c2
+			public const int user_request_message = 2131428290;
 			
 			// aapt resource value: 0x7f0b012e
 			public const int username = 2131427630;
@@ -1975,6 +2842,21 @@ namespace Bellanex.Client.AndroidClient {
 			
 			// aapt resource value: 0x7f0b0003
 			public const int v7_preference_on = 2131427331;
+			
+			// aapt resource value: 0x7f0b03c3
+			public const int verification_from_group_chat = 2131428291;
+			
+			// aapt resource value: 0x7f0b03c4
+			public const int verification_from_market = 2131428292;
+			
+			// aapt resource value: 0x7f0b03c5
+			public const int verification_from_user = 2131428293;
+			
+			// aapt resource value: 0x7f0b03c6
+			public const int verification_from_worksite = 2131428294;
+			
+			// aapt resource value: 0x7f0b03c7
+			public const int verification_information_has_been_sent = 2131428295;
 			
 			// aapt resource value: 0x7f0b0248
 			public const int video_mode = 2131427912;
@@ -1990,6 +2872,42 @@ namespace Bellanex.Client.AndroidClient {
 			
 			// aapt resource value: 0x7f0b01e9
 			public const int voice = 2131427817;
+			
+			// aapt resource value: 0x7f0b03c8
+			public const int voice_recorder_exit = 2131428296;
+			
+			// aapt resource value: 0x7f0b03c9
+			public const int voice_recorder_exit_context = 2131428297;
+			
+			// aapt resource value: 0x7f0b03ca
+			public const int voice_recorder_exit_keep = 2131428298;
+			
+			// aapt resource value: 0x7f0b03cb
+			public const int voice_recorder_no_work_today = 2131428299;
+			
+			// aapt resource value: 0x7f0b03cc
+			public const int voice_recorder_no_work_today_context = 2131428300;
+			
+			// aapt resource value: 0x7f0b03cd
+			public const int voice_recorder_play_help = 2131428301;
+			
+			// aapt resource value: 0x7f0b03ce
+			public const int voice_recorder_record_help = 2131428302;
+			
+			// aapt resource value: 0x7f0b03cf
+			public const int voice_recorder_recording_help = 2131428303;
+			
+			// aapt resource value: 0x7f0b03d0
+			public const int voice_recorder_recording_volume_help = 2131428304;
+			
+			// aapt resource value: 0x7f0b03d1
+			public const int voice_recorder_save_not_auto = 2131428305;
+			
+			// aapt resource value: 0x7f0b03d2
+			public const int voice_recorder_start_failed = 2131428306;
+			
+			// aapt resource value: 0x7f0b03d3
+			public const int voice_recorder_volume_help = 2131428307;
 			
 			// aapt resource value: 0x7f0b0289
 			public const int voicemail = 2131427977;
@@ -2032,6 +2950,15 @@ namespace Bellanex.Client.AndroidClient {
 			
 			// aapt resource value: 0x7f0b01ca
 			public const int warning_unfriend = 2131427786;
+			
+			// aapt resource value: 0x7f0b03d4
+			public const int x_has_been_deleted = 2131428308;
+			
+			// aapt resource value: 0x7f0b03d5
+			public const int yes = 2131428309;
+			
+			// aapt resource value: 0x7f0b03d6
+			public const int you_are_about_to_delete_contact = 2131428310;
 			
 			// aapt resource value: 0x7f0b015d
 			public const int you_have_been_kicked = 2131427677;

@@ -93,14 +93,14 @@ namespace Bellanex.Client.AndroidClient.Activities
                 else
                 {
                     PopupMenu popup = new PopupMenu(this, view);
-                    popup.MenuInflater.Inflate(Resource.Menu.group_members_item, popup.Menu);
+                    popup.MenuInflater.Inflate(Resource.Menu.member_actions, popup.Menu);
                     if (isSelf)
                     {
                         popup.Menu.FindItem(Resource.Id.action_file_report).SetVisible(false);
-                        popup.Menu.FindItem(Resource.Id.action_remove_member).SetVisible(false);
+                        popup.Menu.FindItem(Resource.Id.MemberRemove).SetVisible(false);
                     }
 
-                    popup.Menu.FindItem(Resource.Id.action_promote_member).SetTitle(string.IsNullOrEmpty(user.StatusMessage) ? 
+                    popup.Menu.FindItem(Resource.Id.MemberToggleAdmin).SetTitle(string.IsNullOrEmpty(user.StatusMessage) ? 
                         Resource.String.prompt_promote_group_admin : 
                         Resource.String.prompt_demote_group_admin);
 
@@ -111,10 +111,10 @@ namespace Bellanex.Client.AndroidClient.Activities
                             case Resource.Id.action_file_report:
                                 ViewAccountDetails(user.UserId);
                                 break;
-                            case Resource.Id.action_remove_member:
+                            case Resource.Id.MemberRemove:
                                 RemoveGroupMember(user.UserId);
                                 break;
-                            case Resource.Id.action_promote_member:
+                            case Resource.Id.MemberToggleAdmin:
                                 PromoteGroupMember(user.UserId, string.IsNullOrEmpty(user.StatusMessage));
                                 break;
                         }

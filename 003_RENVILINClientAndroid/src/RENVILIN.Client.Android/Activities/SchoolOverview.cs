@@ -97,10 +97,10 @@ namespace Bellanex.Client.AndroidClient.Activities
 
             switch (e.Item.ItemId)
             {
-                case Resource.Id.bnav_class:
+                case Resource.Id.SchoolNavClasses:
                     SchoolOverviewPager.CurrentItem = 0;
                     break;
-                case Resource.Id.bnav_teacher:
+                case Resource.Id.SchoolNavTeachers:
                     SchoolOverviewPager.CurrentItem = 1;
                     break;
             }
@@ -113,7 +113,7 @@ namespace Bellanex.Client.AndroidClient.Activities
         {
             switch (SchoolOverviewNavigation.SelectedItemId)
             {
-                case Resource.Id.bnav_class:
+                case Resource.Id.SchoolNavClasses:
                     // Load the menu resource
                     MenuInflater.Inflate(Resource.Menu.school_classes, menu);
 
@@ -121,7 +121,7 @@ namespace Bellanex.Client.AndroidClient.Activities
                     SearchManager searchManager = (SearchManager)GetSystemService(SearchService);
 
                     // Assumes current activity is the searchable activity
-                    IMenuItem searchMenuItem = menu.FindItem(Resource.Id.action_search);
+                    IMenuItem searchMenuItem = menu.FindItem(Resource.Id.ClassSearch);
                     if (searchMenuItem?.ActionView is SearchView searchView)
                     {
                         search = searchMenuItem;
@@ -133,7 +133,7 @@ namespace Bellanex.Client.AndroidClient.Activities
                         searchView.SetOnQueryTextListener(classes);
                     }
                     return true;
-                case Resource.Id.bnav_teacher:
+                case Resource.Id.SchoolNavTeachers:
                     // Load the menu resource
                     MenuInflater.Inflate(Resource.Menu.grid_search, menu);
                     menu.FindItem(Resource.Id.action_create_organization).SetTitle(Resource.String.add_teacher);
@@ -210,7 +210,7 @@ namespace Bellanex.Client.AndroidClient.Activities
                 case Android.Resource.Id.Home:
                     OnBackPressed();
                     return true;
-                case Resource.Id.action_create_class:
+                case Resource.Id.ClassAdd:
                     StartActivity(new Intent(this, typeof(CreateOrganization)).PutExtra(ExtraSchoolId, schoolId));
                     return true;
                 case Resource.Id.action_create_organization:

@@ -59,7 +59,7 @@ namespace Bellanex.Client.AndroidClient.Fragments
 
         public override View OnCreateView(LayoutInflater inflater, ViewGroup container, Bundle savedInstanceState)
         {
-            var rootView = inflater.Inflate(Resource.Layout.view_dashboard_me, container, false);
+            var rootView = inflater.Inflate(Resource.Layout.me, container, false);
             R = new me(rootView, null);
 
             var adapterData = new System.Collections.Generic.List<IFlexible>
@@ -247,8 +247,8 @@ namespace Bellanex.Client.AndroidClient.Fragments
 
         private void ChangeNickname()
         {
-            var inputView = LayoutInflater.Inflate(Resource.Layout.view_prompt_edit, null);
-            var editor = inputView.FindViewById<AppCompatEditText>(Resource.Id.Input);
+            var inputView = LayoutInflater.Inflate(Resource.Layout.alert_edit, null);
+            var editor = inputView.FindViewById<AppCompatEditText>(Resource.Id.Editor);
             editor.Text = self?.OriginalDisplayName ?? string.Empty;
             editor.SetSelection(0, editor.Text.Length);
 
@@ -482,7 +482,7 @@ namespace Bellanex.Client.AndroidClient.Fragments
 
         public override void OnCreatePreferences(Bundle savedInstanceState, string rootKey)
         {
-            SetPreferencesFromResource(Resource.Xml.PreferencesViewModel, rootKey);
+            SetPreferencesFromResource(Resource.Xml.preferences, rootKey);
             FindPreference("ChatPreferences").Visible = false;
             FindPreference("AutoLoadImages").Visible = false;
             FindPreference("EnableMarkdown").Visible = false;

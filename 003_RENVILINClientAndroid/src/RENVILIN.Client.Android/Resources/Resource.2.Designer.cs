@@ -44,6 +44,8 @@ namespace Bellanex.Client.AndroidClient
 		public class Color
 		{
 			
+			public const int Color_Accent = 2131624408;
+			
 			public const int abc_background_cache_hint_selector_material_dark = 2131624354;
 			
 			public const int abc_background_cache_hint_selector_material_light = 2131624355;
@@ -92,9 +94,21 @@ namespace Bellanex.Client.AndroidClient
 			
 			public const int abc_tint_switch_track = 2131624373;
 			
+			public const int accent = 2131624409;
+			
+			public const int accentColorPrimary = 2131624410;
+			
+			public const int accentColorPrimaryDark = 2131624411;
+			
 			public const int accent_material_dark = 2131623945;
 			
 			public const int accent_material_light = 2131623946;
+			
+			public const int actionbar_indicator = 2131624412;
+			
+			public const int app_dark = 2131624413;
+			
+			public const int background_color = 2131624414;
 			
 			public const int background_floating_material_dark = 2131623947;
 			
@@ -214,13 +228,19 @@ namespace Bellanex.Client.AndroidClient
 			
 			public const int bsp_unselected_color = 2131624087;
 			
+			public const int burning_orange = 2131624415;
+			
 			public const int button_material_dark = 2131623957;
 			
 			public const int button_material_light = 2131623958;
 			
+			public const int cardBackgroundGray = 2131624416;
+			
 			public const int cardview_dark_background = 2131623937;
 			
 			public const int cardview_light_background = 2131623938;
+			
+			public const int cardview_mediumGray = 2131624417;
 			
 			public const int cardview_shadow_end_color = 2131623939;
 			
@@ -230,11 +250,21 @@ namespace Bellanex.Client.AndroidClient
 			
 			public const int colorError = 2131624090;
 			
+			public const int colorIcon = 2131624418;
+			
 			public const int colorPrimary = 2131624032;
 			
 			public const int colorPrimaryDark = 2131624033;
 			
 			public const int colorPrimaryLight = 2131624089;
+			
+			public const int colorQuaternary = 2131624419;
+			
+			public const int colorReceivedMediaBubble = 2131624420;
+			
+			public const int colorWhite = 2131624421;
+			
+			public const int color_primary_dark = 2131624422;
 			
 			public const int compatibility_focus_color = 2131624036;
 			
@@ -308,6 +338,10 @@ namespace Bellanex.Client.AndroidClient
 			
 			public const int error_color_material_light = 2131623964;
 			
+			public const int evviriaBlue = 2131624423;
+			
+			public const int evviriaWhite = 2131624424;
+			
 			public const int exo_edit_mode_background_color = 2131624046;
 			
 			public const int exo_error_message_background_color = 2131624047;
@@ -316,6 +350,8 @@ namespace Bellanex.Client.AndroidClient
 			
 			public const int fast_scroller_handle_idle = 2131624049;
 			
+			public const int fixedAccentColor = 2131624425;
+			
 			public const int foreground_material_dark = 2131623965;
 			
 			public const int foreground_material_light = 2131623966;
@@ -323,6 +359,16 @@ namespace Bellanex.Client.AndroidClient
 			public const int highlighted_text_material_dark = 2131623967;
 			
 			public const int highlighted_text_material_light = 2131623968;
+			
+			public const int item_icon_colour_3 = 2131624426;
+			
+			public const int label = 2131624427;
+			
+			public const int materialPurple = 2131624428;
+			
+			public const int materialRedLight4 = 2131624429;
+			
+			public const int material_amber_600 = 2131624430;
 			
 			public const int material_blue_grey_800 = 2131623969;
 			
@@ -347,6 +393,8 @@ namespace Bellanex.Client.AndroidClient
 			public const int material_grey_850 = 2131623979;
 			
 			public const int material_grey_900 = 2131623980;
+			
+			public const int material_orange_600 = 2131624431;
 			
 			public const int md_amber_100 = 2131624274;
 			
@@ -922,6 +970,16 @@ namespace Bellanex.Client.AndroidClient
 			
 			public const int preference_fallback_accent_color = 2131623936;
 			
+			public const int primary = 2131624432;
+			
+			public const int primaryDark = 2131624433;
+			
+			public const int primaryLight = 2131624434;
+			
+			public const int primary_bright = 2131624435;
+			
+			public const int primary_dark = 2131624436;
+			
 			public const int primary_dark_material_dark = 2131623981;
 			
 			public const int primary_dark_material_light = 2131623982;
@@ -941,6 +999,8 @@ namespace Bellanex.Client.AndroidClient
 			public const int primary_text_disabled_material_light = 2131623988;
 			
 			public const int primary_text_light = 2131624347;
+			
+			public const int renvilin_primaryDark = 2131624437;
 			
 			public const int ripple_material_dark = 2131623989;
 			

@@ -3,6 +3,42 @@
 namespace Bellanex.Client.AndroidClient {
 	public partial class Resource {
 		public class Drawable {
+			// aapt resource value: 0x7f020166
+			public const int App = 2130837862;
+			
+			// aapt resource value: 0x7f020167
+			public const int Branding = 2130837863;
+			
+			// aapt resource value: 0x7f020168
+			public const int Contact = 2130837864;
+			
+			// aapt resource value: 0x7f020169
+			public const int ContactIcon = 2130837865;
+			
+			// aapt resource value: 0x7f02016a
+			public const int ContactPhone = 2130837866;
+			
+			// aapt resource value: 0x7f02016b
+			public const int Contacts = 2130837867;
+			
+			// aapt resource value: 0x7f02016c
+			public const int Dial_Pad = 2130837868;
+			
+			// aapt resource value: 0x7f02016d
+			public const int FriendIcon = 2130837869;
+			
+			// aapt resource value: 0x7f02016e
+			public const int Phone_book = 2130837870;
+			
+			// aapt resource value: 0x7f02016f
+			public const int Star = 2130837871;
+			
+			// aapt resource value: 0x7f020170
+			public const int Teacher = 2130837872;
+			
+			// aapt resource value: 0x7f020171
+			public const int WeCU = 2130837873;
+			
 			// aapt resource value: 0x7f020000
 			public const int abc_ab_share_pack_mtrl_alpha = 2130837504;
 			
@@ -285,6 +321,9 @@ namespace Bellanex.Client.AndroidClient {
 			// aapt resource value: 0x7f02005d
 			public const int add_circle_outline = 2130837597;
 			
+			// aapt resource value: 0x7f020172
+			public const int alert_icon = 2130837874;
+			
 			// aapt resource value: 0x7f02005e
 			public const int announcement_outline = 2130837598;
 			
@@ -417,6 +456,15 @@ namespace Bellanex.Client.AndroidClient {
 			// aapt resource value: 0x7f020083
 			public const int camera_outline = 2130837635;
 			
+			// aapt resource value: 0x7f020173
+			public const int captchaPlaceholder = 2130837875;
+			
+			// aapt resource value: 0x7f020174
+			public const int cast_album_art_placholder = 2130837876;
+			
+			// aapt resource value: 0x7f020175
+			public const int chat_icon_1 = 2130837877;
+			
 			// aapt resource value: 0x7f020084
 			public const int checkmark = 2130837636;
 			
@@ -455,6 +503,12 @@ namespace Bellanex.Client.AndroidClient {
 			
 			// aapt resource value: 0x7f020090
 			public const int edit_box_outline = 2130837648;
+			
+			// aapt resource value: 0x7f020176
+			public const int edit_icon_1 = 2130837878;
+			
+			// aapt resource value: 0x7f020177
+			public const int emoji_512px = 2130837879;
 			
 			// aapt resource value: 0x7f020091
 			public const int emoji_backspace = 2130837649;
@@ -759,11 +813,20 @@ namespace Bellanex.Client.AndroidClient {
 			// aapt resource value: 0x7f0200e8
 			public const int graduation_cap = 2130837736;
 			
+			// aapt resource value: 0x7f020178
+			public const int group_48dp = 2130837880;
+			
 			// aapt resource value: 0x7f0200e9
 			public const int home = 2130837737;
 			
 			// aapt resource value: 0x7f0200ea
 			public const int hourglass_outline = 2130837738;
+			
+			// aapt resource value: 0x7f020179
+			public const int ic_account = 2130837881;
+			
+			// aapt resource value: 0x7f02017a
+			public const int ic_account_circle_24dp = 2130837882;
 			
 			// aapt resource value: 0x7f0200eb
 			public const int ic_apk_box = 2130837739;
@@ -773,6 +836,9 @@ namespace Bellanex.Client.AndroidClient {
 			
 			// aapt resource value: 0x7f0200ed
 			public const int ic_audio = 2130837741;
+			
+			// aapt resource value: 0x7f02017b
+			public const int ic_back = 2130837883;
 			
 			// aapt resource value: 0x7f0200ee
 			public const int ic_camera = 2130837742;
@@ -786,14 +852,26 @@ namespace Bellanex.Client.AndroidClient {
 			// aapt resource value: 0x7f0200f1
 			public const int ic_close_white_24dp = 2130837745;
 			
+			// aapt resource value: 0x7f02017c
+			public const int ic_dialog_warning = 2130837884;
+			
 			// aapt resource value: 0x7f0200f2
 			public const int ic_document_box = 2130837746;
 			
 			// aapt resource value: 0x7f0200f3
 			public const int ic_drawing_box = 2130837747;
 			
+			// aapt resource value: 0x7f02017d
+			public const int ic_edit = 2130837885;
+			
+			// aapt resource value: 0x7f02017e
+			public const int ic_error = 2130837886;
+			
 			// aapt resource value: 0x7f0200f4
 			public const int ic_excel_box = 2130837748;
+			
+			// aapt resource value: 0x7f02017f
+			public const int ic_exit = 2130837887;
 			
 			// aapt resource value: 0x7f0200f5
 			public const int ic_file = 2130837749;
@@ -807,6 +885,15 @@ namespace Bellanex.Client.AndroidClient {
 			// aapt resource value: 0x7f0200f8
 			public const int ic_image_box = 2130837752;
 			
+			// aapt resource value: 0x7f020180
+			public const int ic_media_photo_camera_24dp = 2130837888;
+			
+			// aapt resource value: 0x7f020181
+			public const int ic_mic = 2130837889;
+			
+			// aapt resource value: 0x7f020182
+			public const int ic_missing_image = 2130837890;
+			
 			// aapt resource value: 0x7f0200f9
 			public const int ic_mtrl_chip_checked_black = 2130837753;
 			
@@ -819,17 +906,41 @@ namespace Bellanex.Client.AndroidClient {
 			// aapt resource value: 0x7f0200fc
 			public const int ic_music_box = 2130837756;
 			
+			// aapt resource value: 0x7f020183
+			public const int ic_notifications = 2130837891;
+			
+			// aapt resource value: 0x7f020184
+			public const int ic_pause_24dp = 2130837892;
+			
 			// aapt resource value: 0x7f0200fd
 			public const int ic_pdf_box = 2130837757;
 			
+			// aapt resource value: 0x7f020185
+			public const int ic_person_add_24dp = 2130837893;
+			
+			// aapt resource value: 0x7f020186
+			public const int ic_photo = 2130837894;
+			
+			// aapt resource value: 0x7f020187
+			public const int ic_play = 2130837895;
+			
+			// aapt resource value: 0x7f020188
+			public const int ic_play_24dp = 2130837896;
+			
 			// aapt resource value: 0x7f0200fe
 			public const int ic_powerpoint_box = 2130837758;
+			
+			// aapt resource value: 0x7f020189
+			public const int ic_qrcode = 2130837897;
 			
 			// aapt resource value: 0x7f0200ff
 			public const int ic_selected = 2130837759;
 			
 			// aapt resource value: 0x7f020100
 			public const int ic_stat_name = 2130837760;
+			
+			// aapt resource value: 0x7f02018a
+			public const int ic_stop = 2130837898;
 			
 			// aapt resource value: 0x7f020101
 			public const int ic_system_update_white_24dp = 2130837761;
@@ -846,6 +957,21 @@ namespace Bellanex.Client.AndroidClient {
 			// aapt resource value: 0x7f020105
 			public const int ic_zip_box = 2130837765;
 			
+			// aapt resource value: 0x7f02018b
+			public const int icon = 2130837899;
+			
+			// aapt resource value: 0x7f02018c
+			public const int icon_announce_circle = 2130837900;
+			
+			// aapt resource value: 0x7f02018d
+			public const int icon_filetransfer_circle = 2130837901;
+			
+			// aapt resource value: 0x7f02018e
+			public const int icon_group_circle = 2130837902;
+			
+			// aapt resource value: 0x7f02018f
+			public const int icon_history_circle = 2130837903;
+			
 			// aapt resource value: 0x7f020106
 			public const int icon_logo = 2130837766;
 			
@@ -857,6 +983,9 @@ namespace Bellanex.Client.AndroidClient {
 			
 			// aapt resource value: 0x7f020109
 			public const int icon_notification_v21_colored = 2130837769;
+			
+			// aapt resource value: 0x7f020190
+			public const int icon_profile_circle = 2130837904;
 			
 			// aapt resource value: 0x7f02010a
 			public const int icon_shortcut_profile = 2130837770;
@@ -875,6 +1004,9 @@ namespace Bellanex.Client.AndroidClient {
 			
 			// aapt resource value: 0x7f02010f
 			public const int keyboard_outline = 2130837775;
+			
+			// aapt resource value: 0x7f020191
+			public const int keypad_emoji_512px = 2130837905;
 			
 			// aapt resource value: 0x7f020110
 			public const int launch_screen = 2130837776;
@@ -912,11 +1044,20 @@ namespace Bellanex.Client.AndroidClient {
 			// aapt resource value: 0x7f02011b
 			public const int mtrl_tabs_default_indicator = 2130837787;
 			
+			// aapt resource value: 0x7f020192
+			public const int my_newbc = 2130837906;
+			
 			// aapt resource value: 0x7f02011c
 			public const int navigation_empty_icon = 2130837788;
 			
+			// aapt resource value: 0x7f020193
+			public const int new_friends_32 = 2130837907;
+			
 			// aapt resource value: 0x7f02011d
 			public const int notification_action_background = 2130837789;
+			
+			// aapt resource value: 0x7f020194
+			public const int notification_android23 = 2130837908;
 			
 			// aapt resource value: 0x7f02011e
 			public const int notification_bg = 2130837790;
@@ -939,6 +1080,12 @@ namespace Bellanex.Client.AndroidClient {
 			// aapt resource value: 0x7f020124
 			public const int notification_icon_background = 2130837796;
 			
+			// aapt resource value: 0x7f020195
+			public const int notification_material = 2130837909;
+			
+			// aapt resource value: 0x7f020196
+			public const int notification_small = 2130837910;
+			
 			// aapt resource value: 0x7f020151
 			public const int notification_template_icon_bg = 2130837841;
 			
@@ -954,8 +1101,17 @@ namespace Bellanex.Client.AndroidClient {
 			// aapt resource value: 0x7f020127
 			public const int nptp_ic_done_24dp = 2130837799;
 			
+			// aapt resource value: 0x7f020197
+			public const int outline_do_not_disturb_24 = 2130837911;
+			
 			// aapt resource value: 0x7f020128
 			public const int pause = 2130837800;
+			
+			// aapt resource value: 0x7f020198
+			public const int pencil = 2130837912;
+			
+			// aapt resource value: 0x7f020199
+			public const int person_add = 2130837913;
 			
 			// aapt resource value: 0x7f020129
 			public const int phone = 2130837801;
@@ -984,6 +1140,9 @@ namespace Bellanex.Client.AndroidClient {
 			// aapt resource value: 0x7f020131
 			public const int scanner_outline = 2130837809;
 			
+			// aapt resource value: 0x7f02019a
+			public const int school_32 = 2130837914;
+			
 			// aapt resource value: 0x7f020132
 			public const int search_account = 2130837810;
 			
@@ -995,6 +1154,9 @@ namespace Bellanex.Client.AndroidClient {
 			
 			// aapt resource value: 0x7f020135
 			public const int send = 2130837813;
+			
+			// aapt resource value: 0x7f02019b
+			public const int setting = 2130837915;
 			
 			// aapt resource value: 0x7f020136
 			public const int settings_outline = 2130837814;

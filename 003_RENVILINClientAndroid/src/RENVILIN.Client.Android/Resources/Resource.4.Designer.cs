@@ -191,11 +191,17 @@ namespace Bellanex.Client.AndroidClient
 			// aapt resource value: 0x7f04001f
 			public const int account_register = 2130968607;
 			
+			// aapt resource value: 0x7f0400bf
+			public const int activity_content = 2130968767;
+			
 			// aapt resource value: 0x7f040020
 			public const int activity_file_picker = 2130968608;
 			
 			// aapt resource value: 0x7f040021
 			public const int alert_edit = 2130968609;
+			
+			// aapt resource value: 0x7f0400c0
+			public const int announcement_board_preview = 2130968768;
 			
 			// aapt resource value: 0x7f040022
 			public const int announcement_editor = 2130968610;
@@ -410,6 +416,9 @@ namespace Bellanex.Client.AndroidClient
 			// aapt resource value: 0x7f040068
 			public const int group_management = 2130968680;
 			
+			// aapt resource value: 0x7f0400c1
+			public const int group_members = 2130968769;
+			
 			// aapt resource value: 0x7f040069
 			public const int hms_download_progress = 2130968681;
 			
@@ -434,6 +443,9 @@ namespace Bellanex.Client.AndroidClient
 			// aapt resource value: 0x7f040070
 			public const int item_contact = 2130968688;
 			
+			// aapt resource value: 0x7f0400c2
+			public const int item_cvst_people = 2130968770;
+			
 			// aapt resource value: 0x7f040071
 			public const int item_extra = 2130968689;
 			
@@ -455,6 +467,18 @@ namespace Bellanex.Client.AndroidClient
 			// aapt resource value: 0x7f040077
 			public const int item_home = 2130968695;
 			
+			// aapt resource value: 0x7f0400c3
+			public const int item_media_message_receive = 2130968771;
+			
+			// aapt resource value: 0x7f0400c4
+			public const int item_media_message_send = 2130968772;
+			
+			// aapt resource value: 0x7f0400c5
+			public const int item_plain_message_receive = 2130968773;
+			
+			// aapt resource value: 0x7f0400c6
+			public const int item_plain_message_send = 2130968774;
+			
 			// aapt resource value: 0x7f040078
 			public const int item_preference = 2130968696;
 			
@@ -466,6 +490,9 @@ namespace Bellanex.Client.AndroidClient
 			
 			// aapt resource value: 0x7f04007b
 			public const int link_handler = 2130968699;
+			
+			// aapt resource value: 0x7f0400c7
+			public const int list_user = 2130968775;
 			
 			// aapt resource value: 0x7f04007c
 			public const int loading = 2130968700;
@@ -681,8 +708,20 @@ namespace Bellanex.Client.AndroidClient
 		public partial class Menu
 		{
 			
+			// aapt resource value: 0x7f110014
+			public const int CreateGroup = 2131820564;
+			
+			// aapt resource value: 0x7f110015
+			public const int action_actionbar_donebtn = 2131820565;
+			
+			// aapt resource value: 0x7f110016
+			public const int action_mode_next = 2131820566;
+			
 			// aapt resource value: 0x7f110000
 			public const int add_attachments = 2131820544;
+			
+			// aapt resource value: 0x7f110017
+			public const int confirm_menu = 2131820567;
 			
 			// aapt resource value: 0x7f110001
 			public const int contact_actions = 2131820545;
@@ -693,8 +732,17 @@ namespace Bellanex.Client.AndroidClient
 			// aapt resource value: 0x7f110003
 			public const int dashboard = 2131820547;
 			
+			// aapt resource value: 0x7f110018
+			public const int editor = 2131820568;
+			
 			// aapt resource value: 0x7f110004
 			public const int filegallery_menu = 2131820548;
+			
+			// aapt resource value: 0x7f110019
+			public const int grid_search = 2131820569;
+			
+			// aapt resource value: 0x7f11001a
+			public const int group_info_menu = 2131820570;
 			
 			// aapt resource value: 0x7f110005
 			public const int media_actions = 2131820549;
@@ -707,6 +755,9 @@ namespace Bellanex.Client.AndroidClient
 			
 			// aapt resource value: 0x7f110008
 			public const int menu = 2131820552;
+			
+			// aapt resource value: 0x7f11001b
+			public const int menu_friend_requests = 2131820571;
 			
 			// aapt resource value: 0x7f110009
 			public const int nav_dashboard = 2131820553;
@@ -741,6 +792,9 @@ namespace Bellanex.Client.AndroidClient
 			// aapt resource value: 0x7f110013
 			public const int text_actions = 2131820563;
 			
+			// aapt resource value: 0x7f11001c
+			public const int toolbar_done = 2131820572;
+			
 			static Menu()
 			{
 				global::Android.Runtime.ResourceIdManager.UpdateIdValues();
@@ -754,8 +808,23 @@ namespace Bellanex.Client.AndroidClient
 		public partial class Mipmap
 		{
 			
+			// aapt resource value: 0x7f030003
+			public const int Icon = 2130903043;
+			
+			// aapt resource value: 0x7f030004
+			public const int elysium_information_circle_32 = 2130903044;
+			
 			// aapt resource value: 0x7f030000
 			public const int error_picture = 2130903040;
+			
+			// aapt resource value: 0x7f030005
+			public const int ic_launcher = 2130903045;
+			
+			// aapt resource value: 0x7f030006
+			public const int ic_launcher_round = 2130903046;
+			
+			// aapt resource value: 0x7f030007
+			public const int ic_sad = 2130903047;
 			
 			// aapt resource value: 0x7f030001
 			public const int icon_launcher = 2130903041;

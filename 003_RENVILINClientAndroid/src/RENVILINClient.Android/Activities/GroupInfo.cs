@@ -264,8 +264,8 @@ namespace Bellanex.Client.AndroidClient.Activities
         {
             GroupMember user = Main.Client.GetGroupMemberInfo(group.GID, Main.Client.Uid);
 
-            View viewInflated = LayoutInflater.Inflate(Resource.Layout.input_text_action, null);
-            AppCompatEditText editor = viewInflated.FindViewById<AppCompatEditText>(Resource.Id.input);
+            View viewInflated = LayoutInflater.Inflate(Resource.Layout.alert_edit, null);
+            AppCompatEditText editor = viewInflated.FindViewById<AppCompatEditText>(Resource.Id.Editor);
 
             editor.Text = user?.Nickname ?? string.Empty;
             editor.SetSelection(0, editor.Text.Length);
@@ -385,7 +385,7 @@ namespace Bellanex.Client.AndroidClient.Activities
                 case Android.Resource.Id.Home:
                     OnBackPressed();
                     return true;
-                case Resource.Id.group_info_menu_transponder:
+                case Resource.Id.ShowGroupBarcode:
                     ProgressDialog progress = new ProgressDialog(this);
 
                     progress.SetProgressStyle(ProgressDialogStyle.Spinner);

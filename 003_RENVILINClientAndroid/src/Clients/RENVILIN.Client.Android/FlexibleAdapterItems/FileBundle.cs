@@ -22,7 +22,7 @@ namespace Bellanex.Client.AndroidClient.FlexibleAdapterItems
             : base(view, adapter)
         {
             MessageBubble = view.FindViewById<AppCompatImageView>(Resource.Id.item_container);
-            FileName = view.FindViewById<AppCompatTextView>(Resource.Id.text_file_name);
+            FileName = view.FindViewById<AppCompatTextView>(Resource.Id.FileName);
             UploadIndicator = view.FindViewById<MaterialProgressBar>(Resource.Id.item_file_indicator);
             MessageBubble.SetOnClickListener(this);
             MessageBubble.SetOnLongClickListener(this);
@@ -31,7 +31,7 @@ namespace Bellanex.Client.AndroidClient.FlexibleAdapterItems
             : base(view, adapter, stickyHeader)
         {
             MessageBubble = view.FindViewById<AppCompatImageView>(Resource.Id.item_container);
-            FileName = view.FindViewById<AppCompatTextView>(Resource.Id.text_file_name);
+            FileName = view.FindViewById<AppCompatTextView>(Resource.Id.FileName);
             UploadIndicator = view.FindViewById<MaterialProgressBar>(Resource.Id.item_file_indicator);
             MessageBubble.SetOnClickListener(this);
             MessageBubble.SetOnLongClickListener(this);

@@ -94,13 +94,13 @@ namespace Bellanex.Client.AndroidClient.FlexibleAdapterItems
     public class VoicemailReceived : VoicemailMessage
     {
         public VoicemailReceived(SQLiteChatMessage message, bool showSender) : base(message, showSender) { }
-        public override int LayoutRes => Resource.Layout.item_chat_receive_audio;
+        public override int LayoutRes => Resource.Layout.voicemail_received;
     }
 
     public class VoicemailSent : VoicemailMessage
     {
         public VoicemailSent(SQLiteChatMessage message) : base(message, false) { }
-        public override int LayoutRes => Resource.Layout.item_chat_send_audio;
+        public override int LayoutRes => Resource.Layout.voicemail_sent;
         public void UpdateProgress(int percentage, AppCompatActivity activity)
         {
             if (Indicator == null)

@@ -31,7 +31,7 @@ namespace Bellanex.Client.AndroidClient.Fragments
         public override View OnCreateView(LayoutInflater inflater, ViewGroup container, Bundle savedInstanceState)
         {
             base.OnCreateView(inflater, container, savedInstanceState);
-            var view = inflater.Inflate(Resource.Layout.fragment_selection, container, false);
+            var view = inflater.Inflate(Resource.Layout.generic_table, container, false);
             BindWidgets(view);
             adapter.UpdateDataSet(data.Select(x => new User(x, true)).ToList(), true);
             RecipientsRecycler.SetItemViewCacheSize(0);
@@ -51,7 +51,7 @@ namespace Bellanex.Client.AndroidClient.Fragments
         }
         private void BindWidgets(View view)
         {
-            RecipientsRecycler = view.FindViewById<RecyclerView>(Resource.Id.layoutRecipientsRecycler);
+            RecipientsRecycler = view.FindViewById<RecyclerView>(Resource.Id.table_recycler);
         }
 
         public bool OnQueryTextChange(string newText)

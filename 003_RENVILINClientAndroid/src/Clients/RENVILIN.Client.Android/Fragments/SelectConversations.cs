@@ -31,7 +31,7 @@ namespace Bellanex.Client.AndroidClient.Fragments
         public override View OnCreateView(LayoutInflater inflater, ViewGroup container, Bundle savedInstanceState)
         {
             base.OnCreateView(inflater, container, savedInstanceState);
-            var view = inflater.Inflate(Resource.Layout.fragment_selection, container, false);
+            var view = inflater.Inflate(Resource.Layout.generic_table, container, false);
             BindWidgets(view);
             _adapter.UpdateDataSet(_data, true);
             ConversationsRecycler.SetItemViewCacheSize(0);
@@ -51,7 +51,7 @@ namespace Bellanex.Client.AndroidClient.Fragments
         }
         private void BindWidgets(View view)
         {
-            ConversationsRecycler = view.FindViewById<RecyclerView>(Resource.Id.layoutRecipientsRecycler);
+            ConversationsRecycler = view.FindViewById<RecyclerView>(Resource.Id.table_recycler);
         }
 
         public bool OnQueryTextChange(string newText)

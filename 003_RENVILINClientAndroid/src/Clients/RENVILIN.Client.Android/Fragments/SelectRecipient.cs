@@ -40,7 +40,7 @@ namespace Bellanex.Client.AndroidClient.Fragments
         public override View OnCreateView(LayoutInflater inflater, ViewGroup container, Bundle savedInstanceState)
         {
             base.OnCreateView(inflater, container, savedInstanceState);
-            var view = inflater.Inflate(Resource.Layout.fragment_selection, container, false);
+            var view = inflater.Inflate(Resource.Layout.generic_table, container, false);
             BindWidgets(view);
             RecipientsRecycler.SetItemViewCacheSize(0);
             RecipientsRecycler.SetLayoutManager(new SmoothScrollLinearLayoutManager(Activity));
@@ -59,8 +59,8 @@ namespace Bellanex.Client.AndroidClient.Fragments
         }
         private void BindWidgets(View view)
         {
-            LayoutRoot = view.FindViewById<FrameLayout>(Resource.Id.layoutRoot);
-            RecipientsRecycler = view.FindViewById<RecyclerView>(Resource.Id.layoutRecipientsRecycler);
+            LayoutRoot = view.FindViewById<FrameLayout>(Resource.Id.table_root);
+            RecipientsRecycler = view.FindViewById<RecyclerView>(Resource.Id.table_recycler);
         }
 
         public bool OnQueryTextChange(string newText)

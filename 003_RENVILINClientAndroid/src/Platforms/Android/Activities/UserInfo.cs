@@ -262,8 +262,8 @@ namespace Bellanex.Client.AndroidClient.Activities
 
         private void EditNickname()
         {
-            View root = LayoutInflater.Inflate(Resource.Layout.das_edittext, null);
-            AppCompatEditText editor = root.FindViewById<AppCompatEditText>(Resource.Id.das_text_field);
+            View root = LayoutInflater.Inflate(Resource.Layout.alert_edit, null);
+            AppCompatEditText editor = root.FindViewById<AppCompatEditText>(Resource.Id.Editor);
             editor.Text = user?.RemarkName ?? string.Empty;
             editor.SetSelection(0, editor.Text.Length);
             Dialog dg = new AlertDialog.Builder(this)
@@ -350,8 +350,8 @@ namespace Bellanex.Client.AndroidClient.Activities
                     break;
             }
 
-            View root = LayoutInflater.Inflate(Resource.Layout.das_edittext, null);
-            AppCompatEditText editor = root.FindViewById<AppCompatEditText>(Resource.Id.das_text_field);
+            View root = LayoutInflater.Inflate(Resource.Layout.alert_edit, null);
+            AppCompatEditText editor = root.FindViewById<AppCompatEditText>(Resource.Id.Editor);
             editor.Text = message;
             Dialog dg = new AlertDialog.Builder(this)
                 .SetCancelable(false)

@@ -28,7 +28,7 @@ namespace Bellanex.Client.AndroidClient.FlexibleAdapterItems
             Selectable = selectable;
         }
 
-        public override int LayoutRes => Resource.Layout.item_generic_item;
+        public override int LayoutRes => Resource.Layout.item_generic;
 
         public override void BindViewHolder(FlexibleAdapter adapter, Object viewHolder, int position,
             IList<Object> payloads)

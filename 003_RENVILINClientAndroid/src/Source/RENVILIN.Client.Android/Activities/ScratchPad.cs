@@ -118,8 +118,8 @@ namespace Bellanex.Client.AndroidClient.Activities
         {
             SupportActionBar.SetTitle(Resource.String.camera_scanTitle);
 
-            View deco = LayoutInflater.Inflate(Resource.Layout.camera_scanning, null);
-            FlashSwitch = deco.FindViewById<FloatingActionButton>(Resource.Id.camera_scan_flashlight);
+            View deco = LayoutInflater.Inflate(Resource.Layout.barcode_scanner, null);
+            FlashSwitch = deco.FindViewById<FloatingActionButton>(Resource.Id.Flashlight);
             FlashSwitch.Click += OnFlashlightToggled;
             _scanner = new MobileBarcodeScanner
             {

@@ -283,39 +283,39 @@ namespace Bellanex.Client.AndroidClient.Fragments {
 			if(o is MemberResponseItem item) {
 				// Create popup menu
 				var menu = new PopupMenu(Activity, view);
-				menu.MenuInflater.Inflate(Resource.Menu.chat_member_item_context_menu, menu.Menu);
-				menu.Menu.FindItem(Resource.Id.member_info_admin_elevate).SetTitle(string.IsNullOrEmpty(item.Timestamp) ? Resource.String.Permission_Grant_To : Resource.String.Permission_Revoke_From);
+				menu.MenuInflater.Inflate(Resource.Menu.teacher_actions, menu.Menu);
+				menu.Menu.FindItem(Resource.Id.TeacherToggleAdmin).SetTitle(string.IsNullOrEmpty(item.Timestamp) ? Resource.String.Permission_Grant_To : Resource.String.Permission_Revoke_From);
 				if(!isAdmin) {
-					menu.Menu.FindItem(Resource.Id.member_info_admin_elevate).SetVisible(false);
-					menu.Menu.FindItem(Resource.Id.member_info_remove).SetVisible(false);
+					menu.Menu.FindItem(Resource.Id.TeacherToggleAdmin).SetVisible(false);
+					menu.Menu.FindItem(Resource.Id.TeacherRemove).SetVisible(false);
 				}
 				if(item.StatusMessage.Length != 13) {
-					menu.Menu.FindItem(Resource.Id.member_info_call).SetVisible(false);
+					menu.Menu.FindItem(Resource.Id.TeacherCall).SetVisible(false);
 				}
 				// Set listener
 				menu.MenuItemClick += (sender, args) => {
 					switch(args.Item.ItemId) {
-						case Resource.Id.member_info_view_info:
+						case Resource.Id.TeacherViewDetails:
 							StartActivity(new Intent(Activity, typeof(UserInfo))
 								.PutExtra("ID", item.UserId)
 								.PutExtra("Voucher", schoolId)
 								.PutExtra("VoucherType", 2)
 							);
 							break;
-						case Resource.Id.member_info_chat:
+						case Resource.Id.TeacherMessage:
 							StartActivity(new Intent(Activity, typeof(Chat))
 								.PutExtra("ID", item.UserId)
 								.PutExtra("Type", 0)
 								.PutExtra("Voucher", schoolId)
 							);
 							break;
-						case Resource.Id.member_info_call:
+						case Resource.Id.TeacherCall:
 							CallPhoneNumber(item.StatusMessage);
 							break;
-						case Resource.Id.member_info_admin_elevate:
+						case Resource.Id.TeacherToggleAdmin:
 							PromoteGroupMember(item.UserId, string.IsNullOrEmpty(item.Timestamp));
 							break;
-						case Resource.Id.member_info_remove:
+						case Resource.Id.TeacherRemove:
 							RemoveTeacher(item.UserId);
 							break;
 					}

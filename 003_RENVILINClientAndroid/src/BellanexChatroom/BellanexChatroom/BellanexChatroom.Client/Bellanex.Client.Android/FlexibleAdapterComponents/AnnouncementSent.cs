@@ -14,7 +14,7 @@ namespace Bellanex.Client.AndroidClient.FlexibleAdapterItems
             Swipeable = false;
         }
 
-        public override int LayoutRes => Resource.Layout.item_message_text_sent;
+        public override int LayoutRes => Resource.Layout.announcement_sent;
 
         public override void BindViewHolder(FlexibleAdapter adapter, Java.Lang.Object viewHolder, int position,
             IList<Java.Lang.Object> payloads)

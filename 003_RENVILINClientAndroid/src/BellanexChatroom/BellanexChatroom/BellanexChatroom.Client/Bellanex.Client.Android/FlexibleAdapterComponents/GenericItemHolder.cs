@@ -19,20 +19,20 @@ namespace Bellanex.Client.AndroidClient.FlexibleAdapterItems
         public GenericItemHolder(View view, FlexibleAdapter adapter)
             : base(view, adapter)
         {
-            LayoutRoot = view.FindViewById<ConstraintLayout>(Resource.Id.item_genericLayoutRoot);
-            Icon = view.FindViewById<AppCompatImageView>(Resource.Id.item_genericIcon);
-            Name = view.FindViewById<AppCompatTextView>(Resource.Id.item_genericTitle);
-            Checkbox = view.FindViewById<AppCompatCheckBox>(Resource.Id.item_genericCheckbox);
+            LayoutRoot = view.FindViewById<ConstraintLayout>(Resource.Id.item);
+            Icon = view.FindViewById<AppCompatImageView>(Resource.Id.item_icon);
+            Name = view.FindViewById<AppCompatTextView>(Resource.Id.item_name);
+            Checkbox = view.FindViewById<AppCompatCheckBox>(Resource.Id.item_check);
             Checkbox.SetOnClickListener(this);
         }
 
         public GenericItemHolder(View view, FlexibleAdapter adapter, bool stickyHeader)
             : base(view, adapter, stickyHeader)
         {
-            LayoutRoot = view.FindViewById<ConstraintLayout>(Resource.Id.item_genericLayoutRoot);
-            Icon = view.FindViewById<AppCompatImageView>(Resource.Id.item_genericIcon);
-            Name = view.FindViewById<AppCompatTextView>(Resource.Id.item_genericTitle);
-            Checkbox = view.FindViewById<AppCompatCheckBox>(Resource.Id.item_genericCheckbox);
+            LayoutRoot = view.FindViewById<ConstraintLayout>(Resource.Id.item);
+            Icon = view.FindViewById<AppCompatImageView>(Resource.Id.item_icon);
+            Name = view.FindViewById<AppCompatTextView>(Resource.Id.item_name);
+            Checkbox = view.FindViewById<AppCompatCheckBox>(Resource.Id.item_check);
             Checkbox.SetOnClickListener(this);
         }
     }
