@@ -316,10 +316,10 @@ namespace Bellanex.Client.AndroidClient.Activities
 
 			switch (type)
 			{
-				case CompositedMessageType.Text:
+				case CompositedMessageType.PlainText:
 					ReplyBar.ReplyEditor.Text = draft;
 					break;
-				case CompositedMessageType.PlainTextWithAt:
+				case CompositedMessageType.MessagePlainTextWithAt:
 					var reconstructed = JsonConvert.DeserializeObject<MessagePlainTextWithAt>(draft);
 					if (reconstructed != null)
 						ReplyBar.ReplyEditor.TextFormatted = SpanHelpers.GetSpannable(reconstructed, sessionId, out mentions);
@@ -328,7 +328,7 @@ namespace Bellanex.Client.AndroidClient.Activities
 					break;
 			}
 
-			Main.Client.SaveDraft(sessionId, sessionType, string.Empty, CompositedMessageType.Text);
+			Main.Client.SaveDraft(sessionId, sessionType, string.Empty, CompositedMessageType.PlainText);
 		}
 
 		/// <summary>
@@ -470,7 +470,7 @@ namespace Bellanex.Client.AndroidClient.Activities
 								}
 								else SupportActionBar.Title = GetString(Resource.String.lbl_unknown_user);
 								break;
-							case UidType.Group:
+							case UidType.ChatGroup:
 								var groupInfo = Main.Client.GetChatGroupInfoFromLocalCache(this.sessionId);
 								if (groupInfo != null)
 									SupportActionBar.Title = groupInfo.Name;
@@ -522,7 +522,7 @@ namespace Bellanex.Client.AndroidClient.Activities
 		protected override void OnResume()
 		{
 			base.OnResume();
-			if (sessionType == UidType.Group)
+			if (sessionType == UidType.ChatGroup)
 			{
 				var groupInfo = Main.Client.GetChatGroupInfoFromLocalCache(sessionId);
 				if (groupInfo != null)
@@ -564,7 +564,7 @@ namespace Bellanex.Client.AndroidClient.Activities
 			}
 			else
 			{
-				Main.Client.SaveDraft(sessionId, sessionType, JsonConvert.SerializeObject(SpanHelpers.GetMessage(ReplyBar.ReplyEditor, sessionId)), CompositedMessageType.PlainTextWithAt);
+				Main.Client.SaveDraft(sessionId, sessionType, JsonConvert.SerializeObject(SpanHelpers.GetMessage(ReplyBar.ReplyEditor, sessionId)), CompositedMessageType.MessagePlainTextWithAt);
 			}
 			base.OnPause();
 		}
@@ -581,13 +581,13 @@ namespace Bellanex.Client.AndroidClient.Activities
 			}
 			Task.Run(() =>
 			{
-				var messageType = CompositedMessageType.Text;
+				var messageType = CompositedMessageType.PlainText;
 				var editor = ReplyBar.ReplyEditor;
 				string message;
 				if (mentions > 0)
 				{
 					message = JsonConvert.SerializeObject(SpanHelpers.GetMessage(ReplyBar.ReplyEditor, sessionId));
-					messageType = CompositedMessageType.PlainTextWithAt;
+					messageType = CompositedMessageType.MessagePlainTextWithAt;
 				}
 				else
 				{
@@ -608,11 +608,11 @@ namespace Bellanex.Client.AndroidClient.Activities
 							}
 						}
 
-						if (messageType == CompositedMessageType.Text)
+						if (messageType == CompositedMessageType.PlainText)
 						{
 							adapter.AddItem(0, new PlainMessageSent(item, richText));
 						}
-						else if (messageType == CompositedMessageType.PlainTextWithAt)
+						else if (messageType == CompositedMessageType.MessagePlainTextWithAt)
 						{
 							var payload = item.Content;
 							item.Content = ReplyBar.ReplyEditor.Text;
@@ -673,7 +673,7 @@ namespace Bellanex.Client.AndroidClient.Activities
 		{
 			MenuInflater.Inflate(Resource.Menu.session, menu);
 
-			if (sessionType == UidType.Group)
+			if (sessionType == UidType.ChatGroup)
 			{
 				var chatGroupInfo = Main.Client.GetChatGroupInfoFromLocalCache(sessionId);
 				if (chatGroupInfo == null || chatGroupInfo.Status != GroupState.Admitted)
@@ -711,7 +711,7 @@ namespace Bellanex.Client.AndroidClient.Activities
 					case UidType.User:
 						StartActivityForResult(new Intent(this, typeof(UserInfo)).PutExtra(ExtraSessionId, sessionId).PutExtra("CurrentSession", true), ClearHistoryCallback);
 						break;
-					case UidType.Group:
+					case UidType.ChatGroup:
 						StartActivityForResult(new Intent(this, typeof(GroupInfo)).PutExtra(ExtraSessionId, sessionId), ClearHistoryCallback);
 						break;
 				}
@@ -910,7 +910,7 @@ namespace Bellanex.Client.AndroidClient.Activities
 							}
 						}
 					};
-					var item = Main.Client.PreparePostMessage(JsonConvert.SerializeObject(msgFiles), sessionId, sessionType, CompositedMessageType.File);
+					var item = Main.Client.PreparePostMessage(JsonConvert.SerializeObject(msgFiles), sessionId, sessionType, CompositedMessageType.MessageFileBundle);
 					RunOnUiThread(() =>
 					{
 						if (adapter.ItemCount > 1 && adapter.CurrentItems[0] is AbstractMessageItem lastItem)
@@ -958,7 +958,7 @@ namespace Bellanex.Client.AndroidClient.Activities
 						Thumbnail = stream.ToArray()
 					};
 					thumbnail.Recycle();
-					var item = Main.Client.PreparePostMessage(JsonConvert.SerializeObject(msgImg), sessionId, sessionType, CompositedMessageType.Picture);
+					var item = Main.Client.PreparePostMessage(JsonConvert.SerializeObject(msgImg), sessionId, sessionType, CompositedMessageType.MessageImage);
 					RunOnUiThread(() =>
 					{
 						if (adapter.ItemCount > 1 && adapter.CurrentItems[0] is AbstractMessageItem lastItem)
@@ -999,7 +999,7 @@ namespace Bellanex.Client.AndroidClient.Activities
 					Height = height,
 					Url = path
 				};
-				var item = Main.Client.PreparePostMessage(JsonConvert.SerializeObject(new MessageMediaBundle { Media = new List<Media> { msgMedia } }), sessionId, sessionType, CompositedMessageType.Media);
+				var item = Main.Client.PreparePostMessage(JsonConvert.SerializeObject(new MessageMediaBundle { Media = new List<Media> { msgMedia } }), sessionId, sessionType, CompositedMessageType.MessageMediaBundle);
 				RunOnUiThread(() =>
 				{
 					if (adapter.ItemCount > 1 && adapter.CurrentItems[0] is AbstractMessageItem lastItem)
@@ -1035,7 +1035,7 @@ namespace Bellanex.Client.AndroidClient.Activities
 					Url = path,
 					Seconds = seconds
 				};
-				var item = Main.Client.PreparePostMessage(JsonConvert.SerializeObject(msgVoice), sessionId, sessionType, CompositedMessageType.Voice);
+				var item = Main.Client.PreparePostMessage(JsonConvert.SerializeObject(msgVoice), sessionId, sessionType, CompositedMessageType.MessageVoice);
 				RunOnUiThread(() =>
 				{
 					if (adapter.ItemCount > 1 && adapter.CurrentItems[0] is AbstractMessageItem lastItem)
@@ -1076,7 +1076,7 @@ namespace Bellanex.Client.AndroidClient.Activities
 						recipient.Voucher = 0;
 					Main.Client.PostMessageAsync(Main.Client.PreparePostMessage(pendingMessage, recipient.Id, recipient.Type, pendingMessageType), recipient.Voucher, 1);
 				}
-				pendingMessageType = CompositedMessageType.Text;
+				pendingMessageType = CompositedMessageType.PlainText;
 				pendingMessage = null;
 			}
 		}
@@ -1105,7 +1105,7 @@ namespace Bellanex.Client.AndroidClient.Activities
 									clipboardManager.PrimaryClip = ClipData.NewPlainText(GetString(Resource.String.lbl_message_copy), message.Body);
 								break;
 							case Resource.Id.ActionForward:
-								pendingMessageType = CompositedMessageType.Text;
+								pendingMessageType = CompositedMessageType.PlainText;
 								pendingMessage = message.Body;
 								StartActivityForResult(new Intent(this, typeof(SelectRecipients)), ForwardMessageCallback);
 								break;
@@ -1140,7 +1140,7 @@ namespace Bellanex.Client.AndroidClient.Activities
 									{
 										if (await Main.Client.CanForwardFile(message.Path))
 										{
-											pendingMessageType = CompositedMessageType.Picture;
+											pendingMessageType = CompositedMessageType.MessageImage;
 											var msgImg = new MessageImage
 											{
 												MediaUrl = message.Path.Replace(Helpers.UserFileStorage, string.Empty),
@@ -1201,7 +1201,7 @@ namespace Bellanex.Client.AndroidClient.Activities
 									{
 										if (await Main.Client.CanForwardFile(message.Path))
 										{
-											pendingMessageType = CompositedMessageType.Media;
+											pendingMessageType = CompositedMessageType.MessageMediaBundle;
 											var msgMediaBundle = new MessageMediaBundle
 											{
 												Media = new List<Media>
@@ -1264,7 +1264,7 @@ namespace Bellanex.Client.AndroidClient.Activities
 									{
 										if (await Main.Client.CanForwardFile(message.Url))
 										{
-											pendingMessageType = CompositedMessageType.File;
+											pendingMessageType = CompositedMessageType.MessageFileBundle;
 											var msgFiles = new MessageFileBundle
 											{
 												Files = new List<UserFile>
@@ -1326,7 +1326,7 @@ namespace Bellanex.Client.AndroidClient.Activities
 									{
 										if (await Main.Client.CanForwardFile(message.URL))
 										{
-											pendingMessageType = CompositedMessageType.Voice;
+											pendingMessageType = CompositedMessageType.MessageVoice;
 											var msgVoice = new MessageVoice
 											{
 												Url = message.URL.Replace(Helpers.UserFileStorage, string.Empty),
@@ -1374,7 +1374,7 @@ namespace Bellanex.Client.AndroidClient.Activities
 
 		private void OnProfileIconLongClicked(object sender, EventArgs e)
 		{
-			if (!(sessionType == UidType.Group && sender is AbstractMessageItem message)) return;
+			if (!(sessionType == UidType.ChatGroup && sender is AbstractMessageItem message)) return;
 
 			if (message.SenderId != Main.Client.Uid && message.SenderId > 99999)
 			{
@@ -1502,7 +1502,7 @@ namespace Bellanex.Client.AndroidClient.Activities
 					{
 						//Open a new Chat activity to display the message for the announcement
 						var info = Main.Client.GetAnnouncementById(message.Announcement.ZhihuiID);
-						RunOnUiThread(() => { StartActivity(new Intent(this, typeof(Chat)).PutExtra(ExtraSessionId, info.ChatId).PutExtra(ExtraSessionType, (int)UidType.Group).PutExtra(ExtraAnnouncement, JsonConvert.SerializeObject(info))); if (Intent.HasExtra(ExtraAnnouncement)) Finish(); });
+						RunOnUiThread(() => { StartActivity(new Intent(this, typeof(Chat)).PutExtra(ExtraSessionId, info.ChatId).PutExtra(ExtraSessionType, (int)UidType.ChatGroup).PutExtra(ExtraAnnouncement, JsonConvert.SerializeObject(info))); if (Intent.HasExtra(ExtraAnnouncement)) Finish(); });
 					}
 					else if (view == announcementVh.ResendButton)
 					{
@@ -1729,16 +1729,16 @@ namespace Bellanex.Client.AndroidClient.Activities
 				AbstractMessageItem item;
 				switch ((CompositedMessageType)message.CompositedContent)
 				{
-					case CompositedMessageType.Text:
+					case CompositedMessageType.PlainText:
 						item = isReceived ? new PlainMessageReceived(message, showSender, richText) as AbstractMessageItem : new PlainMessageSent(message, richText);
 						break;
 					case CompositedMessageType.Announcement:
 						item = isReceived ? new AnnouncementReceived(message, showSender) as AbstractMessageItem : new AnnouncementSent(message);
 						break;
-					case CompositedMessageType.Picture:
+					case CompositedMessageType.MessageImage:
 						item = isReceived ? new MediaMessageReceived(message, showSender) as AbstractMessageItem : new MediaMessageSent(message);
 						break;
-					case CompositedMessageType.PlainTextWithAt:
+					case CompositedMessageType.MessagePlainTextWithAt:
 						var deserializedText = JsonConvert.DeserializeObject<MessagePlainTextWithAt>(message.Content);
 						if (deserializedText != null)
 						{
@@ -1748,17 +1748,17 @@ namespace Bellanex.Client.AndroidClient.Activities
 						}
 						else
 							goto default;
-					case CompositedMessageType.Media:
+					case CompositedMessageType.MessageMediaBundle:
 						item = isReceived ? new MediaBundleReceived(message, showSender) as AbstractMessageItem : new MediaBundleSent(message);
 						break;
-					case CompositedMessageType.File:
+					case CompositedMessageType.MessageFileBundle:
 						item = isReceived ? new FileBundleReceived(message, showSender) as AbstractMessageItem : new FileBundleSent(message);
 						break;
-					case CompositedMessageType.Voice:
+					case CompositedMessageType.MessageVoice:
 						item = isReceived ? new VoicemailReceived(message, showSender) as AbstractMessageItem : new VoicemailSent(message);
 						break;
 					default:
-						message.CompositedContent = (byte)CompositedMessageType.Text;
+						message.CompositedContent = (byte)CompositedMessageType.PlainText;
 						message.Content = GetString(Resource.String.lbl_unsupported_message_with_placeholder);
 						item = isReceived ? new PlainMessageReceived(message, showSender, false) as AbstractMessageItem : new PlainMessageSent(message, false);
 						break;

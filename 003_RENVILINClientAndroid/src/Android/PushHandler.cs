@@ -54,9 +54,8 @@ namespace Bellanex.Client.AndroidClient.Activities
 					}
 					switch (sessionType)
 					{
-						case UidType.Client:
-						case UidType.Group:
-						case UidType.Chatroom:
+						case UidType.User:
+						case UidType.ChatGroup:
 							break;
 						default:
 							Finish();

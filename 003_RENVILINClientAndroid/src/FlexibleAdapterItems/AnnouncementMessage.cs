@@ -10,7 +10,6 @@ using BumpTech.GlideLib;
 using Bellanex.ChatClient.VM;
 using Bellanex.Client.AndroidClient.Utilities;
 using Bellanex.Interfaces;
-using Bellanex.SupportUI;
 using FendaVik.FlexibleAdapter;
 using Newtonsoft.Json;
 

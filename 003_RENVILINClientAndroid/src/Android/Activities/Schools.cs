@@ -1,7 +1,6 @@
 using Bellanex.Client.AndroidClient.Utilities;
 using FendaVik.FlexibleAdapter;
 using FendaVik.FlexibleAdapter.Common;
-using Static = RENVILIN.AccessPoint.WebAPI.WebAPIAdapterStatic;
 using Newtonsoft.Json;
 using Android.App;
 using Android.Content;

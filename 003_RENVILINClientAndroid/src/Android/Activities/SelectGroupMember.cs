@@ -1,4 +1,3 @@
-using Static = RENVILIN.AccessPoint.WebAPI.WebAPIAdapterStatic;
 using Bellanex.Client.AndroidClient.Fragments;
 using Bellanex.Client.AndroidClient.Models;
 using Bellanex.Client.AndroidClient.Utilities;

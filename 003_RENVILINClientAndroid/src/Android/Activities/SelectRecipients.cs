@@ -1,4 +1,3 @@
-using Static = RENVILIN.AccessPoint.WebAPI.WebAPIAdapterStatic;
 using Android.App;
 using Android.Content;
 using Android.OS;

@@ -16,7 +16,6 @@ using Bellanex.ChatClient;
 using Bellanex.ChatClient.VM;
 using Bellanex.Client.AndroidClient.Activities;
 using Sentry;
-using Binding = Bellanex.Client.AndroidClient.Layout.Binding;
 using Color = Android.Graphics.Color;
 
 namespace Bellanex.Client.AndroidClient.Fragments

@@ -21,7 +21,6 @@ using BottomSheetPickers.Xamarin.Date;
 using BottomSheetPickers.Xamarin.Time;
 using BottomSheetPickers.Xamarin.Time.Grids;
 using BottomSheetPickers.Xamarin.Time.NumberPads;
-using Binding = Bellanex.Client.AndroidClient.Layout.Binding;
 using Color = Android.Graphics.Color;
 using Uri = Android.Net.Uri;
 

@@ -13,7 +13,6 @@ using FendaVik.FlexibleAdapter.Items;
 using Debug = System.Diagnostics.Debug;
 using Android.Text;
 using Android.Text.Style;
-using Binding = Bellanex.Client.AndroidClient.Layout.Binding;
 using Color = Android.Graphics.Color;
 
 namespace Bellanex.Client.AndroidClient.Fragments

@@ -126,7 +126,7 @@ namespace Bellanex.Client.AndroidClient.FlexibleAdapterItems
             holder.MessageLongClick += OnMessageLongClick;
             if (ShowSender)
             {
-                if (SessionType == Interfaces.UidType.Chat)
+                if (SessionType == Interfaces.UidType.ChatGroup)
                 {
                     UIHelpers.SetProfileInfo(SenderId, SessionId, holder.Icon, holder.Nickname);
                 }

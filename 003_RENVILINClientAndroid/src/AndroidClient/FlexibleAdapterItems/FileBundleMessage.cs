@@ -5,7 +5,6 @@ using Android.Support.V7.App;
 using Android.Support.V7.Widget;
 using Android.Views;
 using Android.Widget;
-using Bellanex.SupportUI;
 using FendaVik.FlexibleAdapter;
 using Newtonsoft.Json;
 using ZhangHai.MaterialProgressBar;

@@ -12,7 +12,6 @@ using BumpTech.GlideLib.Load.Resources.Bitmap;
 using BumpTech.GlideLib.Requests;
 using Bellanex.ChatClient.VM;
 using Bellanex.Client.AndroidClient.Utilities;
-using Bellanex.SupportUI;
 using FendaVik.FlexibleAdapter;
 using Newtonsoft.Json;
 

@@ -13,7 +13,6 @@ using Android.Widget;
 using Android.Arch.Lifecycle;
 using Bellanex.ChatClient;
 using Bellanex.ChatClient.VM;
-using Bellanex.Client.AndroidClient.Adapters;
 using Bellanex.Client.AndroidClient.Fragments;
 using Bellanex.Client.AndroidClient.Implementations;
 using Bellanex.Client.AndroidClient.Utilities;
@@ -238,7 +237,7 @@ namespace Bellanex.Client.AndroidClient.Activities
                                               StartActivity(new Intent(this, typeof(UserInfo)).PutExtra("ID", userInfo.Uid));
                                           });
                                           break;
-                                      case UidType.Group:
+                                      case UidType.ChatGroup:
                                           var group = Main.Client.BarcodeLinkToGroupInfo(link.Item2);
                                           RunOnUiThread(() =>
                                           {

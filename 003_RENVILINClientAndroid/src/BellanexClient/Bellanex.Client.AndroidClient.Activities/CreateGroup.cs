@@ -333,7 +333,7 @@ namespace Bellanex.Client.AndroidClient.Activities
                                 Name = Main.Client.GetUserDisplayName(userId, -1, false),
                                 Type = UidType.User,
                                 Voucher = schoolId,
-                                VoucherType = APIRelationshipVia.FamilyTrustOnTeacher,
+                                VoucherType = APIRelationshipVia.PartnerContact,
                                 IsAdmin = false
                             };
 
@@ -367,7 +367,7 @@ namespace Bellanex.Client.AndroidClient.Activities
                     members.Add(new Recipient
                     {
                         Name = mNumber,
-                        VoucherType = APIRelationshipVia.PhoneBook,
+                        VoucherType = APIRelationshipVia.Unknown,
                         IsAdmin = false
                     });
 
@@ -385,7 +385,7 @@ namespace Bellanex.Client.AndroidClient.Activities
                             {
                                 var r = new Recipient
                                 {
-                                    VoucherType = APIRelationshipVia.PhoneBook,
+                                    VoucherType = APIRelationshipVia.Unknown,
                                     Name = input,
                                     IsAdmin = false
                                 };
@@ -418,7 +418,7 @@ namespace Bellanex.Client.AndroidClient.Activities
         private void Refresh()
         {
             var items = members.Select(x =>
-                    x.VoucherType == APIRelationshipVia.PhoneBook
+                    x.VoucherType == APIRelationshipVia.Unknown
                         ? new ImportedUser(x.Name, null, null)
                         : new User(Main.Client.GetUserInfoFromLocalCache(x.Id), false) as IFlexible)
                 .ToList();
@@ -476,15 +476,15 @@ namespace Bellanex.Client.AndroidClient.Activities
             string text;
             switch (recipient.VoucherType)
             {
-                case APIRelationshipVia.FamilyTrustOnStudent:
+                case APIRelationshipVia.Parent:
                     text = GetString(Resource.String.RemoveItemText,
                         Main.Client.GetUserDisplayName(recipient.Id, -1, false));
                     break;
-                case APIRelationshipVia.FamilyTrustOnTeacher:
+                case APIRelationshipVia.PartnerContact:
                     text = GetString(Resource.String.RemoveItemText,
                         Main.Client.GetUserDisplayName(recipient.Id, -1, false));
                     break;
-                case APIRelationshipVia.PhoneBook:
+                case APIRelationshipVia.Unknown:
                     text = GetString(Resource.String.RemoveImportedItemText, recipient.Name);
                     break;
                 default:

@@ -18,7 +18,7 @@ namespace Bellanex.Client.AndroidClient.Callbacks {
                 var first = adapter.FlexibleLayoutManager.FindFirstCompletelyVisibleItemPosition();
                 var last = adapter.FlexibleLayoutManager.FindLastCompletelyVisibleItemPosition();
                 for (var i = first; i <= last; i++) {
-                    if (adapter.GetItem(i) is AbstractMessageItem item && item.Status == MessageStatus.Received) {
+                    if (adapter.GetItem(i) is AbstractMessageItem item && item.Status == MessageStatus.Delivered) {
                         Main.Client.MessageRead(item.ServerId);
                         if (item is AnnouncementMessage message) {
                             var info = Main.Client.GetAnnouncementById(message.Announcement.ZhihuiID);

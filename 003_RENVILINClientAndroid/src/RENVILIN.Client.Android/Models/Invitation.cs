@@ -1,5 +1,6 @@
 using System;
 using AccessPoint.API.V1.Models;
+using VoucherType = AccessPoint.API.Models.APIRelationshipVia;
 
 namespace Bellanex.Client.AndroidClient.Models {
     /// <summary>
@@ -34,7 +35,7 @@ namespace Bellanex.Client.AndroidClient.Models {
             Name = name ?? string.Empty;
             UserId = 0;
             Voucher = 0;
-            VoucherType = VoucherType.MobileNumber;
+            VoucherType = VoucherType.Mobile;
             MobileNumber = mobileNumber;
         }
         /// <summary>
@@ -44,7 +45,7 @@ namespace Bellanex.Client.AndroidClient.Models {
             Name = string.Empty;
             UserId = userId;
             Voucher = 0;
-            VoucherType = VoucherType.Friendship;
+            VoucherType = VoucherType.Contact;
             MobileNumber = string.Empty;
         }
         /// <summary>
@@ -67,7 +68,7 @@ namespace Bellanex.Client.AndroidClient.Models {
             if (other == null) {
                 return false;
             }
-            if (VoucherType == VoucherType.MobileNumber) return MobileNumber == other.MobileNumber;
+            if (VoucherType == VoucherType.Mobile) return MobileNumber == other.MobileNumber;
             return UserId == other.UserId;
         }
 
@@ -112,7 +113,7 @@ namespace Bellanex.Client.AndroidClient.Models {
             switch (recipient.VoucherType) {
                 case global::AccessPoint.API.Models.APIRelationshipVia.Unknown:
                     return new Invitation(recipient.Name);
-                case global::AccessPoint.API.Models.APIRelationshipVia.Friendship:
+                case global::AccessPoint.API.Models.APIRelationshipVia.Contact:
                     return new Invitation(recipient.Id);
                 default:
                     return new Invitation(recipient.Id, recipient.VoucherType, recipient.Voucher);

@@ -40,7 +40,7 @@ namespace Bellanex.Client.AndroidClient.Models {
             Name = user.DisplayName;
             IsAdmin = false;
             Voucher = 0;
-            VoucherType = global::AccessPoint.API.Models.APIRelationshipVia.Friendship;
+            VoucherType = global::AccessPoint.API.Models.APIRelationshipVia.Contact;
         }
 
         /// <summary>
@@ -51,7 +51,7 @@ namespace Bellanex.Client.AndroidClient.Models {
             Type = UidType.User;
             Name = Main.Client.GetUserDisplayName(user.Uid, user.Gid, false);
             IsAdmin = user.IsAdmin;
-            VoucherType = global::AccessPoint.API.Models.APIRelationshipVia.Friendship;
+            VoucherType = global::AccessPoint.API.Models.APIRelationshipVia.Contact;
             Voucher = user.Gid;
         }
 

@@ -8,7 +8,6 @@ using Android.Support.V7.App;
 using Android.Support.V7.Widget;
 using Android.Views;
 using Android.Widget;
-using Bellanex.AccessPoint.WebAPI;
 using Bellanex.ChatClient;
 using Bellanex.Client.AndroidClient.FlexibleAdapterItems;
 using Bellanex.Client.AndroidClient.Utilities;
@@ -311,7 +310,7 @@ namespace Bellanex.Client.AndroidClient.Activities
         {
             try
             {
-                Main.Client.MuteSession(group.GID, Interfaces.UidType.Group, isEnabled);
+                Main.Client.MuteSession(group.GID, Interfaces.UidType.ChatGroup, isEnabled);
 
                 return true;
             }
@@ -358,7 +357,7 @@ namespace Bellanex.Client.AndroidClient.Activities
                 .SetMessage(Resource.String.item_clearhistory_confirmation)
                 .SetPositiveButton(Resource.String.dialog_button_confirm, (e, i) =>
                 {
-                    Main.Client.DeleteLocalSession(group.GID, (byte)Interfaces.UidType.Group);
+                    Main.Client.DeleteLocalSession(group.GID, (byte)Interfaces.UidType.ChatGroup);
 
                     RunOnUiThread(() =>
                     {

@@ -27,7 +27,7 @@ namespace Bellanex.Client.AndroidClient.Utilities
 				{
 					Position = start,
 					DispName = Client.Main.Client.GetUserDisplayName(s.UserId, sessionId, true),
-					UidType = UidType.user,
+					UidType = UidType.User,
 					Uid = s.UserId
 				});
 				// Android integrates '@name' as one word

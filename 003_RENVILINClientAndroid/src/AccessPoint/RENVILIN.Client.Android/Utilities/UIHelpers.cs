@@ -105,7 +105,7 @@ namespace Bellanex.Client.AndroidClient.Utilities
 
 		public static void SetProfileInfo(UidType type, string remote, AppCompatImageView imageView)
 		{
-			var drawable = type == UidType.user
+			var drawable = type == UidType.User
 				? TintVectorDrawable(imageView.Context, Resource.Drawable.icon_profile_circle, Resource.Color.evviriaWhite)
 				: TintVectorDrawable(imageView.Context, Resource.Drawable.icon_group_circle, Resource.Color.evviriaWhite);
 			Glide.With(imageView.Context)
@@ -120,7 +120,7 @@ namespace Bellanex.Client.AndroidClient.Utilities
 		{
 			switch (type)
 			{
-				case UidType.user:
+				case UidType.User:
 					try
 					{
 						var profile = Client.Main.Client.GetUserInfoFromLocalCache(id);
@@ -145,7 +145,7 @@ namespace Bellanex.Client.AndroidClient.Utilities
 					}
 					break;
 
-				case UidType.chatGroup:
+				case UidType.ChatGroup:
 					try
 					{
 						var chatGroup = Client.Main.Client.GetChatGroupInfoFromLocalCache(id);
@@ -170,15 +170,15 @@ namespace Bellanex.Client.AndroidClient.Utilities
 					}
 					break;
 
-				case UidType.history:
+				case UidType.History:
 					imageView?.SetImageDrawable(TintVectorDrawable(imageView.Context, Resource.Drawable.icon_history_circle, Resource.Color.evviriaWhite));
 					break;
 
-				case UidType.filetransfer:
+				case UidType.FileTransfer:
 					imageView?.SetImageDrawable(TintVectorDrawable(imageView.Context, Resource.Drawable.icon_filetransfer_circle, Resource.Color.evviriaWhite));
 					break;
 
-				case UidType.broadcast:
+				case UidType.Announcement:
 					try
 					{
 						var chatGroup = Client.Main.Client.GetChatGroupInfoFromLocalCache(id);
@@ -207,21 +207,21 @@ namespace Bellanex.Client.AndroidClient.Utilities
 		{
 			switch (type)
 			{
-				case UidType.user:
+				case UidType.User:
 					var profile = Client.Main.Client.GetUserInfoFromLocalCache(id);
 					view.Text = profile?.DisplayName ?? view.Context.GetString(Resource.String.chatlist_unknown_person);
 					break;
 
-				case UidType.chatGroup:
+				case UidType.ChatGroup:
 					var chatGroup = Client.Main.Client.GetChatGroupInfoFromLocalCache(id);
 					view.Text = chatGroup?.Name ?? view.Context.GetString(Resource.String.chatlist_unknown_group);
 					break;
 
-				case UidType.history:
-				case UidType.filetransfer:
+				case UidType.History:
+				case UidType.FileTransfer:
 					break;
 
-				case UidType.broadcast:
+				case UidType.Announcement:
 					var announce = Client.Main.Client.GetAnnouncementByChatId(id);
 					view.Text = announce?.Title ?? view.Context.GetString(Resource.String.chatlist_unknown_announce);
 					break;
@@ -233,7 +233,7 @@ namespace Bellanex.Client.AndroidClient.Utilities
 
 		public static void SetProfileInfo(long userId, long sessionId, AppCompatImageView imageView, AppCompatTextView textView = null)
 		{
-			SetProfileInfo(userId, UidType.user, imageView, textView);
+			SetProfileInfo(userId, UidType.User, imageView, textView);
 			if (userId == sessionId) return;
 			var member = Client.Main.Client.GetGroupMemberInfo(sessionId, userId);
 			if (!string.IsNullOrEmpty(member?.Nickname) && textView != null)

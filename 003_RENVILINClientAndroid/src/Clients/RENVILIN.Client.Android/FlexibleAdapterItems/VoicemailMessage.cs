@@ -73,11 +73,11 @@ namespace Bellanex.Client.AndroidClient.FlexibleAdapterItems
                 return;
             switch (Status)
             {
-                case Bellanex.Interfaces.MessageStatus.SENDING:
+                case Bellanex.Interfaces.MessageStatus.Sending:
                     holder.Status.Visibility = ViewStates.Visible;
                     holder.ResendButton.Visibility = ViewStates.Gone;
                     break;
-                case Bellanex.Interfaces.MessageStatus.FAILED:
+                case Bellanex.Interfaces.MessageStatus.Failed:
                     holder.Status.Visibility = ViewStates.Invisible;
                     holder.ResendButton.Visibility = ViewStates.Visible;
                     break;

@@ -18,7 +18,7 @@ namespace Bellanex.Client.AndroidClient.Fragments
         private FlexibleAdapter adapter;
         private List<UserInfo> data;
         public RecyclerView RecipientsRecycler { get; private set; }
-        public IEnumerable<Models.Recipient> Recipients => adapter.CurrentItems.Cast<User>().Where((x, i) => x.IsSelected).Select(x => new Models.Recipient() { Id = x.Id, Name = x.Name, Type = Bellanex.Interfaces.UidType.USER, VoucherType = global::AccessPoint.API.Models.APIRelationshipVia.AdminForcibly, IsAdmin = false });
+        public IEnumerable<Models.Recipient> Recipients => adapter.CurrentItems.Cast<User>().Where((x, i) => x.IsSelected).Select(x => new Models.Recipient() { Id = x.Id, Name = x.Name, Type = Bellanex.Interfaces.UidType.User, VoucherType = global::AccessPoint.API.Models.APIRelationshipVia.AdminForcibly, IsAdmin = false });
         public override void OnCreate(Bundle savedInstanceState)
         {
             base.OnCreate(savedInstanceState);

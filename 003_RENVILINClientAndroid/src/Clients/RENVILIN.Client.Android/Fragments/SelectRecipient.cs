@@ -7,8 +7,6 @@ using Android.Widget;
 using FendaVik.FlexibleAdapter;
 using FendaVik.FlexibleAdapter.Common;
 using Bellanex.Client.AndroidClient.FlexibleAdapterItems;
-using Bellanex.Client.AndroidClient.Interfaces;
-using Bellanex.Client.AndroidClient.ViewModels;
 using Bellanex.Interfaces;
 using Newtonsoft.Json;
 using System;

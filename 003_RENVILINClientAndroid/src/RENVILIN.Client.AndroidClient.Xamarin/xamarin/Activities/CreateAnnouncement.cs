@@ -114,7 +114,7 @@ namespace Bellanex.Client.AndroidClient.Activities
                             Uid = x.Id,
                             UidType = (byte)x.Type,
                             IsAdmin = x.IsAdmin,
-                            Relationship = sessionType == ChatSessionViewModel.TypeOTO ? AccessPoint.API.Models.APIRelationshipVia.Announcement : AccessPoint.API.Models.APIRelationshipVia.ChatGroup,
+                            Relationship = sessionType == ChatSessionViewModel.TypeOTO ? AccessPoint.API.Models.APIRelationshipVia.Announcement : AccessPoint.API.Models.APIRelationshipVia.ViaChatGroup,
                             RelationshipVia = sessionType == ChatSessionViewModel.TypeOTO ? 0 : sessionId
                         });
                         var announcementCreateModel = new AccessPoint.API.Models.APISendNotification

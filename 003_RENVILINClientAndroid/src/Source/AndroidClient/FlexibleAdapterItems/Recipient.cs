@@ -9,7 +9,6 @@ using Bellanex.Client.AndroidClient.Utilities;
 using Bellanex.Interfaces;
 using Java.Lang;
 using TinyPinyin;
-using Contact = Bellanex.ChatClient.VM.Contact;
 using Object = Java.Lang.Object;
 
 namespace Bellanex.Client.AndroidClient.FlexibleAdapterItems

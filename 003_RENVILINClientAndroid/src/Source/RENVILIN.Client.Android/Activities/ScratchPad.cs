@@ -185,7 +185,7 @@ namespace Bellanex.Client.AndroidClient.Activities
                             Finish();
                         });
                         break;
-                    case UidType.Group:
+                    case UidType.ChatGroup:
                         var group = Main.Client.BarcodeLinkToGroupInfo(link.Item2);
                         RunOnUiThread(() =>
                         {

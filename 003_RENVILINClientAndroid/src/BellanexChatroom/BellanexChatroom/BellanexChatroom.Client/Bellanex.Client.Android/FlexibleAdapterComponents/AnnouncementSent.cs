@@ -24,7 +24,7 @@ namespace Bellanex.Client.AndroidClient.FlexibleAdapterItems
 
             switch (Status)
             {
-                case Interfaces.MessageStatus.Pending:
+                case Interfaces.MessageStatus.Sending:
                     holder.Status.Visibility = Android.Views.ViewStates.Visible;
                     holder.ResendButton.Visibility = Android.Views.ViewStates.Gone;
                     break;

@@ -3,7 +3,6 @@ namespace Bellanex.Client.AndroidClient.FlexibleAdapterItems
     using Client.AndroidClient.Utilities;
     using FendaVik.FlexibleAdapter;
     using FendaVik.FlexibleAdapter.Items;
-    using Bellanex.Client.AndroidClient.Binding;
     using System.Collections.Generic;
 
     class ExtraItem : AbstractFlexibleItem

@@ -3,7 +3,6 @@ namespace Bellanex.Client.AndroidClient.FlexibleAdapterItems
     using FendaVik.FlexibleAdapter;
     using FendaVik.FlexibleAdapter.Items;
     using Bellanex.ChatClient.VM;
-    using Bellanex.Client.AndroidClient.Binding;
     using Bellanex.Client.AndroidClient.Utilities;
     using System;
     using System.Collections.Generic;
@@ -37,7 +36,7 @@ namespace Bellanex.Client.AndroidClient.FlexibleAdapterItems
         {
             if (viewHolder is FriendRequestHolder holder)
             {
-                UIHelpers.SetProfileInfo(SenderId, Interfaces.UidType.Person, holder.R.ProfileIcon, holder.R.RequestTitle);
+                UIHelpers.SetProfileInfo(SenderId, Interfaces.UidType.User, holder.R.ProfileIcon, holder.R.RequestTitle);
                 holder.R.RequestMessage.Text = Message;
 
                 var context = holder.R.AcceptButton.Context;

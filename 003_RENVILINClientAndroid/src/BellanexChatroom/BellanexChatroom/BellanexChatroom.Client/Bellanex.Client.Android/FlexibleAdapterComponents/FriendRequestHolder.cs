@@ -2,7 +2,7 @@ namespace Bellanex.Client.AndroidClient.FlexibleAdapterItems
 {
     using Android.Views;
     using FendaVik.FlexibleAdapter;
-    using Bellanex.Client.AndroidClient.Binding;
+    using Binding;
 
     public class FriendRequestHolder : FendaVik.FlexibleAdapter.ViewHolders.FlexibleViewHolder
     {

@@ -50,7 +50,7 @@ namespace Bellanex.Client.AndroidClient.FlexibleAdapterItems
         {
             if (viewHolder is GenericItemHolder holder)
             {
-                UIHelpers.SetProfileInfo(Id, UidType.Group, holder.Icon);
+                UIHelpers.SetProfileInfo(Id, UidType.ChatGroup, holder.Icon);
                 holder.Name.Text = Name;
                 holder.Checkbox.Visibility = Selectable ? Android.Views.ViewStates.Visible : Android.Views.ViewStates.Gone;
             }

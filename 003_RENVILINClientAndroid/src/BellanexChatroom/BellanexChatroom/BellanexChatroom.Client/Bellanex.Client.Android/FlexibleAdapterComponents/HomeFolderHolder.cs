@@ -2,7 +2,7 @@ using Android.Support.V7.Widget;
 using Android.Views;
 using FendaVik.FlexibleAdapter;
 using FendaVik.FlexibleAdapter.ViewHolders;
-using Bellanex.Client.AndroidClient.Binding;
+using Binding;
 
 namespace Bellanex.Client.AndroidClient.FlexibleAdapterItems
 {

@@ -50,7 +50,7 @@ namespace Bellanex.Client.AndroidClient.FlexibleAdapterItems
             switch (Type)
             {
                 case HomeItemType.PersonalConversation:
-                    UIHelpers.SetProfileInfo(Id, UidType.Person, holder.R.home_icon, holder.R.home_title);
+                    UIHelpers.SetProfileInfo(Id, UidType.User, holder.R.home_icon, holder.R.home_title);
                     if (string.IsNullOrEmpty(holder.R.home_title.Text))
                     {
                         holder.R.home_title.Text = Title;
@@ -59,12 +59,12 @@ namespace Bellanex.Client.AndroidClient.FlexibleAdapterItems
                 case HomeItemType.GroupChat:
                     if (Parent == HomeItemType.Groups)
                     {
-                        UIHelpers.SetProfileInfo(Id, UidType.MyClassGroup, holder.R.home_icon);
+                        UIHelpers.SetProfileInfo(Id, UidType.ChatGroup, holder.R.home_icon);
                         holder.R.home_title.Text = Title;
                     }
                     else
                     {
-                        UIHelpers.SetProfileInfo(Id, UidType.Group, holder.R.home_icon, holder.R.home_title);
+                        UIHelpers.SetProfileInfo(Id, UidType.ChatGroup, holder.R.home_icon, holder.R.home_title);
                     }
                     if (string.IsNullOrEmpty(holder.R.home_title.Text))
                     {

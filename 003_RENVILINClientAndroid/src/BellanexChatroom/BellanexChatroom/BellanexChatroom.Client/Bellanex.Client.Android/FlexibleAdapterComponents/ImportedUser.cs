@@ -4,7 +4,6 @@ namespace Bellanex.Client.AndroidClient.FlexibleAdapterItems
     using Client.AndroidClient.Utilities;
     using FendaVik.FlexibleAdapter;
     using FendaVik.FlexibleAdapter.Items;
-    using Bellanex.Client.AndroidClient.Binding;
     using System.Collections.Generic;
 
     public sealed class ImportedUser : AbstractFlexibleItem

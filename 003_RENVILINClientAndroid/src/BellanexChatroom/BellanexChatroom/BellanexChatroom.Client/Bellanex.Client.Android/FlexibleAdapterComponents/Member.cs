@@ -47,7 +47,7 @@ namespace Bellanex.Client.AndroidClient.FlexibleAdapterItems
         {
             if (viewHolder is GenericItemHolder holder)
             {
-                UIHelpers.SetProfileInfo(Id, UidType.Person, holder.Icon, holder.Name);
+                UIHelpers.SetProfileInfo(Id, UidType.User, holder.Icon, holder.Name);
                 holder.Name.Text += (IsAdmin ? _adminIndicator : string.Empty);
                 holder.Checkbox.Visibility = Selectable ? Android.Views.ViewStates.Visible : Android.Views.ViewStates.Gone;
                 holder.Checkbox.Checked = adapter.IsSelected(position);
