@@ -57,6 +57,7 @@ using ClipboardManager = Android.Content.ClipboardManager;
 using FragmentTransaction = Android.Support.V4.App.FragmentTransaction;
 using Path = System.IO.Path;
 using PopupMenu = Android.Support.V7.Widget.PopupMenu;
+using Recipient = Bellanex.Client.AndroidClient.Models.Recipient;
 using ShareActionProvider = Android.Support.V7.Widget.ShareActionProvider;
 using Uri = Android.Net.Uri;
 

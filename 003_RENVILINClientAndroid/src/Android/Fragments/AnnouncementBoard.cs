@@ -43,7 +43,7 @@ namespace Bellanex.Client.AndroidClient.Fragments
 		{
 			base.OnActivityCreated(savedInstanceState);
 
-			if (Activity is Chat chat) //聊天窗口里的公告警示条
+			if (Activity is Activities.Chat chat) //聊天窗口里的公告警示条
 			{
 				var info = chat.Announcement;
 

@@ -216,7 +216,7 @@ namespace Bellanex.Client.AndroidClient.Fragments
                 {
                     case Resource.Id.ContactActionChat:
                     {
-                        StartActivity(new Intent(Activity, typeof(Chat))
+                        StartActivity(new Intent(Activity, typeof(Activities.Chat))
                             .PutExtra("ID", user.Id)
                             .PutExtra("Type", (int) ChatSessionType.OTO));
                         break;

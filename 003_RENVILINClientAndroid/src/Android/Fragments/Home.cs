@@ -150,7 +150,7 @@ namespace Bellanex.Client.AndroidClient.Fragments
             var item = adapter.GetItem(position) as HomeItem;
             if (item != null)
             {
-                Intent intent = new Intent(Activity, typeof(Chat))
+                Intent intent = new Intent(Activity, typeof(Activities.Chat))
                     .PutExtra("ID", item.Id)
                     .PutExtra("Type", (int) item.Type);
                 StartActivity(intent);

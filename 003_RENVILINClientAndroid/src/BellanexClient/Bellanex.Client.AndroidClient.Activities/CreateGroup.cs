@@ -25,6 +25,7 @@ using AccessPoint.API.V1.Models;
 using Bellanex.Interfaces;
 using System.Text;
 using AlertDialog = Android.Support.V7.App.AlertDialog;
+using Recipient = Bellanex.Client.AndroidClient.Models.Recipient;
 
 namespace Bellanex.Client.AndroidClient.Activities
 {

@@ -54,7 +54,7 @@ namespace Bellanex.Client.AndroidClient.Fragments
             Dialog.Window.AddFlags(WindowManagerFlags.KeepScreenOn);
             Cancelable = false;
 
-            if (!(Activity is Chat))
+            if (!(Activity is Activities.Chat))
                 Dismiss();
         }
 
@@ -103,13 +103,13 @@ namespace Bellanex.Client.AndroidClient.Fragments
         public void OnTranscodeCompleted()
         {
             Dismiss();
-            (Activity as Chat)?.SendMessageWithVideo(output);
+            (Activity as Activities.Chat)?.SendMessageWithVideo(output);
         }
 
         public void OnTranscodeFailed(Java.Lang.Exception exception)
         {
             Dismiss();
-            (Activity as Chat)?.SendMessageWithVideo(VideoPath);
+            (Activity as Activities.Chat)?.SendMessageWithVideo(VideoPath);
         }
 
         public void OnTranscodeProgress(double progress)

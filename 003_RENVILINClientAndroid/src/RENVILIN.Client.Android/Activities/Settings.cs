@@ -12,8 +12,6 @@ using Bellanex.Client.AndroidClient.Fragments;
 using Bellanex.Client.AndroidClient.Utilities;
 using XiaoMi.Push.SDK;
 using static Bellanex.Client.AndroidClient.Main;
-using ZXing;
-using ZXing.Mobile;
 using Android.Support.V7.Widget;
 using Java.Lang;
 using JPush.Xamarin;

@@ -29,6 +29,7 @@ using Java.Lang;
 using Sentry;
 using XiaoMi.Push.SDK;
 using AlertDialog = Android.Support.V7.App.AlertDialog;
+using UserInfo = Bellanex.ChatClient.VM.UserInfo;
 
 namespace Bellanex.Client.AndroidClient.Fragments
 {

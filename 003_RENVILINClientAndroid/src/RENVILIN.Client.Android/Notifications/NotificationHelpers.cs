@@ -113,7 +113,7 @@ namespace Bellanex.Client.AndroidClient.Notifications {
             switch (info.Type) {
                 case 0:
                     ParseSessionInfo(info, out sessionId, out sessionType, out channel);
-                    clickIntent = new Intent(context, typeof(Chat))
+                    clickIntent = new Intent(context, typeof(Activities.Chat))
                         .PutExtra("ID", sessionId)
                         .PutExtra("Type", (int)sessionType);
                     break;

@@ -9,6 +9,7 @@ using Android.Support.V7.Widget;
 using Android.Views;
 using Android.Widget;
 using Bellanex.ChatClient;
+using Bellanex.ChatClient.VM;
 using Bellanex.Client.AndroidClient.FlexibleAdapterItems;
 using Bellanex.Client.AndroidClient.Utilities;
 using FendaVik.FlexibleAdapter;

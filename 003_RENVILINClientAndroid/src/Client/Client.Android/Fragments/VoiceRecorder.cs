@@ -340,7 +340,7 @@ namespace Bellanex.Client.AndroidClient.Fragments
             var intent = new Intent(Intent.ActionView, Net.Uri.Parse(audioPath));
             if (intent.ResolveActivity(Activity.PackageManager) != null)
                 StartActivity(intent);
-            if (Activity is Chat chat)
+            if (Activity is Activities.Chat chat)
                 chat.SendMessageWithAudio(audioPath, audioLength.TotalSeconds);
             Dismiss();
         }

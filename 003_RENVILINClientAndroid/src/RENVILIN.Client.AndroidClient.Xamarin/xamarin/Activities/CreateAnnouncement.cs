@@ -109,15 +109,15 @@ namespace Bellanex.Client.AndroidClient.Activities
                         var smsTime = editor.SMSDateTime;
                         var callTime = editor.VoiceDateTime;
                         bool requiresReceipt = editor.RequiresReceipt;
-                        var announcementReceivers = JsonConvert.DeserializeObject<List<Recipient>>(Intent.GetStringExtra(ExtraRecipients)).Select(x => new AccessPoint.API.Models.APICreateGroupChatItem
+                        var announcementReceivers = JsonConvert.DeserializeObject<List<Recipient>>(Intent.GetStringExtra(ExtraRecipients)).Select(x => new global::AccessPoint.API.Models.APICreateGroupChatItem
                         {
                             Uid = x.Id,
                             UidType = (byte)x.Type,
                             IsAdmin = x.IsAdmin,
-                            Relationship = sessionType == ChatSessionViewModel.TypeOTO ? AccessPoint.API.Models.APIRelationshipVia.Announcement : AccessPoint.API.Models.APIRelationshipVia.ViaChatGroup,
+                            Relationship = sessionType == ChatSessionViewModel.TypeOTO ? global::AccessPoint.API.Models.APIRelationshipVia.Announcement : global::AccessPoint.API.Models.APIRelationshipVia.ViaChatGroup,
                             RelationshipVia = sessionType == ChatSessionViewModel.TypeOTO ? 0 : sessionId
                         });
-                        var announcementCreateModel = new AccessPoint.API.Models.APISendNotification
+                        var announcementCreateModel = new global::AccessPoint.API.Models.APISendNotification
                         {
                             Title = title,
                             Content = body,

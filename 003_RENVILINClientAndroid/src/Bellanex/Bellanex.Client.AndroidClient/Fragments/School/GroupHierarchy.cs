@@ -174,7 +174,7 @@ namespace Bellanex.Client.AndroidClient.Fragments {
 		private void JoinClassChat(long groupId) =>
 			Activity.RunOnUiThread(() => 
 				Activity.StartActivity(
-					new Intent(Activity, typeof(Chat))
+					new Intent(Activity, typeof(Activities.Chat))
 						.PutExtra("ID", groupId)
 						.PutExtra("Type", 1)
 				)
@@ -303,7 +303,7 @@ namespace Bellanex.Client.AndroidClient.Fragments {
 							);
 							break;
 						case Resource.Id.TeacherMessage:
-							StartActivity(new Intent(Activity, typeof(Chat))
+							StartActivity(new Intent(Activity, typeof(Activities.Chat))
 								.PutExtra("ID", item.UserId)
 								.PutExtra("Type", 0)
 								.PutExtra("Voucher", schoolId)

@@ -1,6 +1,6 @@
 namespace Bellanex.Client.AndroidClient.FlexibleAdapterItems
 {
-    using AccessPoint.API.Models;
+    using global::AccessPoint.API.Models;
     using FendaVik.FlexibleAdapter;
     using FendaVik.FlexibleAdapter.Items;
     using Bellanex.ChatClient.VM;

@@ -1,6 +1,6 @@
 namespace Bellanex.Client.AndroidClient.FlexibleAdapterItems
 {
-    using AccessPoint.API.Models;
+    using global::AccessPoint.API.Models;
     using Client.AndroidClient.Utilities;
     using FendaVik.FlexibleAdapter;
     using FendaVik.FlexibleAdapter.Items;
