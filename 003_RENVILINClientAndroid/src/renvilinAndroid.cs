@@ -677,7 +677,7 @@ namespace Bellanex.Client.AndroidClient.Activities
 			if (sessionType == UidType.ChatGroup)
 			{
 				var chatGroupInfo = Main.Client.GetChatGroupInfoFromLocalCache(sessionId);
-				if (chatGroupInfo == null || chatGroupInfo.Status != GroupState.Admitted)
+				if (chatGroupInfo == null || chatGroupInfo.Status != ChatGroupStatus.OK)
 					menu.FindItem(Resource.Id.SessionInfo).SetVisible(false);
 			}
 			if (Announcement == null)
@@ -1425,7 +1425,7 @@ namespace Bellanex.Client.AndroidClient.Activities
 						Task.Run(RefreshAsync);
 					}
 					break;
-				case ViewModelEventType.NewMessages:
+				case ViewModelEventType.SessionUpdate:
 					if (!(arg is List<SQLiteChatMessage> sqLiteChatMessages)) break;
 
 					if (sqLiteChatMessages.Count > 0 && sqLiteChatMessages[0].SessionID == sessionId && sqLiteChatMessages[0].SessionType == (int)sessionType)
@@ -1434,7 +1434,7 @@ namespace Bellanex.Client.AndroidClient.Activities
 						Task.Run(RefreshAsync);
 					}
 					break;
-				case ViewModelEventType.PictureHasBeenUploaded:
+				case ViewModelEventType.ImageUpload:
 					if (!(arg is ViewModelEventImageUpload path)) break;
 
 					try
@@ -1443,7 +1443,7 @@ namespace Bellanex.Client.AndroidClient.Activities
 					}
 					catch (Exception) { }
 					break;
-				case ViewModelEventType.ProgressUpdated:
+				case ViewModelEventType.UploadProgress:
 					if (!(arg is ProgressUpdatedEventArgs progress)) break;
 
 					var target = adapter.CurrentItems.OfType<AbstractMessageItem>().FirstOrDefault(x => x.ClientId == progress.MessageTrackingId);
@@ -1546,7 +1546,7 @@ namespace Bellanex.Client.AndroidClient.Activities
 					if (!(vh is MediaMessageHolder mediaBundleVh) || message.Status == MessageStatus.Sending) break;
 					if (view == mediaBundleVh.MessageBubble)
 					{
-						if (message.Type == Bellanex.ChatClient.VM.MediaType.Photo)
+						if (message.Type == Bellanex.ChatClient.VM.MediaType.Image)
 						{
 							SparseArray sparseArray = new SparseArray();
 							sparseArray.Put(0, view);

@@ -67,7 +67,7 @@ namespace Bellanex.Client.AndroidClient.Activities
 
 		private void ClientUpdatedEventHandler(ViewModelClient client, ViewModelEventType type, object arg)
 		{
-			if (type == ViewModelEventType.SchoolListUpdated)
+			if (type == ViewModelEventType.SchoolListUpdate)
 			{
 				Task.Run(() => { Refresh(); });
 			}

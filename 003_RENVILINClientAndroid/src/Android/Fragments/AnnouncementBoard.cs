@@ -50,7 +50,7 @@ namespace Bellanex.Client.AndroidClient.Fragments
 				if (info != null)
 				{
 					var unconfirmed = info.RequiresConfirmation &&
-					                  Main.Client.GetSelfResponse(info.ZhihuiID) != ResponseType.Yes;
+					                  Main.Client.GetSelfResponse(info.ZhihuiID) != ResponseType.Accepted;
 					var sendername = Main.Client.GetUserDisplayName(info.SenderUid, info.ChatId);
 					var dt = DateTime.FromFileTimeUtc(info.Timestamp);
 					dt = dt.ToLocalTime();
@@ -104,8 +104,8 @@ namespace Bellanex.Client.AndroidClient.Fragments
 							var responsetype = responses.Find(x => x.UserId == Main.Client.Uid)?.ResponseType;
 							if (responsetype.HasValue)
 							{
-								unconfirmed = info.RequiresConfirmation && responsetype != ResponseType.Yes;
-								if (responsetype == ResponseType.New) //清除这条布告的蓝点
+								unconfirmed = info.RequiresConfirmation && responsetype != ResponseType.Accepted;
+								if (responsetype == ResponseType.None) //清除这条布告的蓝点
 								{
 									Main.Client.MarkAnnouncementRead(info.ZhihuiID);
 								}

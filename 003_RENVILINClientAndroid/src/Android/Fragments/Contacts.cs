@@ -99,7 +99,7 @@ namespace Bellanex.Client.AndroidClient.Fragments
         {
             switch (type)
             {
-                case ViewModelEventType.ContactsUpdated:
+                case ViewModelEventType.ContactUpdate:
                 {
                     Task.Run(() => Refresh());
                     break;

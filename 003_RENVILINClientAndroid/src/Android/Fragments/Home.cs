@@ -113,7 +113,7 @@ namespace Bellanex.Client.AndroidClient.Fragments
         {
             switch (type)
             {
-                case ViewModelEventType.HomePageUpdated:
+                case ViewModelEventType.HomePageItem:
                 {
                     Task.Run(Refresh);
                     break;

@@ -89,10 +89,10 @@ namespace Bellanex.Client.AndroidClient.Activities
 				string status;
 				switch(x.ResponseType)
 				{
-					case ResponseType.Agreed:
+					case ResponseType.Accepted:
 						status = GetString(Resource.String.agree_to_attend);
 						break;
-					case ResponseType.Refused:
+					case ResponseType.Declined:
 						status = GetString(Resource.String.refuse_to_attend);
 						break;
 					default:

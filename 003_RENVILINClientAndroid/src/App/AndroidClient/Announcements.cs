@@ -76,7 +76,7 @@ namespace Bellanex.Client.AndroidClient.Activities
 
 		private void Refresh()
 		{
-			var groups = Main.Client.MyHomePage.GetNestedItems(HomeItemType.GroupedAnnouncements).Select(x =>
+			var groups = Main.Client.MyHomePage.GetNestedItems(HomeItemType.FolderAnnouncements).Select(x =>
 			{
 				return new HomeItem(x);
 			}).ToList();

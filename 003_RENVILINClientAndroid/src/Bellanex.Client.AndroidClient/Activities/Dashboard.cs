@@ -278,14 +278,14 @@ namespace Bellanex.Client.AndroidClient.Activities
 
         private void OnClientUpdate(ViewModelClient client, ViewModelEventType type, object arg)
         {
-            if(type == ViewModelEventType.ClientStatus)
+            if(type == ViewModelEventType.ConnectionChanged)
             {
                 switch (client.Status)
                 {
-                    case ViewModelClientStatus.Disconnected:
+                    case ViewModelClientStatus.NotConnected:
                         SupportActionBar.Title = GetString(Resource.String.status_offline);
                         break;
-                    case ViewModelClientStatus.Connected:
+                    case ViewModelClientStatus.Success:
                         SupportActionBar.Title = GetString(Resource.String.title_dashboard_home);
                         break;
                     case ViewModelClientStatus.KeepAlive:

@@ -122,11 +122,11 @@ namespace Bellanex.Client.AndroidClient.Activities
                     }
                 });
             }
-            else if(request.Status == AddFriendsRequestStatus.Accepted)
+            else if(request.Status == AddFriendsRequestStatus.Accept)
             {
                 StartActivity(new Intent(this, typeof(UserInfo)).PutExtra("ID", request.SenderId));
             }
-            else if(request.Status == AddFriendsRequestStatus.Pending)
+            else if(request.Status == AddFriendsRequestStatus.Ongoing)
             {
                 StartActivity(new Intent(this, typeof(PreviewUserInfo)).PutExtra("UID", request.SenderId).PutExtra("RequestID", request.Id).
                     PutExtra("RequestMessage", request.Message).PutExtra("Timestamp", string.Format("{0:yyyy-M-d HH:mm}", request.Timestamp)));

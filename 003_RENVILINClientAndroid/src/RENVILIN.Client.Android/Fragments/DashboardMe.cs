@@ -232,7 +232,7 @@ namespace Bellanex.Client.AndroidClient.Fragments
 
         private void ClientUpdateEventHandler(ViewModelClient client, ViewModelEventType type, object arg)
         {
-            if (type != ViewModelEventType.UpdateList)
+            if (type != ViewModelEventType.MyProfileUpdated)
             {
                 return;
             }

@@ -60,7 +60,7 @@ namespace Bellanex.Client.AndroidClient.Activities
                 return;
             }
 
-            if (group.Status == ChatGroupStatus.Quit)
+            if (group.Status == ChatGroupStatus.Removed)
             {
                 Toast.MakeText(this, Resource.String.activity_group_info_quit, ToastLength.Long).Show();
                 Finish();

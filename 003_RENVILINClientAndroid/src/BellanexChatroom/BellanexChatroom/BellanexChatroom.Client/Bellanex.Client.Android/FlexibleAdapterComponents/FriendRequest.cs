@@ -43,7 +43,7 @@ namespace Bellanex.Client.AndroidClient.FlexibleAdapterItems
 
                 switch (Status)
                 {
-                    case AddFriendsRequestStatus.Replied:
+                    case AddFriendsRequestStatus.Accept:
                         holder.R.AcceptButton.Enabled = false;
                         holder.R.AcceptButton.Text = context.GetString(Resource.String.cm_addf_replied);
                         break;
@@ -53,7 +53,7 @@ namespace Bellanex.Client.AndroidClient.FlexibleAdapterItems
                         holder.R.AcceptButton.Text = context.GetString(Resource.String.cm_addf_rejected);
                         break;
 
-                    case AddFriendsRequestStatus.Pending:
+                    case AddFriendsRequestStatus.Ongoing:
                         holder.R.AcceptButton.Enabled = true;
                         holder.R.AcceptButton.Text = context.GetString(Resource.String.cm_addf_accept);
                         break;

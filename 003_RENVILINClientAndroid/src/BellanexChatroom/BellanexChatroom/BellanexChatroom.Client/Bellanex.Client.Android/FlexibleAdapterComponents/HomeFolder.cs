@@ -40,7 +40,7 @@ namespace Bellanex.Client.AndroidClient.FlexibleAdapterItems
         {
             if (!(viewHolder is HomeFolderHolder holder)) return;
 
-            if (Type == HomeItemType.Groups)
+            if (Type == HomeItemType.FolderGeneral)
             {
                 // Special case of group entrance.
                 holder.Icon.SetImageResource(Resource.Drawable.WeCU);

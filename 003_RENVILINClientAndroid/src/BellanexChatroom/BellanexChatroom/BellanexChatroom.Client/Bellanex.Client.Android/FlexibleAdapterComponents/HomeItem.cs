@@ -49,7 +49,7 @@ namespace Bellanex.Client.AndroidClient.FlexibleAdapterItems
 
             switch (Type)
             {
-                case HomeItemType.PersonalConversation:
+                case HomeItemType.User:
                     UIHelpers.SetProfileInfo(Id, UidType.User, holder.R.home_icon, holder.R.home_title);
                     if (string.IsNullOrEmpty(holder.R.home_title.Text))
                     {
@@ -57,7 +57,7 @@ namespace Bellanex.Client.AndroidClient.FlexibleAdapterItems
                     }
                     break;
                 case HomeItemType.GroupChat:
-                    if (Parent == HomeItemType.Groups)
+                    if (Parent == HomeItemType.FolderGeneral)
                     {
                         UIHelpers.SetProfileInfo(Id, UidType.ChatGroup, holder.R.home_icon);
                         holder.R.home_title.Text = Title;
