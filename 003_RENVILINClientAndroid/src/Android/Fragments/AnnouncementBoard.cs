@@ -17,6 +17,7 @@ using Bellanex.ChatClient.VM;
 using Bellanex.Client.AndroidClient.Activities;
 using Sentry;
 using Color = Android.Graphics.Color;
+using Environment = System.Environment;
 
 namespace Bellanex.Client.AndroidClient.Fragments
 {

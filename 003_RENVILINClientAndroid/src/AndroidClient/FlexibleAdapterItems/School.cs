@@ -17,7 +17,7 @@ namespace Bellanex.Client.AndroidClient.FlexibleAdapterItems
         public string Name { get; }
         public UserRoleInSchool Role { get; }
 
-        public School(ChatClient.VM.School school, bool selectable)
+        public School(ChatClient.VM.School school, bool selectable = false)
         {
             Id = school.SchooldID;
             Name = school.DisplayName;

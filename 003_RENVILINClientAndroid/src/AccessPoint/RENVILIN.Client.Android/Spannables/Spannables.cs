@@ -5,6 +5,8 @@ using Bellanex.Interfaces;
 
 namespace Bellanex.Client.AndroidClient.Spannables
 {
+	using Client = Bellanex.Client.AndroidClient;
+
 	public static class Spannable
 	{
 		// Append user names in quotes.

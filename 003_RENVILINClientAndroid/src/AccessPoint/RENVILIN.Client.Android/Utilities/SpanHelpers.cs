@@ -6,6 +6,8 @@ using Bellanex.Interfaces;
 
 namespace Bellanex.Client.AndroidClient.Utilities
 {
+	using Client = Bellanex.Client.AndroidClient;
+
 	public static class SpanHelpers
 	{
 		public static MessagePlainTextWithAt GetMessage(Android.Widget.TextView view, long sessionId)

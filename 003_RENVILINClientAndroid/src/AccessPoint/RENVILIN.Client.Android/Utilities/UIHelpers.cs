@@ -26,6 +26,8 @@ using AlertDialog = Android.Support.V7.App.AlertDialog;
 
 namespace Bellanex.Client.AndroidClient.Utilities
 {
+	using Client = Bellanex.Client.AndroidClient;
+
 	public static class UIHelpers
 	{
 		public static Color ColorFromResource(Context context, int resourceId)
