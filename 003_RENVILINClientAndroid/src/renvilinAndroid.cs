@@ -246,7 +246,7 @@ namespace Bellanex.Client.AndroidClient.Activities
 			Main.Client.NewEvent += OnUpdateSession;
 
 			// Mark the session as read before we show the messages list
-			Main.Client.SessionBeenRead(sessionId, sessionType);
+			Main.Client.SessionBeenRead(sessionId, (HomeItemType)sessionType);
 
 			// Restore saved drafts if any
 			RestoreDraft();
@@ -1430,7 +1430,7 @@ namespace Bellanex.Client.AndroidClient.Activities
 
 					if (sqLiteChatMessages.Count > 0 && sqLiteChatMessages[0].SessionID == sessionId && sqLiteChatMessages[0].SessionType == (int)sessionType)
 					{
-						Main.Client.SessionBeenRead(sessionId, sessionType);
+						Main.Client.SessionBeenRead(sessionId, (HomeItemType)sessionType);
 						Task.Run(RefreshAsync);
 					}
 					break;
@@ -1715,7 +1715,7 @@ namespace Bellanex.Client.AndroidClient.Activities
 				Messages.ReloadableRefresher.Refreshing = false;
 			});
 			Messages.ReloadableTable.PostDelayed(() => Messages.ReloadableTable.ScrollToPosition(0), 600);
-			Main.Client.SessionBeenRead(sessionId, sessionType);
+			Main.Client.SessionBeenRead(sessionId, (HomeItemType)sessionType);
 		}
 
 		private IFlexible MessageProjector(SQLiteChatMessage message)

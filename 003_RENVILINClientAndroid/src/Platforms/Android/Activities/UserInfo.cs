@@ -244,7 +244,7 @@ namespace Bellanex.Client.AndroidClient.Activities
                 .SetMessage(Resource.String.all_communication_records_will_be_permanently_deleted)
                 .SetPositiveButton(Resource.String.yes, delegate
                 {
-                    Main.Client.DeleteLocalSession(user.Uid);
+                    Main.Client.DeleteLocalSession(user.Uid, (byte)UidType.User);
 
                     RunOnUiThread(() =>
                     {

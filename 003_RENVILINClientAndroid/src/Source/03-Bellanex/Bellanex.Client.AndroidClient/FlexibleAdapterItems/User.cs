@@ -22,7 +22,7 @@ namespace Bellanex.Client.AndroidClient.FlexibleAdapterItems
         public string Avatar { get; }
         public bool IsSelected { get; set; }
 
-        public User([NotNull] UserInfo user, bool selectable)
+        public User([NotNull] UserInfo user, bool selectable = false)
         {
             Id = user.Uid;
             Name = user.DisplayName;
