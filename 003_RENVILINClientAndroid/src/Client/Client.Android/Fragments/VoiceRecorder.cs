@@ -24,6 +24,7 @@ using System;
 using System.IO;
 using System.Linq;
 using System.Threading;
+using MediaPlayer = Android.Media.MediaPlayer;
 
 namespace Bellanex.Client.AndroidClient.Fragments
 {
