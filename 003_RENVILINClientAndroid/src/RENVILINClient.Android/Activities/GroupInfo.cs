@@ -132,7 +132,7 @@ namespace Bellanex.Client.AndroidClient.Activities
         {
             base.OnResume();
 
-            List<IFlexible> contents = GetOtherGroupMembers(Main.Client, group.GID).Where(x => x.IsAdmin).Select(x => new MemberResponseItem(x.Uid, group.GID, GetString(Resource.String.listitem_member_admin), string.Empty)).Cast<IFlexible>().ToList();
+            List<IFlexible> contents = Main.Client.GetOtherGroupMembers(group.GID).Where(x => x.IsAdmin).Select(x => new MemberResponseItem(x.Uid, group.GID, GetString(Resource.String.listitem_member_admin), string.Empty)).Cast<IFlexible>().ToList();
             contents.Add(new ExtraItem(Resource.Drawable.setting, Resource.Color.colorIcon, GetString(Resource.String.item_view_groupmembers), ViewMembersCallback));
 
             membersAdapter.UpdateDataSet(contents);
