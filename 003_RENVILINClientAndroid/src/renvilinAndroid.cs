@@ -500,7 +500,7 @@ namespace Bellanex.Client.AndroidClient.Activities
 				var fragment = new AnnouncementBoardPreview();
 				RunOnUiThread(() =>
 				{
-					SupportFragmentManager.BeginTransaction().SetTransition(FragmentTransaction.TransitFragmentClose).Replace(Resource.Id.AnnouncementContainer, fragment).CommitNow();
+					SupportFragmentManager.BeginTransaction().SetTransition(FragmentTransaction.TransitFragmentClose).Replace(Resource.Id.ChatAnnouncement, fragment).CommitNow();
 					SupportActionBar.Title = Announcement.Title;
 				});
 			}
@@ -510,7 +510,7 @@ namespace Bellanex.Client.AndroidClient.Activities
 				fragment.OnCollapse += ToggleAnnouncementBoard;
 				RunOnUiThread(() =>
 				{
-					SupportFragmentManager.BeginTransaction().SetTransition(FragmentTransaction.TransitFragmentOpen).Replace(Resource.Id.AnnouncementContainer, fragment).CommitNow();
+					SupportFragmentManager.BeginTransaction().SetTransition(FragmentTransaction.TransitFragmentOpen).Replace(Resource.Id.ChatAnnouncement, fragment).CommitNow();
 					SupportActionBar.Title = GetString(Resource.String.lbl_announcement_preview);
 				});
 			}
@@ -725,7 +725,7 @@ namespace Bellanex.Client.AndroidClient.Activities
 		{
 			if (MetadataHelpers.HasH265(path))
 			{
-				new AlertDialog.Builder(this).SetIcon(Resource.Mipmap.ic_launcher_round).SetTitle(Resource.String.lbl_transcode_for_compatibility_title).SetMessage(Resource.String.lbl_transcode_for_compatibility).SetPositiveButton(Resource.String.lbl_option_transcode, delegate
+				new AlertDialog.Builder(this).SetIcon(Resource.Mipmap.icon_launcher_round).SetTitle(Resource.String.lbl_transcode_for_compatibility_title).SetMessage(Resource.String.lbl_transcode_for_compatibility).SetPositiveButton(Resource.String.lbl_option_transcode, delegate
 				{
 					RunOnUiThread(() => new Transcoder { VideoPath = path }.Show(SupportFragmentManager, "Transcoder"));
 				}).SetNeutralButton(Resource.String.lbl_option_skip, (o, i) =>
@@ -822,7 +822,7 @@ namespace Bellanex.Client.AndroidClient.Activities
 								var fileInfo = new FileInfo(file.Path);
 								if (fileInfo.Length > 100000000)
 								{
-									new AlertDialog.Builder(this).SetIcon(Resource.Mipmap.ic_launcher_round).SetTitle(Resource.String.lbl_file_too_big_title).SetMessage(Resource.String.lbl_file_too_big).SetPositiveButton(Resource.String.lbl_ok, delegate { }).Show();
+									new AlertDialog.Builder(this).SetIcon(Resource.Mipmap.icon_launcher_round).SetTitle(Resource.String.lbl_file_too_big_title).SetMessage(Resource.String.lbl_file_too_big).SetPositiveButton(Resource.String.lbl_ok, delegate { }).Show();
 									break;
 								}
 								switch (fileInfo.Extension.ToLowerInvariant())
@@ -1111,7 +1111,7 @@ namespace Bellanex.Client.AndroidClient.Activities
 								StartActivityForResult(new Intent(this, typeof(SelectRecipients)), ForwardMessageCallback);
 								break;
 							case Resource.Id.ActionUndo:
-								new AlertDialog.Builder(this).SetCancelable(false).SetIcon(Resource.Mipmap.ic_launcher_round).SetTitle(Resource.String.lbl_withdraw_message).SetMessage(Resource.String.lbl_confirm_withdraw_message).SetPositiveButton(Resource.String.lbl_confirm, (oo, eventArgs) =>
+								new AlertDialog.Builder(this).SetCancelable(false).SetIcon(Resource.Mipmap.icon_launcher_round).SetTitle(Resource.String.lbl_withdraw_message).SetMessage(Resource.String.lbl_confirm_withdraw_message).SetPositiveButton(Resource.String.lbl_confirm, (oo, eventArgs) =>
 								{
 									Task.Run(() => TakeBackMessage(message));
 								}).SetNegativeButton(Resource.String.lbl_cancel, (oo, eventArgs) => { }).Show();
@@ -1172,7 +1172,7 @@ namespace Bellanex.Client.AndroidClient.Activities
 								});
 								break;
 							case Resource.Id.ActionUndo:
-								new AlertDialog.Builder(this).SetCancelable(false).SetIcon(Resource.Mipmap.ic_launcher_round).SetTitle(Resource.String.lbl_withdraw_message).SetMessage(Resource.String.lbl_confirm_withdraw_message).SetPositiveButton(Resource.String.lbl_confirm, (oo, eventArgs) =>
+								new AlertDialog.Builder(this).SetCancelable(false).SetIcon(Resource.Mipmap.icon_launcher_round).SetTitle(Resource.String.lbl_withdraw_message).SetMessage(Resource.String.lbl_confirm_withdraw_message).SetPositiveButton(Resource.String.lbl_confirm, (oo, eventArgs) =>
 								{
 									Task.Run(() => TakeBackMessage(message));
 								}).SetNegativeButton(Resource.String.lbl_cancel, (oo, eventArgs) => { }).Show();
@@ -1238,7 +1238,7 @@ namespace Bellanex.Client.AndroidClient.Activities
 								});
 								break;
 							case Resource.Id.ActionUndo:
-								new AlertDialog.Builder(this).SetCancelable(false).SetIcon(Resource.Mipmap.ic_launcher_round).SetTitle(Resource.String.lbl_withdraw_message).SetMessage(Resource.String.lbl_confirm_withdraw_message).SetPositiveButton(Resource.String.lbl_confirm, (oo, eventArgs) =>
+								new AlertDialog.Builder(this).SetCancelable(false).SetIcon(Resource.Mipmap.icon_launcher_round).SetTitle(Resource.String.lbl_withdraw_message).SetMessage(Resource.String.lbl_confirm_withdraw_message).SetPositiveButton(Resource.String.lbl_confirm, (oo, eventArgs) =>
 								{
 									Task.Run(() => TakeBackMessage(message));
 								}).SetNegativeButton(Resource.String.lbl_cancel, (oo, eventArgs) => { }).Show();
@@ -1300,7 +1300,7 @@ namespace Bellanex.Client.AndroidClient.Activities
 								});
 								break;
 							case Resource.Id.ActionUndo:
-								new AlertDialog.Builder(this).SetCancelable(false).SetIcon(Resource.Mipmap.ic_launcher_round).SetTitle(Resource.String.lbl_withdraw_message).SetMessage(Resource.String.lbl_confirm_withdraw_message).SetPositiveButton(Resource.String.lbl_confirm, (oo, eventArgs) =>
+								new AlertDialog.Builder(this).SetCancelable(false).SetIcon(Resource.Mipmap.icon_launcher_round).SetTitle(Resource.String.lbl_withdraw_message).SetMessage(Resource.String.lbl_confirm_withdraw_message).SetPositiveButton(Resource.String.lbl_confirm, (oo, eventArgs) =>
 								{
 									Task.Run(() => TakeBackMessage(message));
 								}).SetNegativeButton(Resource.String.lbl_cancel, (oo, eventArgs) => { }).Show();
@@ -1355,7 +1355,7 @@ namespace Bellanex.Client.AndroidClient.Activities
 								});
 								break;
 							case Resource.Id.ActionUndo:
-								new AlertDialog.Builder(this).SetCancelable(false).SetIcon(Resource.Mipmap.ic_launcher_round).SetTitle(Resource.String.lbl_withdraw_message).SetMessage(Resource.String.lbl_confirm_withdraw_message).SetPositiveButton(Resource.String.lbl_confirm, (oo, eventArgs) =>
+								new AlertDialog.Builder(this).SetCancelable(false).SetIcon(Resource.Mipmap.icon_launcher_round).SetTitle(Resource.String.lbl_withdraw_message).SetMessage(Resource.String.lbl_confirm_withdraw_message).SetPositiveButton(Resource.String.lbl_confirm, (oo, eventArgs) =>
 								{
 									Task.Run(() => TakeBackMessage(message));
 								}).SetNegativeButton(Resource.String.lbl_cancel, (oo, eventArgs) => { }).Show();
@@ -1603,7 +1603,7 @@ namespace Bellanex.Client.AndroidClient.Activities
 		/// Resend a message which has failed in transmission.
 		/// </summary>
 		/// <param name="id">The client message tracking id.</param>
-		private void ResendMessage(long id) => new AlertDialog.Builder(this).SetCancelable(true).SetIcon(Resource.Mipmap.ic_launcher_round).SetTitle(Resource.String.lbl_resend_message).SetMessage(Resource.String.lbl_confirm_resend_message).SetPositiveButton(Resource.String.lbl_ok, delegate { Task.Run(() => Main.Client.RePostMessage(id, voucher)); }).SetNegativeButton(Resource.String.lbl_cancel, delegate { }).Show();
+		private void ResendMessage(long id) => new AlertDialog.Builder(this).SetCancelable(true).SetIcon(Resource.Mipmap.icon_launcher_round).SetTitle(Resource.String.lbl_resend_message).SetMessage(Resource.String.lbl_confirm_resend_message).SetPositiveButton(Resource.String.lbl_ok, delegate { Task.Run(() => Main.Client.RePostMessage(id, voucher)); }).SetNegativeButton(Resource.String.lbl_cancel, delegate { }).Show();
 
 		/// <summary>
 		/// Withdraw message from the specific session
@@ -1648,10 +1648,10 @@ namespace Bellanex.Client.AndroidClient.Activities
 		{
 			if ((OSHelpers.IsSystemVersionAtLeast(23) && ContextCompat.CheckSelfPermission(this, Android.Manifest.Permission.WriteExternalStorage) != Permission.Granted) || Android.OS.Environment.ExternalStorageState != Android.OS.Environment.MediaMounted)
 			{
-				RunOnUiThread(() => new AlertDialog.Builder(view.Context).SetIcon(Resource.Mipmap.ic_launcher_round).SetTitle(Resource.String.lbl_cannot_save_picture).SetMessage(Resource.String.lbl_missing_storage_permissions).SetPositiveButton(Resource.String.lbl_ok, (sender, e) => { }).Show());
+				RunOnUiThread(() => new AlertDialog.Builder(view.Context).SetIcon(Resource.Mipmap.icon_launcher_round).SetTitle(Resource.String.lbl_cannot_save_picture).SetMessage(Resource.String.lbl_missing_storage_permissions).SetPositiveButton(Resource.String.lbl_ok, (sender, e) => { }).Show());
 				return;
 			}
-			RunOnUiThread(() => new AlertDialog.Builder(view.Context).SetIcon(Resource.Mipmap.ic_launcher_round).SetTitle(Resource.String.lbl_confirm_save_loaction_prompt).SetMessage(Resource.String.lbl_confirm_save_loaction).SetPositiveButton(Resource.String.lbl_apply, (sender, e) =>
+			RunOnUiThread(() => new AlertDialog.Builder(view.Context).SetIcon(Resource.Mipmap.icon_launcher_round).SetTitle(Resource.String.lbl_confirm_save_loaction_prompt).SetMessage(Resource.String.lbl_confirm_save_loaction).SetPositiveButton(Resource.String.lbl_apply, (sender, e) =>
 			{
 				try
 				{
@@ -1673,7 +1673,7 @@ namespace Bellanex.Client.AndroidClient.Activities
 				}
 				catch (Exception)
 				{
-					RunOnUiThread(() => new AlertDialog.Builder(view.Context).SetIcon(Resource.Mipmap.ic_launcher_round).SetTitle(Resource.String.lbl_cannot_save_picture).SetMessage(Resource.String.lbl_missing_storage_permissions).SetPositiveButton(Resource.String.lbl_ok, (o, args) => { }).Show());
+					RunOnUiThread(() => new AlertDialog.Builder(view.Context).SetIcon(Resource.Mipmap.icon_launcher_round).SetTitle(Resource.String.lbl_cannot_save_picture).SetMessage(Resource.String.lbl_missing_storage_permissions).SetPositiveButton(Resource.String.lbl_ok, (o, args) => { }).Show());
 				}
 			}).SetNegativeButton(Resource.String.lbl_cancel, delegate { }).Show());
 		}

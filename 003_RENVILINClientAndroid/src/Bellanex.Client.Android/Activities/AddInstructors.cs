@@ -193,7 +193,7 @@ namespace Bellanex.Client.AndroidClient.Activities
                             count++;
                         }
 
-                        new AlertDialog.Builder(this).SetIcon(Resource.Mipmap.Icon).SetTitle(GetString(Resource.String.messages_imported_invites_title, count)).SetMessage(Resource.String.messages_will_be_sent)
+                        new AlertDialog.Builder(this).SetIcon(Resource.Mipmap.icon_launcher).SetTitle(GetString(Resource.String.messages_imported_invites_title, count)).SetMessage(Resource.String.messages_will_be_sent)
                             .SetPositiveButton(Resource.String.confirm, delegate { })
                             .Show();
 
@@ -239,7 +239,7 @@ namespace Bellanex.Client.AndroidClient.Activities
 
             if (o is ImportedUser importedUser)
             {
-                new AlertDialog.Builder(this).SetCancelable(false).SetIcon(Resource.Mipmap.Icon)
+                new AlertDialog.Builder(this).SetCancelable(false).SetIcon(Resource.Mipmap.icon_launcher)
                     .SetTitle(Resource.String.create_group_remove_invite_title)
                     .SetMessage(GetString(Resource.String.create_group_remove_invite_content, importedUser.Name))
                     .SetPositiveButton(Resource.String.confirm, (delegate { invitesAdapter.RemoveItem(position); }))
@@ -247,7 +247,7 @@ namespace Bellanex.Client.AndroidClient.Activities
             }
             else if (o is Client.AndroidClient.FlexibleAdapterItems.Recipient recipient)
             {
-                new AlertDialog.Builder(this).SetCancelable(false).SetIcon(Resource.Mipmap.Icon)
+                new AlertDialog.Builder(this).SetCancelable(false).SetIcon(Resource.Mipmap.icon_launcher)
                     .SetTitle(Resource.String.create_group_remove_invite_title)
                     .SetMessage(GetString(Resource.String.create_group_remove_member_content, recipient.Name))
                     .SetPositiveButton(Resource.String.confirm, (delegate { invitesAdapter.RemoveItem(position); }))

@@ -184,7 +184,7 @@ namespace Bellanex.Client.AndroidClient.Activities
                             progress.Dismiss();
                             new AlertDialog.Builder(this)
                                 .SetCancelable(false)
-                                .SetIcon(Resource.Mipmap.ic_launcher_round)
+                                .SetIcon(Resource.Mipmap.icon_launcher_round)
                                 .SetTitle(Resource.String.FailToAddMemberTitle)
                                 .SetMessage($"{details}".TrimEnd())
                                 .SetPositiveButton(Resource.String.OK,
@@ -258,7 +258,7 @@ namespace Bellanex.Client.AndroidClient.Activities
                             progress.Dismiss();
                             new AlertDialog.Builder(this)
                                 .SetCancelable(false)
-                                .SetIcon(Resource.Mipmap.ic_launcher_round)
+                                .SetIcon(Resource.Mipmap.icon_launcher_round)
                                 .SetTitle(Resource.String.FailToAddMemberTitle)
                                 .SetMessage($"{details}".TrimEnd())
                                 .SetPositiveButton(Resource.String.OK,
@@ -401,7 +401,7 @@ namespace Bellanex.Client.AndroidClient.Activities
                             RunOnUiThread(() =>
                             {
                                 new AlertDialog.Builder(this)
-                                    .SetIcon(Resource.Mipmap.ic_launcher_round)
+                                    .SetIcon(Resource.Mipmap.icon_launcher_round)
                                     .SetTitle(GetString(Resource.String.DialerCallback_EntriesAdded, numbersAdded))
                                     .SetMessage(Resource.String.DialerCallback_EntriesInstruction)
                                     .SetPositiveButton(Resource.String.OK,
@@ -495,7 +495,7 @@ namespace Bellanex.Client.AndroidClient.Activities
 
             new AlertDialog.Builder(this)
                 .SetCancelable(false)
-                .SetIcon(Resource.Mipmap.ic_launcher_round)
+                .SetIcon(Resource.Mipmap.icon_launcher_round)
                 .SetTitle(Resource.String.RemoveItemTitle)
                 .SetMessage(text)
                 .SetPositiveButton(Resource.String.OK, (e, i) =>

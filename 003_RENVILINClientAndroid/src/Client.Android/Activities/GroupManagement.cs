@@ -266,7 +266,7 @@ namespace Bellanex.Client.AndroidClient.Activities
 
             var d = new Android.Support.V7.App.AlertDialog.Builder(this)
                 .SetCancelable(false)
-                .SetIcon(Resource.Mipmap.Icon)
+                .SetIcon(Resource.Mipmap.icon_launcher)
                 .SetTitle(Resource.String.change_group_name)
                 .SetView(v)
                 .SetPositiveButton(Resource.String.OK, (s, i) =>

@@ -35,7 +35,7 @@ namespace Bellanex.Client.AndroidClient.Activities
         {
             base.OnCreate(savedInstanceState);
             // Create your application here
-            SetContentView(Resource.Layout.group_members);
+            SetContentView(Resource.Layout.generic_reloadable_table);
 
             // Setup action bar for proper navigation
             SupportActionBar.EnableNavigableActionBar(Resource.String.title_group_members);

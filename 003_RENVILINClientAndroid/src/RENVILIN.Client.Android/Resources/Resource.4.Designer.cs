@@ -416,9 +416,6 @@ namespace Bellanex.Client.AndroidClient
 			// aapt resource value: 0x7f040068
 			public const int group_management = 2130968680;
 			
-			// aapt resource value: 0x7f0400c1
-			public const int group_members = 2130968769;
-			
 			// aapt resource value: 0x7f040069
 			public const int hms_download_progress = 2130968681;
 			
@@ -443,9 +440,6 @@ namespace Bellanex.Client.AndroidClient
 			// aapt resource value: 0x7f040070
 			public const int item_contact = 2130968688;
 			
-			// aapt resource value: 0x7f0400c2
-			public const int item_cvst_people = 2130968770;
-			
 			// aapt resource value: 0x7f040071
 			public const int item_extra = 2130968689;
 			
@@ -467,18 +461,6 @@ namespace Bellanex.Client.AndroidClient
 			// aapt resource value: 0x7f040077
 			public const int item_home = 2130968695;
 			
-			// aapt resource value: 0x7f0400c3
-			public const int item_media_message_receive = 2130968771;
-			
-			// aapt resource value: 0x7f0400c4
-			public const int item_media_message_send = 2130968772;
-			
-			// aapt resource value: 0x7f0400c5
-			public const int item_plain_message_receive = 2130968773;
-			
-			// aapt resource value: 0x7f0400c6
-			public const int item_plain_message_send = 2130968774;
-			
 			// aapt resource value: 0x7f040078
 			public const int item_preference = 2130968696;
 			
@@ -490,9 +472,6 @@ namespace Bellanex.Client.AndroidClient
 			
 			// aapt resource value: 0x7f04007b
 			public const int link_handler = 2130968699;
-			
-			// aapt resource value: 0x7f0400c7
-			public const int list_user = 2130968775;
 			
 			// aapt resource value: 0x7f04007c
 			public const int loading = 2130968700;
@@ -809,22 +788,10 @@ namespace Bellanex.Client.AndroidClient
 		{
 			
 			// aapt resource value: 0x7f030003
-			public const int Icon = 2130903043;
-			
-			// aapt resource value: 0x7f030004
-			public const int elysium_information_circle_32 = 2130903044;
+			public const int elysium_information_circle_32 = 2130903043;
 			
 			// aapt resource value: 0x7f030000
 			public const int error_picture = 2130903040;
-			
-			// aapt resource value: 0x7f030005
-			public const int ic_launcher = 2130903045;
-			
-			// aapt resource value: 0x7f030006
-			public const int ic_launcher_round = 2130903046;
-			
-			// aapt resource value: 0x7f030007
-			public const int ic_sad = 2130903047;
 			
 			// aapt resource value: 0x7f030001
 			public const int icon_launcher = 2130903041;

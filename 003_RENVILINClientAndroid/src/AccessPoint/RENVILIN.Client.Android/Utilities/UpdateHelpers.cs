@@ -15,7 +15,7 @@ namespace Bellanex.Client.AndroidClient.Utilities
 				.SetUpdateJSON("https://chat.updates.example/AppDownload/Android.json")
 				.ShowEvery(new Integer(5))
 				.SetCancelable(new Boolean(false))
-				.SetIcon(Resource.Mipmap.ic_launcher)
+				.SetIcon(Resource.Mipmap.icon_launcher)
 				.Start();
 		}
 	}

@@ -27,8 +27,6 @@ namespace Bellanex.Client.AndroidClient {
 
 			public const int AnnouncementCard = 2131362071;
 
-			public const int AnnouncementContainer = 2131362502;
-			
 			public const int AnnouncementGuideline = 2131362213;
 
 			public const int AnnouncementTitle = 2131362073;
@@ -131,9 +129,9 @@ namespace Bellanex.Client.AndroidClient {
 
 			public const int CreateGroupOptionsList = 2131362218;
 
-			public const int CreateGroup_AddMember = 2131362503;
+			public const int CreateGroup_AddMember = 2131362502;
 			
-			public const int CreateGroup_Done = 2131362504;
+			public const int CreateGroup_Done = 2131362503;
 			
 			public const int CreateInstitutionClassName = 2131362225;
 
@@ -149,7 +147,7 @@ namespace Bellanex.Client.AndroidClient {
 
 			public const int CreateInstitutionSchoolName = 2131362223;
 
-			public const int CreateToolbar = 2131362505;
+			public const int CreateToolbar = 2131362504;
 			
 			public const int DashboardNavContacts = 2131362481;
 
@@ -183,7 +181,7 @@ namespace Bellanex.Client.AndroidClient {
 
 			public const int EmptyText = 2131362279;
 
-			public const int Empty_View = 2131362506;
+			public const int Empty_View = 2131362505;
 			
 			public const int ExtraItemIcon = 2131362314;
 
@@ -253,9 +251,9 @@ namespace Bellanex.Client.AndroidClient {
 
 			public const int META = 2131361900;
 
-			public const int MI_Confirm = 2131362507;
+			public const int MI_Confirm = 2131362506;
 			
-			public const int MI_Send = 2131362508;
+			public const int MI_Send = 2131362507;
 			
 			public const int MemberRemove = 2131362476;
 
@@ -495,7 +493,7 @@ namespace Bellanex.Client.AndroidClient {
 
 			public const int Tip = 2131362099;
 
-			public const int ToolbarCancel = 2131362509;
+			public const int ToolbarCancel = 2131362508;
 			
 			public const int Tooltip = 2131362203;
 
@@ -543,13 +541,13 @@ namespace Bellanex.Client.AndroidClient {
 
 			public const int action_context_bar = 2131362027;
 
-			public const int action_create_organization = 2131362510;
+			public const int action_create_organization = 2131362509;
 			
 			public const int action_divider = 2131362357;
 
-			public const int action_done = 2131362511;
+			public const int action_done = 2131362510;
 			
-			public const int action_file_report = 2131362512;
+			public const int action_file_report = 2131362511;
 			
 			public const int action_image = 2131362352;
 
@@ -563,11 +561,11 @@ namespace Bellanex.Client.AndroidClient {
 
 			public const int action_mode_close_button = 2131361992;
 
-			public const int action_preview = 2131362513;
+			public const int action_preview = 2131362512;
 			
-			public const int action_reloading = 2131362514;
+			public const int action_reloading = 2131362513;
 			
-			public const int action_send = 2131362515;
+			public const int action_send = 2131362514;
 			
 			public const int action_text = 2131362353;
 
@@ -601,8 +599,6 @@ namespace Bellanex.Client.AndroidClient {
 
 			public const int auto = 2131361914;
 
-			public const int avatar = 2131362516;
-			
 			public const int back = 2131361950;
 
 			public const int barrier = 2131361936;
@@ -923,7 +919,7 @@ namespace Bellanex.Client.AndroidClient {
 
 			public const int empty_list = 2131362278;
 
-			public const int empty_view = 2131362517;
+			public const int empty_view = 2131362515;
 			
 			public const int end = 2131361869;
 
@@ -1099,12 +1095,8 @@ namespace Bellanex.Client.AndroidClient {
 
 			public const int item_check = 2131362331;
 
-			public const int item_container = 2131362518;
-			
 			public const int item_file_image = 2131362316;
 
-			public const int item_file_indicator = 2131362519;
-			
 			public const int item_file_subtitle = 2131362318;
 
 			public const int item_file_title = 2131362317;
@@ -1113,16 +1105,12 @@ namespace Bellanex.Client.AndroidClient {
 
 			public const int item_name = 2131362330;
 
-			public const int item_text = 2131362520;
-			
 			public const int item_touch_helper_previous_elevation = 2131361792;
 
 			public const int labeled = 2131361915;
 
 			public const int largeLabel = 2131362230;
 
-			public const int layoutRoot = 2131362521;
-			
 			public const int left = 2131361873;
 
 			public const int line1 = 2131361820;
@@ -1153,22 +1141,20 @@ namespace Bellanex.Client.AndroidClient {
 
 			public const int media_actions = 2131362356;
 
-			public const int menuAdd = 2131362522;
+			public const int menuAdd = 2131362516;
 			
-			public const int menuCreateGroup = 2131362523;
+			public const int menuCreateGroup = 2131362517;
 			
-			public const int menuCreateOrganization = 2131362524;
+			public const int menuCreateOrganization = 2131362518;
 			
-			public const int menuDebugLog = 2131362525;
+			public const int menuDebugLog = 2131362519;
 			
-			public const int menuScan = 2131362526;
+			public const int menuScan = 2131362520;
 			
-			public const int menuSearch = 2131362527;
+			public const int menuSearch = 2131362521;
 			
 			public const int message = 2131362041;
 
-			public const int messageBubble = 2131362528;
-			
 			public const int message_announcement = 2131362094;
 
 			public const int message_announcement_body = 2131362093;
@@ -1205,7 +1191,7 @@ namespace Bellanex.Client.AndroidClient {
 
 			public const int never = 2131361906;
 
-			public const int nextStep = 2131362529;
+			public const int nextStep = 2131362522;
 			
 			public const int none = 2131361882;
 
@@ -1241,10 +1227,6 @@ namespace Bellanex.Client.AndroidClient {
 
 			public const int pin = 2131361919;
 
-			public const int playButton = 2131362530;
-			
-			public const int postiveProgress = 2131362531;
-			
 			public const int progress_circular = 2131361798;
 
 			public const int progress_horizontal = 2131361799;

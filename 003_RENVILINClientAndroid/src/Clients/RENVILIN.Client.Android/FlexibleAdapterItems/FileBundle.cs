@@ -21,18 +21,18 @@ namespace Bellanex.Client.AndroidClient.FlexibleAdapterItems
         public FileBundleHolder(View view, FlexibleAdapter adapter)
             : base(view, adapter)
         {
-            MessageBubble = view.FindViewById<AppCompatImageView>(Resource.Id.item_container);
+            MessageBubble = view.FindViewById<AppCompatImageView>(Resource.Id.message_content);
             FileName = view.FindViewById<AppCompatTextView>(Resource.Id.FileName);
-            UploadIndicator = view.FindViewById<MaterialProgressBar>(Resource.Id.item_file_indicator);
+            UploadIndicator = view.FindViewById<MaterialProgressBar>(Resource.Id.message_status);
             MessageBubble.SetOnClickListener(this);
             MessageBubble.SetOnLongClickListener(this);
         }
         public FileBundleHolder(View view, FlexibleAdapter adapter, bool stickyHeader)
             : base(view, adapter, stickyHeader)
         {
-            MessageBubble = view.FindViewById<AppCompatImageView>(Resource.Id.item_container);
+            MessageBubble = view.FindViewById<AppCompatImageView>(Resource.Id.message_content);
             FileName = view.FindViewById<AppCompatTextView>(Resource.Id.FileName);
-            UploadIndicator = view.FindViewById<MaterialProgressBar>(Resource.Id.item_file_indicator);
+            UploadIndicator = view.FindViewById<MaterialProgressBar>(Resource.Id.message_status);
             MessageBubble.SetOnClickListener(this);
             MessageBubble.SetOnLongClickListener(this);
         }

@@ -22,18 +22,18 @@ namespace Bellanex.Client.AndroidClient.FlexibleAdapterItems
         public VoicemailHolder(View view, FlexibleAdapter adapter)
             : base(view, adapter)
         {
-            MessageBubble = view.FindViewById<AppCompatImageView>(Resource.Id.item_container);
-            AudioLength = view.FindViewById<AppCompatTextView>(Resource.Id.item_text);
-            UploadIndicator = view.FindViewById<MaterialProgressBar>(Resource.Id.item_file_indicator);
+            MessageBubble = view.FindViewById<AppCompatImageView>(Resource.Id.message_content);
+            AudioLength = view.FindViewById<AppCompatTextView>(Resource.Id.AudioSize);
+            UploadIndicator = view.FindViewById<MaterialProgressBar>(Resource.Id.message_status);
             MessageBubble.SetOnClickListener(this);
             MessageBubble.SetOnLongClickListener(this);
         }
         public VoicemailHolder(View view, FlexibleAdapter adapter, bool stickyHeader)
             : base(view, adapter, stickyHeader)
         {
-            MessageBubble = view.FindViewById<AppCompatImageView>(Resource.Id.item_container);
-            AudioLength = view.FindViewById<AppCompatTextView>(Resource.Id.item_text);
-            UploadIndicator = view.FindViewById<MaterialProgressBar>(Resource.Id.item_file_indicator);
+            MessageBubble = view.FindViewById<AppCompatImageView>(Resource.Id.message_content);
+            AudioLength = view.FindViewById<AppCompatTextView>(Resource.Id.AudioSize);
+            UploadIndicator = view.FindViewById<MaterialProgressBar>(Resource.Id.message_status);
             MessageBubble.SetOnClickListener(this);
             MessageBubble.SetOnLongClickListener(this);
         }

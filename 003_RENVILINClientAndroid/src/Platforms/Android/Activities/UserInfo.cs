@@ -128,7 +128,7 @@ namespace Bellanex.Client.AndroidClient.Activities
             DeleteContactButton.Click += DeleteContact;
             if (!string.IsNullOrEmpty(user.AvatarUri))
             {
-                AppCompatImageView v = ProfileCard?.FindViewById<AppCompatImageView>(Resource.Id.avatar);
+                AppCompatImageView v = ProfileCard?.FindViewById<AppCompatImageView>(Resource.Id.ProfileIcon);
                 if (v != null)
                 {
                     imageViewer = ImageWatcherHelper.With(this, new ImageWatcherLoader());
@@ -168,7 +168,7 @@ namespace Bellanex.Client.AndroidClient.Activities
         {
             new AlertDialog.Builder(this)
                 .SetCancelable(false)
-                .SetIcon(Resource.Mipmap.ic_launcher_round)
+                .SetIcon(Resource.Mipmap.icon_launcher_round)
                 .SetTitle(Resource.String.delete)
                 .SetMessage(GetString(Resource.String.you_are_about_to_delete_contact, Main.Client.GetUserDisplayName(user.Uid)))
                 .SetPositiveButton(Resource.String.ok, delegate
@@ -239,7 +239,7 @@ namespace Bellanex.Client.AndroidClient.Activities
         {
             new AlertDialog.Builder(this)
                 .SetCancelable(false)
-                .SetIcon(Resource.Mipmap.ic_launcher_round)
+                .SetIcon(Resource.Mipmap.icon_launcher_round)
                 .SetTitle(Resource.String.clear_conversation_history)
                 .SetMessage(Resource.String.all_communication_records_will_be_permanently_deleted)
                 .SetPositiveButton(Resource.String.yes, delegate
@@ -268,7 +268,7 @@ namespace Bellanex.Client.AndroidClient.Activities
             editor.SetSelection(0, editor.Text.Length);
             Dialog dg = new AlertDialog.Builder(this)
                 .SetCancelable(false)
-                .SetIcon(Resource.Mipmap.ic_launcher_round)
+                .SetIcon(Resource.Mipmap.icon_launcher_round)
                 .SetTitle(Resource.String.nickname)
                 .SetView(root)
                 .SetPositiveButton(Resource.String.yes, delegate
@@ -355,7 +355,7 @@ namespace Bellanex.Client.AndroidClient.Activities
             editor.Text = message;
             Dialog dg = new AlertDialog.Builder(this)
                 .SetCancelable(false)
-                .SetIcon(Resource.Mipmap.ic_launcher_round)
+                .SetIcon(Resource.Mipmap.icon_launcher_round)
                 .SetTitle(Resource.String.add_friend)
                 .SetView(root)
                 .SetPositiveButton(Resource.String.yes, delegate

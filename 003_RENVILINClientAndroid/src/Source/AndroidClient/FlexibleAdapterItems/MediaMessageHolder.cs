@@ -15,10 +15,10 @@ namespace Bellanex.Client.AndroidClient.FlexibleAdapterItems
 
         public MediaMessageHolder(View view, FlexibleAdapter adapter) : base(view, adapter)
         {
-            LayoutRoot = view.FindViewById<ConstraintLayout>(Resource.Id.layoutRoot);
-            MessageBubble = view.FindViewById<AppCompatImageView>(Resource.Id.messageBubble);
-            Indicator = view.FindViewById<MaterialProgressBar>(Resource.Id.postiveProgress);
-            PlayButton = view.FindViewById<AppCompatImageView>(Resource.Id.playButton);
+            LayoutRoot = view.FindViewById<ConstraintLayout>(Resource.Id.message);
+            MessageBubble = view.FindViewById<AppCompatImageView>(Resource.Id.message_content);
+            Indicator = view.FindViewById<MaterialProgressBar>(Resource.Id.message_status);
+            PlayButton = view.FindViewById<AppCompatImageView>(Resource.Id.video_play);
 
             MessageBubble.SetOnClickListener(this);
             MessageBubble.SetOnLongClickListener(this);
@@ -26,10 +26,10 @@ namespace Bellanex.Client.AndroidClient.FlexibleAdapterItems
 
         public MediaMessageHolder(View view, FlexibleAdapter adapter, bool stickyHeader) : base(view, adapter, stickyHeader)
         {
-            LayoutRoot = view.FindViewById<ConstraintLayout>(Resource.Id.layoutRoot);
-            MessageBubble = view.FindViewById<AppCompatImageView>(Resource.Id.messageBubble);
-            Indicator = view.FindViewById<MaterialProgressBar>(Resource.Id.postiveProgress);
-            PlayButton = view.FindViewById<AppCompatImageView>(Resource.Id.playButton);
+            LayoutRoot = view.FindViewById<ConstraintLayout>(Resource.Id.message);
+            MessageBubble = view.FindViewById<AppCompatImageView>(Resource.Id.message_content);
+            Indicator = view.FindViewById<MaterialProgressBar>(Resource.Id.message_status);
+            PlayButton = view.FindViewById<AppCompatImageView>(Resource.Id.video_play);
 
             MessageBubble.SetOnClickListener(this);
             MessageBubble.SetOnLongClickListener(this);

@@ -22,7 +22,7 @@ namespace Bellanex.Client.AndroidClient.FlexibleAdapterItems
             Swipeable = false;
         }
 
-        public override int LayoutRes => Resource.Layout.item_media_message_receive;
+        public override int LayoutRes => Resource.Layout.picture_received;
 
         public override void BindViewHolder(FlexibleAdapter adapter, Object viewHolder, int position,
             IList<Object> payloads)

@@ -23,7 +23,7 @@ namespace Bellanex.Client.AndroidClient.FlexibleAdapterItems
             Swipeable = false;
         }
 
-        public override int LayoutRes => Resource.Layout.item_media_message_send;
+        public override int LayoutRes => Resource.Layout.picture_sent;
 
         public override void BindViewHolder(FlexibleAdapter adapter, Object viewHolder, int position,
             IList<Object> payloads)

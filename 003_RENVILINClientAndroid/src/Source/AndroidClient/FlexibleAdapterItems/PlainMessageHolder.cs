@@ -10,7 +10,7 @@ namespace Bellanex.Client.AndroidClient.FlexibleAdapterItems
 
         public PlainMessageHolder(View view, FlexibleAdapter adapter) : base(view, adapter)
         {
-            Message = view.FindViewById<EmojiTextView>(Resource.Id.messageBubble);
+            Message = view.FindViewById<EmojiTextView>(Resource.Id.message_content);
             Message.MovementMethod = Android.Text.Method.LinkMovementMethod.Instance;
             Message.SetOnClickListener(this);
             Message.SetOnLongClickListener(this);
@@ -19,7 +19,7 @@ namespace Bellanex.Client.AndroidClient.FlexibleAdapterItems
         public PlainMessageHolder(View view, FlexibleAdapter adapter, bool stickyHeader) : base(view, adapter,
             stickyHeader)
         {
-            Message = view.FindViewById<EmojiTextView>(Resource.Id.messageBubble);
+            Message = view.FindViewById<EmojiTextView>(Resource.Id.message_content);
             Message.MovementMethod = Android.Text.Method.LinkMovementMethod.Instance;
             Message.SetOnClickListener(this);
             Message.SetOnLongClickListener(this);

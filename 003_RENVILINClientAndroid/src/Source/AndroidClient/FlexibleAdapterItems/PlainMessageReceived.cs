@@ -14,7 +14,7 @@ namespace Bellanex.Client.AndroidClient.FlexibleAdapterItems
             Swipeable = false;
         }
 
-        public override int LayoutRes => Resource.Layout.item_plain_message_receive;
+        public override int LayoutRes => Resource.Layout.message_received;
 
         public override void BindViewHolder(FlexibleAdapter adapter, Object viewHolder, int position,
             IList<Object> payloads)

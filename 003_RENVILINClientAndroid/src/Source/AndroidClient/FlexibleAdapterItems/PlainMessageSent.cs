@@ -15,7 +15,7 @@ namespace Bellanex.Client.AndroidClient.FlexibleAdapterItems
             Swipeable = false;
         }
 
-        public override int LayoutRes => Resource.Layout.item_plain_message_send;
+        public override int LayoutRes => Resource.Layout.message_sent;
 
         public override void BindViewHolder(FlexibleAdapter adapter, Object viewHolder, int position,
             IList<Object> payloads)

@@ -153,7 +153,7 @@ namespace Bellanex.Client.AndroidClient.Activities
 
                 new AlertDialog.Builder(Parent)
                     .SetCancelable(true)
-                    .SetIcon(Resource.Mipmap.ic_sad)
+                    .SetIcon(Resource.Mipmap.error_picture)
                     .SetTitle(title)
                     .SetMessage(message)
                     .SetPositiveButton(Resource.String.retry, (e, i) =>

@@ -207,7 +207,7 @@ namespace Bellanex.Client.AndroidClient.Activities
                 {
                     new AlertDialog.Builder(this)
                         .SetCancelable(false)
-                        .SetIcon(Resource.Mipmap.ic_sad)
+                        .SetIcon(Resource.Mipmap.error_picture)
                         .SetTitle(Resource.String.camera_scanTitle)
                         .SetMessage(exception.Message)
                         .SetPositiveButton(Resource.String.cancel, delegate
@@ -223,7 +223,7 @@ namespace Bellanex.Client.AndroidClient.Activities
                 {
                     new AlertDialog.Builder(this)
                         .SetCancelable(false)
-                        .SetIcon(Resource.Mipmap.ic_sad)
+                        .SetIcon(Resource.Mipmap.error_picture)
                         .SetTitle(Resource.String.camera_scanTitle)
                         .SetMessage(Resource.String.scratchPad_failed)
                         .SetPositiveButton(Resource.String.cancel, delegate
@@ -311,7 +311,7 @@ namespace Bellanex.Client.AndroidClient.Activities
                     {
                         new AlertDialog.Builder(this)
                             .SetCancelable(false)
-                            .SetIcon(Resource.Mipmap.ic_sad)
+                            .SetIcon(Resource.Mipmap.error_picture)
                             .SetTitle(Resource.String.camera_failed)
                             .SetMessage(Resource.String.camera_missingPermissions)
                             .SetPositiveButton(Resource.String.finish, (e, i) =>
@@ -336,7 +336,7 @@ namespace Bellanex.Client.AndroidClient.Activities
                     {
                         new AlertDialog.Builder(this)
                             .SetCancelable(false)
-                            .SetIcon(Resource.Mipmap.ic_sad)
+                            .SetIcon(Resource.Mipmap.error_picture)
                             .SetTitle(Resource.String.camera_failed)
                             .SetMessage(Resource.String.camera_silentRecord)
                             .SetPositiveButton(Resource.String.micIsOff, (e, i) =>

@@ -40,7 +40,7 @@ namespace Bellanex.Client.AndroidClient.FlexibleAdapterItems
             Selectable = selectable;
         }
 
-        public override int LayoutRes => Resource.Layout.list_user;
+        public override int LayoutRes => Resource.Layout.item_generic;
 
         public override void BindViewHolder(FlexibleAdapter adapter, Object viewHolder, int position, System.Collections.Generic.IList<Object> payloads)
         {

@@ -20,7 +20,7 @@ namespace Bellanex.Client.AndroidClient.FlexibleAdapterItems
             ColorResource = colorResource;
         }
 
-        public override int LayoutRes => Resource.Layout.item_cvst_people;
+        public override int LayoutRes => Resource.Layout.item_generic;
 
         public override void BindViewHolder(FlexibleAdapter adapter, Java.Lang.Object viewHolder, int position, IList<Java.Lang.Object> payloads)
         {

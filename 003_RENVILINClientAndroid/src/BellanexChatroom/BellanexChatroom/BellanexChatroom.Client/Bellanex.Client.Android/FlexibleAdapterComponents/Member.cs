@@ -41,7 +41,7 @@ namespace Bellanex.Client.AndroidClient.FlexibleAdapterItems
             Selectable = false;
         }
 
-        public override int LayoutRes => Resource.Layout.item_cvst_people;
+        public override int LayoutRes => Resource.Layout.item_generic;
 
         public override void BindViewHolder(FlexibleAdapter adapter, Java.Lang.Object viewHolder, int position, IList<Java.Lang.Object> payloads)
         {
