@@ -165,10 +165,10 @@ namespace Bellanex.Client.AndroidClient.Activities
 
         public override bool OnCreateOptionsMenu(IMenu menu)
         {
-            MenuInflater.Inflate(Resource.Menu.grid_search, menu);
+            MenuInflater.Inflate(Resource.Menu.members, menu);
 
             // Find and remove reloading action
-            menu.FindItem(Resource.Id.action_reloading)?.SetVisible(false);
+            menu.FindItem(Resource.Id.MembersSearch)?.SetVisible(false);
 
             return true;
         }
@@ -180,7 +180,7 @@ namespace Bellanex.Client.AndroidClient.Activities
                 case Android.Resource.Id.Home:
                     OnBackPressed();
                     return true;
-                case Resource.Id.action_create_organization:
+                case Resource.Id.MembersAdd:
                     StartActivityForResult(new Intent(this, typeof(CreateGroup)).PutExtra(ExtraGroupId, group.GID).PutExtra("AddOnly", true),
                         AddMembersCallback);
                     return true;

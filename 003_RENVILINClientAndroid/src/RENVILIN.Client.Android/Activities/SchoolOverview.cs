@@ -135,14 +135,14 @@ namespace Bellanex.Client.AndroidClient.Activities
                     return true;
                 case Resource.Id.SchoolNavTeachers:
                     // Load the menu resource
-                    MenuInflater.Inflate(Resource.Menu.grid_search, menu);
-                    menu.FindItem(Resource.Id.action_create_organization).SetTitle(Resource.String.add_teacher);
+                    MenuInflater.Inflate(Resource.Menu.members, menu);
+                    menu.FindItem(Resource.Id.MembersAdd).SetTitle(Resource.String.add_teacher);
 
                     // Search view
                     SearchManager searchManager2 = (SearchManager)GetSystemService(SearchService);
 
                     // Assumes current activity is the searchable activity
-                    IMenuItem searchMenuItem2 = menu.FindItem(Resource.Id.action_reloading);
+                    IMenuItem searchMenuItem2 = menu.FindItem(Resource.Id.MembersSearch);
                     if (searchMenuItem2?.ActionView is SearchView searchView2)
                     {
                         search = searchMenuItem2;
@@ -213,7 +213,7 @@ namespace Bellanex.Client.AndroidClient.Activities
                 case Resource.Id.ClassAdd:
                     StartActivity(new Intent(this, typeof(CreateOrganization)).PutExtra(ExtraSchoolId, schoolId));
                     return true;
-                case Resource.Id.action_create_organization:
+                case Resource.Id.MembersAdd:
                     StartActivityForResult(new Intent(this, typeof(AddInstructors)).PutExtra(ExtraSchoolId, schoolId), SelectContactsCallback);
                     return true;
                 default:

@@ -718,10 +718,7 @@ namespace Bellanex.Client.AndroidClient
 			public const int filegallery_menu = 2131820548;
 			
 			// aapt resource value: 0x7f110019
-			public const int grid_search = 2131820569;
-			
-			// aapt resource value: 0x7f11001a
-			public const int group_info_menu = 2131820570;
+			public const int group_info_menu = 2131820569;
 			
 			// aapt resource value: 0x7f110005
 			public const int media_actions = 2131820549;
@@ -735,8 +732,8 @@ namespace Bellanex.Client.AndroidClient
 			// aapt resource value: 0x7f110008
 			public const int menu = 2131820552;
 			
-			// aapt resource value: 0x7f11001b
-			public const int menu_friend_requests = 2131820571;
+			// aapt resource value: 0x7f11001a
+			public const int menu_friend_requests = 2131820570;
 			
 			// aapt resource value: 0x7f110009
 			public const int nav_dashboard = 2131820553;
@@ -771,8 +768,8 @@ namespace Bellanex.Client.AndroidClient
 			// aapt resource value: 0x7f110013
 			public const int text_actions = 2131820563;
 			
-			// aapt resource value: 0x7f11001c
-			public const int toolbar_done = 2131820572;
+			// aapt resource value: 0x7f11001b
+			public const int toolbar_done = 2131820571;
 			
 			static Menu()
 			{

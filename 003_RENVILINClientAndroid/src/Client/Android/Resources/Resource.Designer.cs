@@ -541,13 +541,11 @@ namespace Bellanex.Client.AndroidClient {
 
 			public const int action_context_bar = 2131362027;
 
-			public const int action_create_organization = 2131362509;
-			
 			public const int action_divider = 2131362357;
 
-			public const int action_done = 2131362510;
+			public const int action_done = 2131362509;
 			
-			public const int action_file_report = 2131362511;
+			public const int action_file_report = 2131362510;
 			
 			public const int action_image = 2131362352;
 
@@ -561,11 +559,9 @@ namespace Bellanex.Client.AndroidClient {
 
 			public const int action_mode_close_button = 2131361992;
 
-			public const int action_preview = 2131362512;
+			public const int action_preview = 2131362511;
 			
-			public const int action_reloading = 2131362513;
-			
-			public const int action_send = 2131362514;
+			public const int action_send = 2131362512;
 			
 			public const int action_text = 2131362353;
 
@@ -919,7 +915,7 @@ namespace Bellanex.Client.AndroidClient {
 
 			public const int empty_list = 2131362278;
 
-			public const int empty_view = 2131362515;
+			public const int empty_view = 2131362513;
 			
 			public const int end = 2131361869;
 
@@ -1141,17 +1137,17 @@ namespace Bellanex.Client.AndroidClient {
 
 			public const int media_actions = 2131362356;
 
-			public const int menuAdd = 2131362516;
+			public const int menuAdd = 2131362514;
 			
-			public const int menuCreateGroup = 2131362517;
+			public const int menuCreateGroup = 2131362515;
 			
-			public const int menuCreateOrganization = 2131362518;
+			public const int menuCreateOrganization = 2131362516;
 			
-			public const int menuDebugLog = 2131362519;
+			public const int menuDebugLog = 2131362517;
 			
-			public const int menuScan = 2131362520;
+			public const int menuScan = 2131362518;
 			
-			public const int menuSearch = 2131362521;
+			public const int menuSearch = 2131362519;
 			
 			public const int message = 2131362041;
 
@@ -1191,7 +1187,7 @@ namespace Bellanex.Client.AndroidClient {
 
 			public const int never = 2131361906;
 
-			public const int nextStep = 2131362522;
+			public const int nextStep = 2131362520;
 			
 			public const int none = 2131361882;
 
