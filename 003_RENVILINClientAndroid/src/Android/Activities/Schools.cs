@@ -1,7 +1,6 @@
 using Bellanex.Client.AndroidClient.Utilities;
 using FendaVik.FlexibleAdapter;
 using FendaVik.FlexibleAdapter.Common;
-using Static = RENVILIN.AccessPoint.WebAPI.WebAPIAdapterStatic;
 using Newtonsoft.Json;
 using Android.App;
 using Android.Content;
@@ -68,7 +67,7 @@ namespace Bellanex.Client.AndroidClient.Activities
 
 		private void ClientUpdatedEventHandler(ViewModelClient client, ViewModelEventType type, object arg)
 		{
-			if (type == ViewModelEventType.SchoolListUpdated)
+			if (type == ViewModelEventType.SchoolListUpdate)
 			{
 				Task.Run(() => { Refresh(); });
 			}
@@ -83,16 +82,16 @@ namespace Bellanex.Client.AndroidClient.Activities
 
 		public override bool OnCreateOptionsMenu(IMenu menu)
 		{
-			MenuInflater.Inflate(Resource.Menu.organization_search_menu, menu);
+			MenuInflater.Inflate(Resource.Menu.schools, menu);
 
 			if (chooserMode)
 			{
-				var findItem = menu.FindItem(Resource.Id.action_create_organization);
+				var findItem = menu.FindItem(Resource.Id.SchoolAdd);
 				findItem?.SetVisible(false);
 			}
 
 			SearchManager searchManager = (SearchManager)GetSystemService(SearchService);
-			var searchItem = menu.FindItem(Resource.Id.action_search);
+			var searchItem = menu.FindItem(Resource.Id.SchoolSearch);
 			if (searchItem != null)
 			{
 				// Get the SearchView and set the searchable configuration
@@ -117,7 +116,7 @@ namespace Bellanex.Client.AndroidClient.Activities
 				case Android.Resource.Id.Home:
 					OnBackPressed();
 					return true;
-				case Resource.Id.action_create_organization:
+				case Resource.Id.SchoolAdd:
 					StartActivity(new Intent(this, typeof(CreateOrganization)));
 					Finish();
 					return true;

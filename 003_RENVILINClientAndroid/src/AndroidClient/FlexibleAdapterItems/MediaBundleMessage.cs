@@ -12,7 +12,6 @@ using BumpTech.GlideLib.Load.Resources.Bitmap;
 using BumpTech.GlideLib.Requests;
 using Bellanex.ChatClient.VM;
 using Bellanex.Client.AndroidClient.Utilities;
-using Bellanex.SupportUI;
 using FendaVik.FlexibleAdapter;
 using Newtonsoft.Json;
 
@@ -51,7 +50,7 @@ namespace Bellanex.Client.AndroidClient.FlexibleAdapterItems
             Swipeable = false;
         }
 
-        public override int LayoutRes => Resource.Layout.item_message_media_received;
+        public override int LayoutRes => Resource.Layout.picture_received;
 
         public override void BindViewHolder(FlexibleAdapter adapter, Java.Lang.Object viewHolder, int position,
             IList<Java.Lang.Object> payloads)
@@ -83,7 +82,7 @@ namespace Bellanex.Client.AndroidClient.FlexibleAdapterItems
             Swipeable = false;
         }
 
-        public override int LayoutRes => Resource.Layout.item_message_media_sent;
+        public override int LayoutRes => Resource.Layout.picture_sent;
 
         public override void BindViewHolder(FlexibleAdapter adapter, Java.Lang.Object viewHolder, int position,
             IList<Java.Lang.Object> payloads)
