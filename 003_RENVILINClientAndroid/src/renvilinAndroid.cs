@@ -676,7 +676,7 @@ namespace Bellanex.Client.AndroidClient.Activities
 			if (sessionType == UidType.Group)
 			{
 				var chatGroupInfo = Main.Client.GetChatGroupInfoFromLocalCache(sessionId);
-				if (chatGroupInfo == null || chatGroupInfo.Status != GroupState.Admitted)
+				if (chatGroupInfo == null || chatGroupInfo.Status != ChatGroupStatus.OK)
 					menu.FindItem(Resource.Id.MenuChat_Info).SetVisible(false);
 			}
 			if (Announcement == null)

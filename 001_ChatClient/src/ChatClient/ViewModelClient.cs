@@ -2652,6 +2652,16 @@ namespace Bellanex.ChatClient
                 CompositedType = (byte)compositedtype});
         }
 
+        public string LoadDraft(long id, UidType type, ref Interfaces.CompositedMessageType compositedtype)
+        {
+            var sessionType = (byte)type;
+            var draft = _sqliteConnection.Find<Draft>(x => x.SessionId == id && x.SessionType == sessionType);
+            if (draft == null)
+                return string.Empty;
+            compositedtype = (Interfaces.CompositedMessageType)draft.CompositedType;
+            return draft.Message;
+        }
+
         public void MessageRead(long instanceid)
         {
             lock (MessageReadList)

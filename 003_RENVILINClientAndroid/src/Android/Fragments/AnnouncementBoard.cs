@@ -175,7 +175,7 @@ namespace Bellanex.Client.AndroidClient.Fragments
 					R.ViewResponses.Click += (s, e) =>
 					{
 						Activity.StartActivity(new Intent(Activity, typeof(AnnouncementResponses))
-							.PutExtra(AnnouncementResponses.ExtraKeyID, info.ZhihuiID));
+							.PutExtra(AnnouncementResponses.ExtraAnnouncementId, info.ZhihuiID));
 					};
 
 					return;

@@ -35,7 +35,6 @@ namespace Bellanex.Client.AndroidClient.Activities
     using Java.Lang;
 
     using Xamarin.Android.Design;
-    using static Utilities.LocalizationHelpers;
     using BottomSheetPickers.Xamarin.Time;
     using BottomSheetPickers.Xamarin.Time.Grids;
     using System.Collections.Generic;

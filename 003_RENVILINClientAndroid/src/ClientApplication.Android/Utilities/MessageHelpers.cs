@@ -36,7 +36,7 @@ namespace Bellanex.Client.AndroidClient.Utilities
             string s = CommonFunctions.GetHomePageShortTimeString(timestamp);
             return new SQLiteChatMessage
             {
-                Type = (byte)MessageType.SystemNotification,
+                Type = (byte)Bellanex.Chat.Common.Protocol.ClientMessageType.SystemMessage,
                 Content = JsonConvert.SerializeObject(new SystemNotificationMessage
                 {
                     Prompt = s

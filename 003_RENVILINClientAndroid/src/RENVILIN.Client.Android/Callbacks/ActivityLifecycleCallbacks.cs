@@ -10,6 +10,9 @@ namespace Bellanex.Client.AndroidClient.Callbacks {
         }
 
         public void OnActivityPaused(Activity activity) {
+            if (activity.Application is Main app) {
+                app.IsInForeground = false;
+            }
         }
 
         public void OnActivityResumed(Activity activity) {

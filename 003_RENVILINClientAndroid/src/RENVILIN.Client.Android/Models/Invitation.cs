@@ -1,5 +1,6 @@
 using System;
 using AccessPoint.API.V1.Models;
+using VoucherType = AccessPoint.API.Models.APIRelationshipVia;
 
 namespace Bellanex.Client.AndroidClient.Models {
     /// <summary>
@@ -34,7 +35,7 @@ namespace Bellanex.Client.AndroidClient.Models {
             Name = name ?? string.Empty;
             UserId = 0;
             Voucher = 0;
-            VoucherType = VoucherType.MobileNumber;
+            VoucherType = VoucherType.Mobile;
             MobileNumber = mobileNumber;
         }
         /// <summary>
@@ -67,7 +68,7 @@ namespace Bellanex.Client.AndroidClient.Models {
             if (other == null) {
                 return false;
             }
-            if (VoucherType == VoucherType.MobileNumber) return MobileNumber == other.MobileNumber;
+            if (VoucherType == VoucherType.Mobile) return MobileNumber == other.MobileNumber;
             return UserId == other.UserId;
         }
 

@@ -28,7 +28,7 @@ namespace Bellanex.Client.AndroidClient.Utilities
 {
 	public static class UIHelpers
 	{
-		public static Color ColorFromResource(Context context, int resourceId)
+		public static Color ColorFromResource(this Context context, int resourceId)
 			=> new Android.Graphics.Color(ContextCompat.GetColor(context, resourceId));
 
 		public static Drawable TintVectorDrawable(Context context, int drawableId, int colorId)
@@ -246,14 +246,14 @@ namespace Bellanex.Client.AndroidClient.Utilities
 			view.Text = profile?.DisplayName ?? view.Context.GetString(Resource.String.chatlist_unknown_person);
 		}
 
-		public static void EnableNavigableActionBar(ActionBar actionBar, int stringResource)
+		public static void EnableNavigableActionBar(this ActionBar actionBar, int stringResource)
 		{
 			actionBar.SetTitle(stringResource);
 			actionBar.SetHomeButtonEnabled(true);
 			actionBar.SetDisplayHomeAsUpEnabled(true);
 		}
 
-		public static void ReportUnrecoverableError(Android.Support.V4.App.FragmentActivity activity, string error)
+		public static void ReportUnrecoverableError(this Android.Support.V4.App.FragmentActivity activity, string error)
 		{
 			SentrySdk.CaptureMessage($"{activity.LocalClassName}: {error}", Sentry.Protocol.SentryLevel.Error);
 			activity.RunOnUiThread(() =>

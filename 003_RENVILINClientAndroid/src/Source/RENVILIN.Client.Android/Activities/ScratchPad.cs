@@ -181,7 +181,7 @@ namespace Bellanex.Client.AndroidClient.Activities
                         RunOnUiThread(() =>
                         {
                             StartActivity(new Intent(this, typeof(UserInfo))
-                                .PutExtra(UserInfo.ExtraID, userInfo.Uid));
+                                .PutExtra(UserInfo.ExtraUserId, userInfo.Uid));
                             Finish();
                         });
                         break;

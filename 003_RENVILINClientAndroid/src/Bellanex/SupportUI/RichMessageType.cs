@@ -1,0 +1,9 @@
+namespace Bellanex.SupportUI
+{
+    public enum RichMessageType
+    {
+        Plain,
+        Recall,
+        Mention,
+    }
+}

@@ -1,0 +1,6 @@
+namespace Bellanex.Client.AndroidClient.Models {
+    public enum ClickableType {
+        User,
+        AtUser
+    }
+}
