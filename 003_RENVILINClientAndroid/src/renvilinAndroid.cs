@@ -57,6 +57,7 @@ using ClipboardManager = Android.Content.ClipboardManager;
 using FragmentTransaction = Android.Support.V4.App.FragmentTransaction;
 using Path = System.IO.Path;
 using PopupMenu = Android.Support.V7.Widget.PopupMenu;
+using Recipient = Bellanex.Client.AndroidClient.Models.Recipient;
 using ShareActionProvider = Android.Support.V7.Widget.ShareActionProvider;
 using Uri = Android.Net.Uri;
 
@@ -316,10 +317,10 @@ namespace Bellanex.Client.AndroidClient.Activities
 
 			switch (type)
 			{
-				case CompositedMessageType.Text:
+				case CompositedMessageType.PlainText:
 					ReplyBar.ReplyEditor.Text = draft;
 					break;
-				case CompositedMessageType.PlainTextWithAt:
+				case CompositedMessageType.MessagePlainTextWithAt:
 					var reconstructed = JsonConvert.DeserializeObject<MessagePlainTextWithAt>(draft);
 					if (reconstructed != null)
 						ReplyBar.ReplyEditor.TextFormatted = SpanHelpers.GetSpannable(reconstructed, sessionId, out mentions);
@@ -328,7 +329,7 @@ namespace Bellanex.Client.AndroidClient.Activities
 					break;
 			}
 
-			Main.Client.SaveDraft(sessionId, sessionType, string.Empty, CompositedMessageType.Text);
+			Main.Client.SaveDraft(sessionId, sessionType, string.Empty, CompositedMessageType.PlainText);
 		}
 
 		/// <summary>
@@ -339,19 +340,19 @@ namespace Bellanex.Client.AndroidClient.Activities
 		private void OnActionButtonClicked(object sender, EventArgs e)
 		{
 			PopupMenu menu = new PopupMenu(this, ReplyBar.ReplyAttachment);
-			menu.MenuInflater.Inflate(Resource.Menu.chat_menu, menu.Menu);
+			menu.MenuInflater.Inflate(Resource.Menu.add_attachments, menu.Menu);
 			if (sessionId <= 99999 || Announcement != null)
-				menu.Menu.FindItem(Resource.Id.MenuReply_PostAnnouncement).SetVisible(false);
-			menu.Menu.FindItem(Resource.Id.MenuReply_RichText).SetVisible(false);
+				menu.Menu.FindItem(Resource.Id.AttachmentAnnounce).SetVisible(false);
+			menu.Menu.FindItem(Resource.Id.AttachmentRichText).SetVisible(false);
 			menu.MenuItemClick += (o, args) =>
 			{
 				var itemId = args.Item.ItemId;
 				switch (itemId)
 				{
-					case Resource.Id.MenuReply_Camera:
+					case Resource.Id.AttachmentCamera:
 						StartActivityForResult(new Intent(this, typeof(ScratchPad)).PutExtra("Mode", 1), CameraCallback);
 						break;
-					case Resource.Id.MenuReply_Picture:
+					case Resource.Id.AttachmentGallery:
 						if (OSHelpers.IsSystemVersionAtLeast(23) && ContextCompat.CheckSelfPermission(this, Android.Manifest.Permission.ReadExternalStorage) != Permission.Granted)
 						{
 							UIHelpers.ShowStorageAccessWarning(this);
@@ -361,10 +362,10 @@ namespace Bellanex.Client.AndroidClient.Activities
 						var imagePickerBuilder = new JaiselRahman.FilePicker.Config.Configurations.Builder().SetCheckPermission(false).SetShowImages(true).SetShowVideos(true).SetRootPath(directory).SetSingleChoiceMode(true).Build();
 						StartActivityForResult(new Intent(this, typeof(JaiselRahman.FilePicker.Activity.FilePickerActivity)).PutExtra("CONFIGS", imagePickerBuilder), MediaPickerCallback);
 						break;
-					case Resource.Id.MenuReply_PostAnnouncement:
+					case Resource.Id.AttachmentAnnounce:
 						ShowAnnouncementEditor(this, EventArgs.Empty);
 						break;
-					case Resource.Id.MenuReply_File:
+					case Resource.Id.AttachmentFiles:
 						if (OSHelpers.IsSystemVersionAtLeast(23) && ContextCompat.CheckSelfPermission(this, Android.Manifest.Permission.ReadExternalStorage) != Permission.Granted)
 						{
 							UIHelpers.ShowStorageAccessWarning(this);
@@ -372,7 +373,7 @@ namespace Bellanex.Client.AndroidClient.Activities
 						}
 						UIHelpers.ShowFilePicker(this, FilePickerCallback, ".*");
 						break;
-					case Resource.Id.MenuReply_RichText:
+					case Resource.Id.AttachmentRichText:
 						StartActivityForResult(new Intent(this, typeof(TextEditor)).PutExtra("Source", ReplyBar.ReplyEditor.Text), RichTextEditorCallback);
 						break;
 				}
@@ -470,7 +471,7 @@ namespace Bellanex.Client.AndroidClient.Activities
 								}
 								else SupportActionBar.Title = GetString(Resource.String.lbl_unknown_user);
 								break;
-							case UidType.Group:
+							case UidType.ChatGroup:
 								var groupInfo = Main.Client.GetChatGroupInfoFromLocalCache(this.sessionId);
 								if (groupInfo != null)
 									SupportActionBar.Title = groupInfo.Name;
@@ -522,7 +523,7 @@ namespace Bellanex.Client.AndroidClient.Activities
 		protected override void OnResume()
 		{
 			base.OnResume();
-			if (sessionType == UidType.Group)
+			if (sessionType == UidType.ChatGroup)
 			{
 				var groupInfo = Main.Client.GetChatGroupInfoFromLocalCache(sessionId);
 				if (groupInfo != null)
@@ -564,7 +565,7 @@ namespace Bellanex.Client.AndroidClient.Activities
 			}
 			else
 			{
-				Main.Client.SaveDraft(sessionId, sessionType, JsonConvert.SerializeObject(SpanHelpers.GetMessage(ReplyBar.ReplyEditor, sessionId)), CompositedMessageType.PlainTextWithAt);
+				Main.Client.SaveDraft(sessionId, sessionType, JsonConvert.SerializeObject(SpanHelpers.GetMessage(ReplyBar.ReplyEditor, sessionId)), CompositedMessageType.MessagePlainTextWithAt);
 			}
 			base.OnPause();
 		}
@@ -581,13 +582,13 @@ namespace Bellanex.Client.AndroidClient.Activities
 			}
 			Task.Run(() =>
 			{
-				var messageType = CompositedMessageType.Text;
+				var messageType = CompositedMessageType.PlainText;
 				var editor = ReplyBar.ReplyEditor;
 				string message;
 				if (mentions > 0)
 				{
 					message = JsonConvert.SerializeObject(SpanHelpers.GetMessage(ReplyBar.ReplyEditor, sessionId));
-					messageType = CompositedMessageType.PlainTextWithAt;
+					messageType = CompositedMessageType.MessagePlainTextWithAt;
 				}
 				else
 				{
@@ -608,11 +609,11 @@ namespace Bellanex.Client.AndroidClient.Activities
 							}
 						}
 
-						if (messageType == CompositedMessageType.Text)
+						if (messageType == CompositedMessageType.PlainText)
 						{
 							adapter.AddItem(0, new PlainMessageSent(item, richText));
 						}
-						else if (messageType == CompositedMessageType.PlainTextWithAt)
+						else if (messageType == CompositedMessageType.MessagePlainTextWithAt)
 						{
 							var payload = item.Content;
 							item.Content = ReplyBar.ReplyEditor.Text;
@@ -671,21 +672,21 @@ namespace Bellanex.Client.AndroidClient.Activities
 		/// <returns>Boolean value indicating whether to continue to show this menu or not.</returns>
 		public override bool OnCreateOptionsMenu(IMenu menu)
 		{
-			MenuInflater.Inflate(Resource.Menu.chat_info, menu);
+			MenuInflater.Inflate(Resource.Menu.session, menu);
 
-			if (sessionType == UidType.Group)
+			if (sessionType == UidType.ChatGroup)
 			{
 				var chatGroupInfo = Main.Client.GetChatGroupInfoFromLocalCache(sessionId);
 				if (chatGroupInfo == null || chatGroupInfo.Status != ChatGroupStatus.OK)
-					menu.FindItem(Resource.Id.MenuChat_Info).SetVisible(false);
+					menu.FindItem(Resource.Id.SessionInfo).SetVisible(false);
 			}
 			if (Announcement == null)
-				menu.FindItem(Resource.Id.MenuChat_Expand).SetVisible(false);
+				menu.FindItem(Resource.Id.SessionExpand).SetVisible(false);
 			else
 			{
-				menu.FindItem(Resource.Id.MenuChat_Info).SetVisible(false);
+				menu.FindItem(Resource.Id.SessionInfo).SetVisible(false);
 				if (Announcement.Expand == 1)
-					menu.FindItem(Resource.Id.MenuChat_Expand).SetVisible(false);
+					menu.FindItem(Resource.Id.SessionExpand).SetVisible(false);
 			}
 			return true;
 		}
@@ -697,21 +698,21 @@ namespace Bellanex.Client.AndroidClient.Activities
 		public override bool OnOptionsItemSelected(IMenuItem item)
 		{
 			var itemId = item.ItemId;
-			if (itemId == Resource.Id.MenuChat_Expand)
+			if (itemId == Resource.Id.SessionExpand)
 			{
 				Announcement.Expand = 1;
 				Main.Client.ToggleAnnouncementVisibility(Announcement.ZhihuiID, true);
 				ToggleAnnouncementBoard(this, EventArgs.Empty);
 				return true;
 			}
-			else if (itemId == Resource.Id.MenuChat_Info)
+			else if (itemId == Resource.Id.SessionInfo)
 			{
 				switch (sessionType)
 				{
 					case UidType.User:
 						StartActivityForResult(new Intent(this, typeof(UserInfo)).PutExtra(ExtraSessionId, sessionId).PutExtra("CurrentSession", true), ClearHistoryCallback);
 						break;
-					case UidType.Group:
+					case UidType.ChatGroup:
 						StartActivityForResult(new Intent(this, typeof(GroupInfo)).PutExtra(ExtraSessionId, sessionId), ClearHistoryCallback);
 						break;
 				}
@@ -910,7 +911,7 @@ namespace Bellanex.Client.AndroidClient.Activities
 							}
 						}
 					};
-					var item = Main.Client.PreparePostMessage(JsonConvert.SerializeObject(msgFiles), sessionId, sessionType, CompositedMessageType.File);
+					var item = Main.Client.PreparePostMessage(JsonConvert.SerializeObject(msgFiles), sessionId, sessionType, CompositedMessageType.MessageFileBundle);
 					RunOnUiThread(() =>
 					{
 						if (adapter.ItemCount > 1 && adapter.CurrentItems[0] is AbstractMessageItem lastItem)
@@ -958,7 +959,7 @@ namespace Bellanex.Client.AndroidClient.Activities
 						Thumbnail = stream.ToArray()
 					};
 					thumbnail.Recycle();
-					var item = Main.Client.PreparePostMessage(JsonConvert.SerializeObject(msgImg), sessionId, sessionType, CompositedMessageType.Picture);
+					var item = Main.Client.PreparePostMessage(JsonConvert.SerializeObject(msgImg), sessionId, sessionType, CompositedMessageType.MessageImage);
 					RunOnUiThread(() =>
 					{
 						if (adapter.ItemCount > 1 && adapter.CurrentItems[0] is AbstractMessageItem lastItem)
@@ -999,7 +1000,7 @@ namespace Bellanex.Client.AndroidClient.Activities
 					Height = height,
 					Url = path
 				};
-				var item = Main.Client.PreparePostMessage(JsonConvert.SerializeObject(new MessageMediaBundle { Media = new List<Media> { msgMedia } }), sessionId, sessionType, CompositedMessageType.Media);
+				var item = Main.Client.PreparePostMessage(JsonConvert.SerializeObject(new MessageMediaBundle { Media = new List<Media> { msgMedia } }), sessionId, sessionType, CompositedMessageType.MessageMediaBundle);
 				RunOnUiThread(() =>
 				{
 					if (adapter.ItemCount > 1 && adapter.CurrentItems[0] is AbstractMessageItem lastItem)
@@ -1035,7 +1036,7 @@ namespace Bellanex.Client.AndroidClient.Activities
 					Url = path,
 					Seconds = seconds
 				};
-				var item = Main.Client.PreparePostMessage(JsonConvert.SerializeObject(msgVoice), sessionId, sessionType, CompositedMessageType.Voice);
+				var item = Main.Client.PreparePostMessage(JsonConvert.SerializeObject(msgVoice), sessionId, sessionType, CompositedMessageType.MessageVoice);
 				RunOnUiThread(() =>
 				{
 					if (adapter.ItemCount > 1 && adapter.CurrentItems[0] is AbstractMessageItem lastItem)
@@ -1076,7 +1077,7 @@ namespace Bellanex.Client.AndroidClient.Activities
 						recipient.Voucher = 0;
 					Main.Client.PostMessageAsync(Main.Client.PreparePostMessage(pendingMessage, recipient.Id, recipient.Type, pendingMessageType), recipient.Voucher, 1);
 				}
-				pendingMessageType = CompositedMessageType.Text;
+				pendingMessageType = CompositedMessageType.PlainText;
 				pendingMessage = null;
 			}
 		}
@@ -1090,26 +1091,26 @@ namespace Bellanex.Client.AndroidClient.Activities
 			{
 				case PlainMessage message:
 					if (message.Status == MessageStatus.Failed || message.Status == MessageStatus.Sending) return;
-					menu.MenuInflater.Inflate(Resource.Menu.popup_message_text, menu.Menu);
+					menu.MenuInflater.Inflate(Resource.Menu.text_actions, menu.Menu);
 					if (message.SenderId != Main.Client.Uid && !Main.Client.IsUserAdmin(sessionId, Main.Client.Uid) || DateTime.Now - message.Time > TimeSpan.FromDays(3))
-						menu.Menu.FindItem(Resource.Id.MenuMsg_Revoke).SetVisible(false);
-					var shareActionProvider = (ShareActionProvider)MenuItemCompat.GetActionProvider(menu.Menu.FindItem(Resource.Id.MenuMsg_Share));
+						menu.Menu.FindItem(Resource.Id.ActionUndo).SetVisible(false);
+					var shareActionProvider = (ShareActionProvider)MenuItemCompat.GetActionProvider(menu.Menu.FindItem(Resource.Id.ActionShare));
 					shareActionProvider.SetShareIntent(ShareCompat.IntentBuilder.From(this).SetType("text/plain").SetText(message.Body).Intent);
 					menu.MenuItemClick += (o, args) =>
 					{
 						var optionId = args.Item.ItemId;
 						switch (optionId)
 						{
-							case Resource.Id.MenuMsg_Copy:
+							case Resource.Id.ActionCopy:
 								if (GetSystemService(ClipboardService) is ClipboardManager clipboardManager)
 									clipboardManager.PrimaryClip = ClipData.NewPlainText(GetString(Resource.String.lbl_message_copy), message.Body);
 								break;
-							case Resource.Id.MenuMsg_Forward:
-								pendingMessageType = CompositedMessageType.Text;
+							case Resource.Id.ActionForward:
+								pendingMessageType = CompositedMessageType.PlainText;
 								pendingMessage = message.Body;
 								StartActivityForResult(new Intent(this, typeof(SelectRecipients)), ForwardMessageCallback);
 								break;
-							case Resource.Id.MenuMsg_Revoke:
+							case Resource.Id.ActionUndo:
 								new AlertDialog.Builder(this).SetCancelable(false).SetIcon(Resource.Mipmap.ic_launcher_round).SetTitle(Resource.String.lbl_withdraw_message).SetMessage(Resource.String.lbl_confirm_withdraw_message).SetPositiveButton(Resource.String.lbl_confirm, (oo, eventArgs) =>
 								{
 									Task.Run(() => TakeBackMessage(message));
@@ -1120,27 +1121,27 @@ namespace Bellanex.Client.AndroidClient.Activities
 					break;
 				case MediaMessage message:
 					if (message.Status == MessageStatus.Failed || message.Status == MessageStatus.Sending) return;
-					menu.MenuInflater.Inflate(Resource.Menu.popup_message_image, menu.Menu);
+					menu.MenuInflater.Inflate(Resource.Menu.media_actions, menu.Menu);
 					if (message.SenderId != Main.Client.Uid && !Main.Client.IsUserAdmin(sessionId, Main.Client.Uid) || DateTime.Now - message.Time > TimeSpan.FromDays(3))
-						menu.Menu.FindItem(Resource.Id.MenuMsg_Revoke).SetVisible(false);
-					menu.Menu.FindItem(Resource.Id.MenuMsg_Share).SetVisible(false);
+						menu.Menu.FindItem(Resource.Id.ActionUndo).SetVisible(false);
+					menu.Menu.FindItem(Resource.Id.ActionShare).SetVisible(false);
 					menu.MenuItemClick += (o, args) =>
 					{
 						var optionId = args.Item.ItemId;
 						switch (optionId)
 						{
-							case Resource.Id.MenuMsg_Copy:
+							case Resource.Id.ActionCopy:
 								if (GetSystemService(ClipboardService) is ClipboardManager clipboardManager)
 									clipboardManager.PrimaryClip = ClipData.NewPlainText(GetString(Resource.String.lbl_message_copy), message.Path);
 								break;
-							case Resource.Id.MenuMsg_Forward:
+							case Resource.Id.ActionForward:
 								Task.Run(async () =>
 								{
 									try
 									{
 										if (await Main.Client.CanForwardFile(message.Path))
 										{
-											pendingMessageType = CompositedMessageType.Picture;
+											pendingMessageType = CompositedMessageType.MessageImage;
 											var msgImg = new MessageImage
 											{
 												MediaUrl = message.Path.Replace(Helpers.UserFileStorage, string.Empty),
@@ -1170,7 +1171,7 @@ namespace Bellanex.Client.AndroidClient.Activities
 									}
 								});
 								break;
-							case Resource.Id.MenuMsg_Revoke:
+							case Resource.Id.ActionUndo:
 								new AlertDialog.Builder(this).SetCancelable(false).SetIcon(Resource.Mipmap.ic_launcher_round).SetTitle(Resource.String.lbl_withdraw_message).SetMessage(Resource.String.lbl_confirm_withdraw_message).SetPositiveButton(Resource.String.lbl_confirm, (oo, eventArgs) =>
 								{
 									Task.Run(() => TakeBackMessage(message));
@@ -1181,27 +1182,27 @@ namespace Bellanex.Client.AndroidClient.Activities
 					break;
 				case MediaBundleMessage message:
 					if (message.Status == MessageStatus.Failed || message.Status == MessageStatus.Sending) return;
-					menu.MenuInflater.Inflate(Resource.Menu.popup_message_image, menu.Menu);
+					menu.MenuInflater.Inflate(Resource.Menu.media_actions, menu.Menu);
 					if (message.SenderId != Main.Client.Uid && !Main.Client.IsUserAdmin(sessionId, Main.Client.Uid) || DateTime.Now - message.Time > TimeSpan.FromDays(3))
-						menu.Menu.FindItem(Resource.Id.MenuMsg_Revoke).SetVisible(false);
-					menu.Menu.FindItem(Resource.Id.MenuMsg_Share).SetVisible(false);
+						menu.Menu.FindItem(Resource.Id.ActionUndo).SetVisible(false);
+					menu.Menu.FindItem(Resource.Id.ActionShare).SetVisible(false);
 					menu.MenuItemClick += (o, args) =>
 					{
 						var optionId = args.Item.ItemId;
 						switch (optionId)
 						{
-							case Resource.Id.MenuMsg_Copy:
+							case Resource.Id.ActionCopy:
 								if (GetSystemService(ClipboardService) is ClipboardManager clipboardManager)
 									clipboardManager.PrimaryClip = ClipData.NewPlainText(GetString(Resource.String.lbl_message_copy), message.Path);
 								break;
-							case Resource.Id.MenuMsg_Forward:
+							case Resource.Id.ActionForward:
 								Task.Run(async () =>
 								{
 									try
 									{
 										if (await Main.Client.CanForwardFile(message.Path))
 										{
-											pendingMessageType = CompositedMessageType.Media;
+											pendingMessageType = CompositedMessageType.MessageMediaBundle;
 											var msgMediaBundle = new MessageMediaBundle
 											{
 												Media = new List<Media>
@@ -1236,7 +1237,7 @@ namespace Bellanex.Client.AndroidClient.Activities
 									}
 								});
 								break;
-							case Resource.Id.MenuMsg_Revoke:
+							case Resource.Id.ActionUndo:
 								new AlertDialog.Builder(this).SetCancelable(false).SetIcon(Resource.Mipmap.ic_launcher_round).SetTitle(Resource.String.lbl_withdraw_message).SetMessage(Resource.String.lbl_confirm_withdraw_message).SetPositiveButton(Resource.String.lbl_confirm, (oo, eventArgs) =>
 								{
 									Task.Run(() => TakeBackMessage(message));
@@ -1247,24 +1248,24 @@ namespace Bellanex.Client.AndroidClient.Activities
 					break;
 				case FileBundleMessage message:
 					if (message.Status == MessageStatus.Failed || message.Status == MessageStatus.Sending) return;
-					menu.MenuInflater.Inflate(Resource.Menu.popup_message_image, menu.Menu);
+					menu.MenuInflater.Inflate(Resource.Menu.media_actions, menu.Menu);
 					if (message.SenderId != Main.Client.Uid && !Main.Client.IsUserAdmin(sessionId, Main.Client.Uid) || DateTime.Now - message.Time > TimeSpan.FromDays(3))
-						menu.Menu.FindItem(Resource.Id.MenuMsg_Revoke).SetVisible(false);
-					menu.Menu.FindItem(Resource.Id.MenuMsg_Copy).SetVisible(false);
-					menu.Menu.FindItem(Resource.Id.MenuMsg_Share).SetVisible(false);
+						menu.Menu.FindItem(Resource.Id.ActionUndo).SetVisible(false);
+					menu.Menu.FindItem(Resource.Id.ActionCopy).SetVisible(false);
+					menu.Menu.FindItem(Resource.Id.ActionShare).SetVisible(false);
 					menu.MenuItemClick += (o, args) =>
 					{
 						var optionId = args.Item.ItemId;
 						switch (optionId)
 						{
-							case Resource.Id.MenuMsg_Forward:
+							case Resource.Id.ActionForward:
 								Task.Run(async () =>
 								{
 									try
 									{
 										if (await Main.Client.CanForwardFile(message.Url))
 										{
-											pendingMessageType = CompositedMessageType.File;
+											pendingMessageType = CompositedMessageType.MessageFileBundle;
 											var msgFiles = new MessageFileBundle
 											{
 												Files = new List<UserFile>
@@ -1298,7 +1299,7 @@ namespace Bellanex.Client.AndroidClient.Activities
 									}
 								});
 								break;
-							case Resource.Id.MenuMsg_Revoke:
+							case Resource.Id.ActionUndo:
 								new AlertDialog.Builder(this).SetCancelable(false).SetIcon(Resource.Mipmap.ic_launcher_round).SetTitle(Resource.String.lbl_withdraw_message).SetMessage(Resource.String.lbl_confirm_withdraw_message).SetPositiveButton(Resource.String.lbl_confirm, (oo, eventArgs) =>
 								{
 									Task.Run(() => TakeBackMessage(message));
@@ -1309,24 +1310,24 @@ namespace Bellanex.Client.AndroidClient.Activities
 					break;
 				case VoicemailMessage message:
 					if (message.Status == MessageStatus.Failed || message.Status == MessageStatus.Sending) return;
-					menu.MenuInflater.Inflate(Resource.Menu.popup_message_image, menu.Menu);
+					menu.MenuInflater.Inflate(Resource.Menu.media_actions, menu.Menu);
 					if (message.SenderId != Main.Client.Uid && !Main.Client.IsUserAdmin(sessionId, Main.Client.Uid) || DateTime.Now - message.Time > TimeSpan.FromDays(3))
-						menu.Menu.FindItem(Resource.Id.MenuMsg_Revoke).SetVisible(false);
-					menu.Menu.FindItem(Resource.Id.MenuMsg_Copy).SetVisible(false);
-					menu.Menu.FindItem(Resource.Id.MenuMsg_Share).SetVisible(false);
+						menu.Menu.FindItem(Resource.Id.ActionUndo).SetVisible(false);
+					menu.Menu.FindItem(Resource.Id.ActionCopy).SetVisible(false);
+					menu.Menu.FindItem(Resource.Id.ActionShare).SetVisible(false);
 					menu.MenuItemClick += (o, args) =>
 					{
 						var optionId = args.Item.ItemId;
 						switch (optionId)
 						{
-							case Resource.Id.MenuMsg_Forward:
+							case Resource.Id.ActionForward:
 								Task.Run(async () =>
 								{
 									try
 									{
 										if (await Main.Client.CanForwardFile(message.URL))
 										{
-											pendingMessageType = CompositedMessageType.Voice;
+											pendingMessageType = CompositedMessageType.MessageVoice;
 											var msgVoice = new MessageVoice
 											{
 												Url = message.URL.Replace(Helpers.UserFileStorage, string.Empty),
@@ -1353,7 +1354,7 @@ namespace Bellanex.Client.AndroidClient.Activities
 									}
 								});
 								break;
-							case Resource.Id.MenuMsg_Revoke:
+							case Resource.Id.ActionUndo:
 								new AlertDialog.Builder(this).SetCancelable(false).SetIcon(Resource.Mipmap.ic_launcher_round).SetTitle(Resource.String.lbl_withdraw_message).SetMessage(Resource.String.lbl_confirm_withdraw_message).SetPositiveButton(Resource.String.lbl_confirm, (oo, eventArgs) =>
 								{
 									Task.Run(() => TakeBackMessage(message));
@@ -1374,7 +1375,7 @@ namespace Bellanex.Client.AndroidClient.Activities
 
 		private void OnProfileIconLongClicked(object sender, EventArgs e)
 		{
-			if (!(sessionType == UidType.Group && sender is AbstractMessageItem message)) return;
+			if (!(sessionType == UidType.ChatGroup && sender is AbstractMessageItem message)) return;
 
 			if (message.SenderId != Main.Client.Uid && message.SenderId > 99999)
 			{
@@ -1424,7 +1425,7 @@ namespace Bellanex.Client.AndroidClient.Activities
 						Task.Run(RefreshAsync);
 					}
 					break;
-				case ViewModelEventType.NewMessages:
+				case ViewModelEventType.SessionUpdate:
 					if (!(arg is List<SQLiteChatMessage> sqLiteChatMessages)) break;
 
 					if (sqLiteChatMessages.Count > 0 && sqLiteChatMessages[0].SessionID == sessionId && sqLiteChatMessages[0].SessionType == (int)sessionType)
@@ -1433,7 +1434,7 @@ namespace Bellanex.Client.AndroidClient.Activities
 						Task.Run(RefreshAsync);
 					}
 					break;
-				case ViewModelEventType.PictureHasBeenUploaded:
+				case ViewModelEventType.ImageUpload:
 					if (!(arg is ViewModelEventImageUpload path)) break;
 
 					try
@@ -1442,7 +1443,7 @@ namespace Bellanex.Client.AndroidClient.Activities
 					}
 					catch (Exception) { }
 					break;
-				case ViewModelEventType.ProgressUpdated:
+				case ViewModelEventType.UploadProgress:
 					if (!(arg is ProgressUpdatedEventArgs progress)) break;
 
 					var target = adapter.CurrentItems.OfType<AbstractMessageItem>().FirstOrDefault(x => x.ClientId == progress.MessageTrackingId);
@@ -1502,7 +1503,7 @@ namespace Bellanex.Client.AndroidClient.Activities
 					{
 						//Open a new Chat activity to display the message for the announcement
 						var info = Main.Client.GetAnnouncementById(message.Announcement.ZhihuiID);
-						RunOnUiThread(() => { StartActivity(new Intent(this, typeof(Chat)).PutExtra(ExtraSessionId, info.ChatId).PutExtra(ExtraSessionType, (int)UidType.Group).PutExtra(ExtraAnnouncement, JsonConvert.SerializeObject(info))); if (Intent.HasExtra(ExtraAnnouncement)) Finish(); });
+						RunOnUiThread(() => { StartActivity(new Intent(this, typeof(Chat)).PutExtra(ExtraSessionId, info.ChatId).PutExtra(ExtraSessionType, (int)UidType.ChatGroup).PutExtra(ExtraAnnouncement, JsonConvert.SerializeObject(info))); if (Intent.HasExtra(ExtraAnnouncement)) Finish(); });
 					}
 					else if (view == announcementVh.ResendButton)
 					{
@@ -1545,7 +1546,7 @@ namespace Bellanex.Client.AndroidClient.Activities
 					if (!(vh is MediaMessageHolder mediaBundleVh) || message.Status == MessageStatus.Sending) break;
 					if (view == mediaBundleVh.MessageBubble)
 					{
-						if (message.Type == Bellanex.ChatClient.VM.MediaType.Photo)
+						if (message.Type == Bellanex.ChatClient.VM.MediaType.Image)
 						{
 							SparseArray sparseArray = new SparseArray();
 							sparseArray.Put(0, view);
@@ -1729,16 +1730,16 @@ namespace Bellanex.Client.AndroidClient.Activities
 				AbstractMessageItem item;
 				switch ((CompositedMessageType)message.CompositedContent)
 				{
-					case CompositedMessageType.Text:
+					case CompositedMessageType.PlainText:
 						item = isReceived ? new PlainMessageReceived(message, showSender, richText) as AbstractMessageItem : new PlainMessageSent(message, richText);
 						break;
 					case CompositedMessageType.Announcement:
 						item = isReceived ? new AnnouncementReceived(message, showSender) as AbstractMessageItem : new AnnouncementSent(message);
 						break;
-					case CompositedMessageType.Picture:
+					case CompositedMessageType.MessageImage:
 						item = isReceived ? new MediaMessageReceived(message, showSender) as AbstractMessageItem : new MediaMessageSent(message);
 						break;
-					case CompositedMessageType.PlainTextWithAt:
+					case CompositedMessageType.MessagePlainTextWithAt:
 						var deserializedText = JsonConvert.DeserializeObject<MessagePlainTextWithAt>(message.Content);
 						if (deserializedText != null)
 						{
@@ -1748,17 +1749,17 @@ namespace Bellanex.Client.AndroidClient.Activities
 						}
 						else
 							goto default;
-					case CompositedMessageType.Media:
+					case CompositedMessageType.MessageMediaBundle:
 						item = isReceived ? new MediaBundleReceived(message, showSender) as AbstractMessageItem : new MediaBundleSent(message);
 						break;
-					case CompositedMessageType.File:
+					case CompositedMessageType.MessageFileBundle:
 						item = isReceived ? new FileBundleReceived(message, showSender) as AbstractMessageItem : new FileBundleSent(message);
 						break;
-					case CompositedMessageType.Voice:
+					case CompositedMessageType.MessageVoice:
 						item = isReceived ? new VoicemailReceived(message, showSender) as AbstractMessageItem : new VoicemailSent(message);
 						break;
 					default:
-						message.CompositedContent = (byte)CompositedMessageType.Text;
+						message.CompositedContent = (byte)CompositedMessageType.PlainText;
 						message.Content = GetString(Resource.String.lbl_unsupported_message_with_placeholder);
 						item = isReceived ? new PlainMessageReceived(message, showSender, false) as AbstractMessageItem : new PlainMessageSent(message, false);
 						break;

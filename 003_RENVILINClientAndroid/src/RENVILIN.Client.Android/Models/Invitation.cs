@@ -45,7 +45,7 @@ namespace Bellanex.Client.AndroidClient.Models {
             Name = string.Empty;
             UserId = userId;
             Voucher = 0;
-            VoucherType = VoucherType.Friendship;
+            VoucherType = VoucherType.Contact;
             MobileNumber = string.Empty;
         }
         /// <summary>
@@ -113,7 +113,7 @@ namespace Bellanex.Client.AndroidClient.Models {
             switch (recipient.VoucherType) {
                 case global::AccessPoint.API.Models.APIRelationshipVia.Unknown:
                     return new Invitation(recipient.Name);
-                case global::AccessPoint.API.Models.APIRelationshipVia.Friendship:
+                case global::AccessPoint.API.Models.APIRelationshipVia.Contact:
                     return new Invitation(recipient.Id);
                 default:
                     return new Invitation(recipient.Id, recipient.VoucherType, recipient.Voucher);

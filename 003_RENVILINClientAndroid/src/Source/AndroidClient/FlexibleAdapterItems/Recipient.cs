@@ -9,7 +9,6 @@ using Bellanex.Client.AndroidClient.Utilities;
 using Bellanex.Interfaces;
 using Java.Lang;
 using TinyPinyin;
-using Contact = Bellanex.ChatClient.VM.Contact;
 using Object = Java.Lang.Object;
 
 namespace Bellanex.Client.AndroidClient.FlexibleAdapterItems
@@ -76,7 +75,7 @@ namespace Bellanex.Client.AndroidClient.FlexibleAdapterItems
             Selectable = selectable;
         }
 
-        public override int LayoutRes => Resource.Layout.item_generic_item;
+        public override int LayoutRes => Resource.Layout.item_generic;
 
         public override void BindViewHolder(FlexibleAdapter adapter, Object viewHolder, int position,
             IList<Object> payloads)
