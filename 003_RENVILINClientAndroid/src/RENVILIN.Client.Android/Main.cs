@@ -50,7 +50,7 @@ namespace Bellanex.Client.AndroidClient {
         }
 
         private void OnClientEvent(ViewModelClient client, ViewModelEventType type, object arg) {
-            if (type != ViewModelEventType.NewMessages || IsInForeground || !(arg is List<SQLiteChatMessage> messages)) return;
+            if (type != ViewModelEventType.SessionUpdate || IsInForeground || !(arg is List<SQLiteChatMessage> messages)) return;
             foreach (var message in messages.Where(x => x.SenderID != client.Uid && x.Type != (byte)Chat.Common.Protocol.ClientMessageType.SystemMessage)) {
                 var sender = client.GetUserDisplayName(message.SenderID, message.SessionID);
                 var body = client.MyHomePage.GetContentFromMessage(message);

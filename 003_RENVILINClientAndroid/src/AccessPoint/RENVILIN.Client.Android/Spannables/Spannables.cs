@@ -13,7 +13,7 @@ namespace Bellanex.Client.AndroidClient.Spannables
 			var spannable = new SpannableStringBuilder(text);
 			foreach (var user in users)
 			{
-				var ss = new SpannableString($"“{Client.Main.Client.GetUserDisplayName(user, -1, false)}”");
+				var ss = new SpannableString($"“{AndroidClient.Main.Client.GetUserDisplayName(user, -1, false)}”");
 				ss.SetSpan(new ClickableUserSpan(user), 1, ss.Length() - 2, SpanTypes.ExclusiveExclusive);
 				spannable.Append(ss);
 			}
@@ -31,10 +31,10 @@ namespace Bellanex.Client.AndroidClient.Spannables
 				switch (c.Type)
 				{
 					case ClickableType.User:
-						ss = new SpannableString($"“{Client.Main.Client.GetUserDisplayName(c.Id, -1, false)}”");
+						ss = new SpannableString($"“{AndroidClient.Main.Client.GetUserDisplayName(c.Id, -1, false)}”");
 						break;
 					case ClickableType.AtUser:
-						ss = new SpannableString($" @{Client.Main.Client.GetUserDisplayName(c.Id, -1, false)} ");
+						ss = new SpannableString($" @{AndroidClient.Main.Client.GetUserDisplayName(c.Id, -1, false)} ");
 						break;
 					default:
 						ss = new SpannableString(string.Empty); // error occurred.

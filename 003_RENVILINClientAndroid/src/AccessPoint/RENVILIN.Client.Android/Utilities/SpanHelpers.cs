@@ -26,7 +26,7 @@ namespace Bellanex.Client.AndroidClient.Utilities
 				message.Uids.Add(new MentionAtLocation
 				{
 					Position = start,
-					DispName = Client.Main.Client.GetUserDisplayName(s.UserId, sessionId, true),
+					DispName = AndroidClient.Main.Client.GetUserDisplayName(s.UserId, sessionId, true),
 					UidType = UidType.User,
 					Uid = s.UserId
 				});
@@ -43,7 +43,7 @@ namespace Bellanex.Client.AndroidClient.Utilities
 			var spannable = new SpannableStringBuilder(message.PlainText);
 			foreach (var u in message.Uids.OrderByDescending(x => x.Position))
 			{
-				var mention = "@" + Client.Main.Client.GetUserDisplayName(u.Uid, sessionId, false);
+				var mention = "@" + AndroidClient.Main.Client.GetUserDisplayName(u.Uid, sessionId, false);
 				var sm = new SpannableString(mention);
 				sm.SetSpan(new ClickableUserSpan(u.Uid), 0, sm.Length(), SpanTypes.ExclusiveExclusive);
 				spannable.Insert(u.Position, sm);

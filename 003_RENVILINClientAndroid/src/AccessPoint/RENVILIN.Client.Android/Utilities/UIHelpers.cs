@@ -76,7 +76,7 @@ namespace Bellanex.Client.AndroidClient.Utilities
 		{
 			if (uid < 0)
 				return;
-			var profile = Client.Main.Client.GetUserInfoFromLocalCache(uid);
+			var profile = AndroidClient.Main.Client.GetUserInfoFromLocalCache(uid);
 			var binding = new Binding.user_profile(card);
 			if (profile.Uid == default(long) || string.IsNullOrEmpty(profile.AvatarUri))
 				binding.ProfileIcon.SetImageDrawable(TintVectorDrawable(binding.ProfileIcon.Context, Resource.Drawable.icon_profile_circle, Resource.Color.evviriaWhite));
@@ -123,7 +123,7 @@ namespace Bellanex.Client.AndroidClient.Utilities
 				case UidType.User:
 					try
 					{
-						var profile = Client.Main.Client.GetUserInfoFromLocalCache(id);
+						var profile = AndroidClient.Main.Client.GetUserInfoFromLocalCache(id);
 						if (string.IsNullOrEmpty(profile?.AvatarUri))
 							throw new System.InvalidOperationException();
 						if (imageView != null)
@@ -148,7 +148,7 @@ namespace Bellanex.Client.AndroidClient.Utilities
 				case UidType.ChatGroup:
 					try
 					{
-						var chatGroup = Client.Main.Client.GetChatGroupInfoFromLocalCache(id);
+						var chatGroup = AndroidClient.Main.Client.GetChatGroupInfoFromLocalCache(id);
 						if (string.IsNullOrEmpty(chatGroup?.Avatar))
 							throw new System.InvalidOperationException();
 						if (imageView != null)
@@ -181,7 +181,7 @@ namespace Bellanex.Client.AndroidClient.Utilities
 				case UidType.Announcement:
 					try
 					{
-						var chatGroup = Client.Main.Client.GetChatGroupInfoFromLocalCache(id);
+						var chatGroup = AndroidClient.Main.Client.GetChatGroupInfoFromLocalCache(id);
 						if (chatGroup == null || string.IsNullOrEmpty(chatGroup.Avatar))
 							throw new System.InvalidOperationException();
 						if (imageView != null)
@@ -208,12 +208,12 @@ namespace Bellanex.Client.AndroidClient.Utilities
 			switch (type)
 			{
 				case UidType.User:
-					var profile = Client.Main.Client.GetUserInfoFromLocalCache(id);
+					var profile = AndroidClient.Main.Client.GetUserInfoFromLocalCache(id);
 					view.Text = profile?.DisplayName ?? view.Context.GetString(Resource.String.chatlist_unknown_person);
 					break;
 
 				case UidType.ChatGroup:
-					var chatGroup = Client.Main.Client.GetChatGroupInfoFromLocalCache(id);
+					var chatGroup = AndroidClient.Main.Client.GetChatGroupInfoFromLocalCache(id);
 					view.Text = chatGroup?.Name ?? view.Context.GetString(Resource.String.chatlist_unknown_group);
 					break;
 
@@ -222,7 +222,7 @@ namespace Bellanex.Client.AndroidClient.Utilities
 					break;
 
 				case UidType.Announcement:
-					var announce = Client.Main.Client.GetAnnouncementByChatId(id);
+					var announce = AndroidClient.Main.Client.GetAnnouncementByChatId(id);
 					view.Text = announce?.Title ?? view.Context.GetString(Resource.String.chatlist_unknown_announce);
 					break;
 
@@ -235,14 +235,14 @@ namespace Bellanex.Client.AndroidClient.Utilities
 		{
 			SetProfileInfo(userId, UidType.User, imageView, textView);
 			if (userId == sessionId) return;
-			var member = Client.Main.Client.GetGroupMemberInfo(sessionId, userId);
+			var member = AndroidClient.Main.Client.GetGroupMemberInfo(sessionId, userId);
 			if (!string.IsNullOrEmpty(member?.Nickname) && textView != null)
 				textView.Text = member.Nickname;
 		}
 
 		public static void SetProfileUsername(long id, AppCompatTextView view)
 		{
-			var profile = Client.Main.Client.GetUserInfoFromLocalCache(id);
+			var profile = AndroidClient.Main.Client.GetUserInfoFromLocalCache(id);
 			view.Text = profile?.DisplayName ?? view.Context.GetString(Resource.String.chatlist_unknown_person);
 		}
 
