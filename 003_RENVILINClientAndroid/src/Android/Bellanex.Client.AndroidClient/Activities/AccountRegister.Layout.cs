@@ -45,5 +45,9 @@ namespace Bellanex.Client.AndroidClient.Activities
         public MaterialButton RegisterButton => layoutBinding?.RegisterButton;
 
         public ContentLoadingProgressBar RegisterProgress => layoutBinding?.RegisterProgress;
+
+        public MaterialButton LoginButton => layoutBinding?.LoginButton;
+
+        public MaterialButton ResetButton => layoutBinding?.ResetButton;
     }
 }

@@ -27,6 +27,27 @@ namespace Bellanex.Client.AndroidClient.Activities
         
         private Task updateCaptcha;
 
+        protected override void OnCreate(Android.OS.Bundle savedInstanceState)
+        {
+            base.OnCreate(savedInstanceState);
+            SetContentView(Resource.Layout.account_register);
+            Sentry.SentrySdk.AddBreadcrumb("Account Register activity created.");
+
+            RegisterUsername.EditText.Text = Intent.GetStringExtra(ExtraUsername);
+            RegisterPassword.EditText.Text = Intent.GetStringExtra(ExtraPassword);
+
+            RegisterCaptchaImage.Click += RefreshCaptcha;
+            RegisterSMSButton.Click += (sender, e) =>
+            {
+                RegisterSMSButton.Enabled = false;
+                Task.Run(SendSMS);
+            };
+            RegisterButton.Click += RegisterAccount;
+            LoginButton.Click += GoToLogin;
+            ResetButton.Click += GoToRecovery;
+            updateCaptcha = Task.Run(new Action(RefreshCaptcha));
+        }
+
         protected override void OnDestroy()
         {
             Sentry.SentrySdk.AddBreadcrumb("Account Register activity destroyed.");
