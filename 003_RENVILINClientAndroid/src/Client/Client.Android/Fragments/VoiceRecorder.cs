@@ -20,7 +20,6 @@ using Bellanex.Client.AndroidClient.Utilities;
 using Sentry;
 using Net = Android.Net;
 using AlertDialog = Android.Support.V7.App.AlertDialog;
-using MediaPlayer = Android.Media.MediaPlayer;
 using System;
 using System.IO;
 using System.Linq;
