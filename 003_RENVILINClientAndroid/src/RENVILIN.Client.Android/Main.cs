@@ -37,7 +37,7 @@ namespace Bellanex.Client.AndroidClient {
                 JPush.Xamarin.JPushInterface.SetDebugMode(false);
                 JPush.Xamarin.JPushInterface.Init(this);
             }
-            VannikTech.Emojis.EmojiManager.Install(new VannikTech.Emojis.Google.GoogleEmojiProvider());
+            Com.Vanniktech.Emoji.EmojiManager.Install(new Com.Vanniktech.Emoji.Google.GoogleEmojiProvider());
         }
 
         /// <summary>

@@ -48,7 +48,7 @@ namespace Bellanex.Client.AndroidClient.Activities
             base.OnCreate(savedInstanceState);
 
             SetContentView(Resource.Layout.group_info);
-            EnableNavigableActionBar(SupportActionBar, Resource.Drawable.ic_back);
+            UIHelpers.EnableNavigableActionBar(SupportActionBar, Resource.Drawable.ic_back);
 
             SentrySdk.AddBreadcrumb("Group Profile activity created.");
 
@@ -56,7 +56,7 @@ namespace Bellanex.Client.AndroidClient.Activities
 
             if (group == null)
             {
-                ReportUnrecoverableError(this, "Group is null.");
+                UIHelpers.ReportUnrecoverableError(this, "Group is null.");
                 return;
             }
 
