@@ -14,7 +14,7 @@ using Bellanex.Client.AndroidClient.Utilities;
 using Bellanex.Interfaces;
 
 namespace Bellanex.Client.AndroidClient {
-    [Application]
+    [Application(Name = "com.bellanex.android.MainApplication")]
     public class Main : Application {
         public static ViewModelClient Client { get; set; }
 
