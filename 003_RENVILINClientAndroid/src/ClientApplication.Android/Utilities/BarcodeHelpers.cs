@@ -37,7 +37,7 @@ namespace Bellanex.Client.AndroidClient.Utilities
         /// <returns>The path of the file</returns>
         public static string WatermarkAndSave(Context context, Bitmap barcode)
         {
-            var icon = BitmapFactory.DecodeResource(context.Resources, Resource.Mipmap.ic_launcher);
+            var icon = BitmapFactory.DecodeResource(context.Resources, Resource.Mipmap.icon_launcher);
             if (icon != null)
             {
                 var size = barcode.Width / 5;
