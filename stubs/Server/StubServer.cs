@@ -1,0 +1,179 @@
+// Stands in for the maker's chat server and its web API, which can't be had here: the web API
+// (ASP.NET Core minimal APIs, {ErrorCode, ErrorMessage, Results} envelope) and the chat socket,
+// both on 127.0.0.1, over one in-memory Store.
+using System;
+using System.IO;
+using System.Linq;
+using Microsoft.AspNetCore.Builder;
+using Microsoft.AspNetCore.Hosting;
+using Microsoft.AspNetCore.Http;
+using Microsoft.Extensions.Logging;
+using Newtonsoft.Json;
+using Newtonsoft.Json.Linq;
+
+namespace Bellanex.Stubs.Server
+{
+    public class StubServer : IDisposable
+    {
+        internal readonly WebApplication Web;
+        readonly ChatSocket _chat;
+
+        internal Store Store { get; } = new Store();
+
+        public static StubServer Start(int apiPort, int chatPort)
+        {
+            global::Chat.Common.MsgPackInit.Init();
+            return new StubServer(apiPort, chatPort);
+        }
+
+        StubServer(int apiPort, int chatPort)
+        {
+            var builder = WebApplication.CreateBuilder();
+            builder.Logging.ClearProviders();
+            builder.WebHost.UseUrls($"http://127.0.0.1:{apiPort}");
+            Web = builder.Build();
+            var api = new Api(Web, Store);
+            AccountApi.Map(api);
+            GroupApi.Map(api);
+            SchoolApi.Map(api);
+            Web.StartAsync().GetAwaiter().GetResult();
+            _chat = new ChatSocket(Store, chatPort);
+        }
+
+        public void Dispose()
+        {
+            _chat.Dispose();
+            Web.StopAsync().GetAwaiter().GetResult();
+            ((IDisposable)Web).Dispose();
+        }
+    }
+
+    class ApiException : Exception
+    {
+        public long Code { get; }
+
+        public ApiException(string message, long code = 1) : base(message)
+        {
+            Code = code;
+        }
+    }
+
+    /// <summary>
+    /// One web API call: the caller, the JSON body (or the multipart form) and the store
+    /// </summary>
+    class Call
+    {
+        public Store S;
+        public Account Me;
+        public JToken Body;
+        public IFormCollection Form;
+        public byte[] File;
+        public string FileName;
+        public HttpContext Http;
+
+        public long Uid => Me.Uid;
+
+        public JToken this[string name] => (Body as JObject)?.GetValue(name, StringComparison.OrdinalIgnoreCase);
+        public long L(string name) => this[name]?.Type is JTokenType.Integer or JTokenType.String or JTokenType.Float ? this[name].Value<long>() : 0;
+        public string Str(string name) => this[name]?.Type == JTokenType.Null ? null : this[name]?.Value<string>();
+        public bool B(string name) => this[name]?.Type == JTokenType.Boolean ? this[name].Value<bool>() : L(name) != 0;
+        /// <summary>The body when it is a bare number or a number as a JSON string</summary>
+        public long Num => Body.Value<long>();
+        public string Text => Body.Type == JTokenType.Null ? null : (string)Body;
+        public long RouteL(string name) => long.Parse((string)Http.Request.RouteValues[name]);
+    }
+
+    /// <summary>
+    /// Maps the web API paths: reads the body, checks the dyhid/dyhsesskey session, runs the handler
+    /// under the store's lock and writes the envelope
+    /// </summary>
+    class Api
+    {
+        readonly WebApplication _app;
+        public Store Store { get; }
+
+        public Api(WebApplication app, Store store)
+        {
+            _app = app;
+            Store = store;
+        }
+
+        public void Post(string path, Func<Call, object> handler, bool auth = true)
+        {
+            _app.MapPost(path, async (HttpContext ctx) =>
+            {
+                var call = new Call { S = Store, Http = ctx };
+                if (ctx.Request.HasFormContentType)
+                {
+                    call.Form = await ctx.Request.ReadFormAsync();
+                    var file = call.Form.Files["uplTheFile"];
+                    if (file != null)
+                    {
+                        using var ms = new MemoryStream();
+                        await file.CopyToAsync(ms);
+                        call.File = ms.ToArray();
+                        call.FileName = file.FileName;
+                    }
+                    var info = call.Form.Files["info"];
+                    string infoText = info != null ? await new StreamReader(info.OpenReadStream()).ReadToEndAsync() : call.Form["info"].FirstOrDefault();
+                    call.Body = string.IsNullOrEmpty(infoText) ? JValue.CreateNull() : JToken.Parse(infoText);
+                }
+                else
+                {
+                    var text = await new StreamReader(ctx.Request.Body).ReadToEndAsync();
+                    call.Body = string.IsNullOrWhiteSpace(text) ? JValue.CreateNull() : JToken.Parse(text);
+                }
+
+                string reply;
+                lock (Store)
+                {
+                    if (auth && (call.Me = Store.Authenticate(ctx.Request.Headers["dyhid"], ctx.Request.Headers["dyhsesskey"])) == null)
+                        reply = null;
+                    else
+                    {
+                        try
+                        {
+                            reply = Envelope(0, null, JsonConvert.SerializeObject(handler(call)));
+                        }
+                        catch (ApiException ex)
+                        {
+                            reply = Envelope(ex.Code, ex.Message, null);
+                        }
+                        catch (Exception ex) when (ex is JsonException || ex is FormatException || ex is InvalidCastException || ex is ArgumentException)
+                        {
+                            reply = Envelope(1, "请求格式不正确: " + ex.Message, null);
+                        }
+                    }
+                }
+                if (reply == null)
+                    return Results.StatusCode(StatusCodes.Status401Unauthorized);
+                return Results.Content(reply, "application/json");
+            });
+        }
+
+        public void Get(string path, Delegate handler) => _app.MapGet(path, handler);
+
+        static string Envelope(long code, string message, string results) =>
+            JsonConvert.SerializeObject(new { ErrorCode = code, ErrorMessage = message, Results = results });
+    }
+
+    public static class Program
+    {
+        public static void Main(string[] args)
+        {
+            int apiPort = 5080, chatPort = 5081;
+            for (int i = 0; i + 1 < args.Length; i++)
+            {
+                if (args[i] == "--api-port")
+                    apiPort = int.Parse(args[i + 1]);
+                else if (args[i] == "--chat-port")
+                    chatPort = int.Parse(args[i + 1]);
+            }
+            using (var server = StubServer.Start(apiPort, chatPort))
+            {
+                Console.WriteLine($"Server stand-in: web API on http://127.0.0.1:{apiPort}, chat socket on 127.0.0.1:{chatPort}. Ctrl+C stops it.");
+                server.Web.Lifetime.ApplicationStopping.WaitHandle.WaitOne();
+            }
+        }
+    }
+}
