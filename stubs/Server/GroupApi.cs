@@ -31,7 +31,8 @@ namespace Bellanex.Stubs.Server
                 foreach (var m in members.Where(m => (long?)m["UidType"] != Store.GroupType && (long)m["Uid"] != c.Uid))
                     g.Members[s.User((long)m["Uid"]).Uid] = new Member { IsAdmin = (bool?)m["IsAdmin"] == true };
                 s.GroupPrompt(g, c.Uid, APIGroupChatSysMsg.APIGroupChatSysSubType.CreateChatForGeneralGroup, null);
-                s.MemberChange(g, c.Uid, ChatGroupMemberChangeType.AddUser, g.Members.Keys.Where(u => u != c.Uid));
+                if (g.Members.Count > 1)
+                    s.MemberChange(g, c.Uid, ChatGroupMemberChangeType.AddUser, g.Members.Keys.Where(u => u != c.Uid));
                 return g.Gid;
             });
             api.Post("api/GroupChat/GetInfo", c => s.GroupInfo(s.Group(c.Num)));

@@ -309,19 +309,22 @@ namespace Bellanex.Stubs.Server
         public void AddMembers(Group g, long by, IEnumerable<long> uids, bool asAdmin = false)
         {
             var added = new List<long>();
+            bool promoted = false;
             foreach (long uid in uids)
             {
                 User(uid);
-                if (g.Members.TryGetValue(uid, out var m))
-                    m.IsAdmin |= asAdmin;
-                else
+                if (!g.Members.TryGetValue(uid, out var m))
                 {
                     g.Members[uid] = new Member { IsAdmin = asAdmin };
                     added.Add(uid);
                 }
+                else if (asAdmin && !m.IsAdmin)
+                    promoted = m.IsAdmin = true;
             }
             if (added.Count > 0)
                 MemberChange(g, by, ChatGroupMemberChangeType.AddUser, added);
+            if (promoted)
+                GroupStatus(g, by, SystemNotificationSubTypes.UpdateStatus.ChatGroupMemberListInfoUpdated);
         }
 
         /// <summary>Removes a user from a group: a member who quits, or one an admin removes</summary>

@@ -20,13 +20,14 @@ namespace Bellanex.Stubs.Server
 
         internal Store Store { get; } = new Store();
 
-        public static StubServer Start(int apiPort, int chatPort)
+        /// <param name="appVersion">the latest app version the update manifest (chat.updates.example/AppDownload/Android.json) names; none if null</param>
+        public static StubServer Start(int apiPort, int chatPort, string appVersion = null, string appUrl = null)
         {
             global::Chat.Common.MsgPackInit.Init();
-            return new StubServer(apiPort, chatPort);
+            return new StubServer(apiPort, chatPort, appVersion, appUrl);
         }
 
-        StubServer(int apiPort, int chatPort)
+        StubServer(int apiPort, int chatPort, string appVersion, string appUrl)
         {
             var builder = WebApplication.CreateBuilder();
             builder.Logging.ClearProviders();
@@ -36,6 +37,8 @@ namespace Bellanex.Stubs.Server
             AccountApi.Map(api);
             GroupApi.Map(api);
             SchoolApi.Map(api);
+            Web.MapGet("AppDownload/Android.json", () => appVersion == null ? Results.NotFound()
+                : Results.Content(JsonConvert.SerializeObject(new { latestVersion = appVersion, url = appUrl, releaseNotes = new string[0] }), "application/json"));
             Web.StartAsync().GetAwaiter().GetResult();
             _chat = new ChatSocket(Store, chatPort);
         }
@@ -162,14 +165,19 @@ namespace Bellanex.Stubs.Server
         public static void Main(string[] args)
         {
             int apiPort = 5080, chatPort = 5081;
+            string appVersion = null, appUrl = null;
             for (int i = 0; i + 1 < args.Length; i++)
             {
                 if (args[i] == "--api-port")
                     apiPort = int.Parse(args[i + 1]);
                 else if (args[i] == "--chat-port")
                     chatPort = int.Parse(args[i + 1]);
+                else if (args[i] == "--app-version")
+                    appVersion = args[i + 1];
+                else if (args[i] == "--app-url")
+                    appUrl = args[i + 1];
             }
-            using (var server = StubServer.Start(apiPort, chatPort))
+            using (var server = StubServer.Start(apiPort, chatPort, appVersion, appUrl))
             {
                 Console.WriteLine($"Server stand-in: web API on http://127.0.0.1:{apiPort}, chat socket on 127.0.0.1:{chatPort}. Ctrl+C stops it.");
                 server.Web.Lifetime.ApplicationStopping.WaitHandle.WaitOne();
