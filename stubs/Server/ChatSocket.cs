@@ -106,7 +106,7 @@ namespace Bellanex.Stubs.Server
                         else if (kind == FrameKind.SyncStatus)
                         {
                             var s = Frame.Body<SyncStatusMessage>(payload);
-                            _store.Push(_me.Uid, s.LowerBound, s.UpperBound, _store.MessagesOf(_me.Uid, s.LowerBound, s.UpperBound));
+                            SendRange(s.LowerBound, s.UpperBound);
                         }
                         else if (kind == FrameKind.Logout)
                         {
@@ -134,14 +134,12 @@ namespace Bellanex.Stubs.Server
             if (!_store.Online.TryGetValue(_me.Uid, out var l))
                 _store.Online[_me.Uid] = l = new List<ChatConnection>();
             l.Add(this);
-            long upper = Math.Max(_store.LastStampOf(_me.Uid), login.LastTimestamp);
-            Send(FrameKind.SyncResponse, new SyncResponseMessage
-            {
-                LowerBound = login.LastTimestamp,
-                UpperBound = upper,
-                Messages = _store.MessagesOf(_me.Uid, login.LastTimestamp, upper),
-            });
+            SendRange(login.LastTimestamp, Math.Max(_store.LastStampOf(_me.Uid), login.LastTimestamp));
         }
+
+        /// <summary>Sends the user's messages in (lower, upper] as one SyncResponse</summary>
+        void SendRange(long lower, long upper) => Send(FrameKind.SyncResponse,
+            new SyncResponseMessage { LowerBound = lower, UpperBound = upper, Messages = _store.MessagesOf(_me.Uid, lower, upper) });
 
         void Relay(SendMessage m)
         {
@@ -158,7 +156,7 @@ namespace Bellanex.Stubs.Server
             if (_store.Tracked.TryGetValue((me, m.ClientTrackID), out var done))
             {
                 // A retry of a message already handled: send its echo or rejection again
-                _store.Push(me, done.Msg.InstanceReceiveTime, done.Msg.InstanceReceiveTime, _store.MessagesOf(me, done.Msg.InstanceReceiveTime - 1, done.Msg.InstanceReceiveTime));
+                SendRange(done.Msg.InstanceReceiveTime - 1, done.Msg.InstanceReceiveTime);
                 return;
             }
 
