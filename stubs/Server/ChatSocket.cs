@@ -17,6 +17,8 @@ namespace Bellanex.Stubs.Server
         readonly Store _store;
         readonly TcpListener _listener;
 
+        public int Port => ((IPEndPoint)_listener.LocalEndpoint).Port;
+
         public ChatSocket(Store store, int port)
         {
             _store = store;

@@ -2,6 +2,7 @@
 // figures, groups, schools, announcements, messages, files), and the storing and relaying of messages.
 using System;
 using System.Collections.Generic;
+using System.IO;
 using System.Linq;
 using System.Security.Cryptography;
 using System.Text;
@@ -105,6 +106,8 @@ namespace Bellanex.Stubs.Server
 
     class Store
     {
+        /// <summary>Where the SMS codes and captcha texts are shown</summary>
+        public TextWriter Output = Console.Out;
         public readonly Dictionary<long, Account> Accounts = new Dictionary<long, Account>();
         public readonly Dictionary<string, Session> Sessions = new Dictionary<string, Session>();
         public readonly Dictionary<string, long> Devices = new Dictionary<string, long>();

@@ -20,6 +20,13 @@ namespace Bellanex.Stubs.Server
 
         internal Store Store { get; } = new Store();
 
+        /// <summary>Where the SMS codes and captcha texts are printed (the console by default)</summary>
+        public TextWriter Output { get => Store.Output; set => Store.Output = value; }
+
+        /// <summary>The ports bound (a port 0 given to Start picks a free one)</summary>
+        public int ApiPort => new Uri(Web.Urls.First()).Port;
+        public int ChatPort => _chat.Port;
+
         /// <param name="appVersion">the latest app version the update manifest (chat.updates.example/AppDownload/Android.json) names; none if null</param>
         public static StubServer Start(int apiPort, int chatPort, string appVersion = null, string appUrl = null)
         {
@@ -179,7 +186,7 @@ namespace Bellanex.Stubs.Server
             }
             using (var server = StubServer.Start(apiPort, chatPort, appVersion, appUrl))
             {
-                Console.WriteLine($"Server stand-in: web API on http://127.0.0.1:{apiPort}, chat socket on 127.0.0.1:{chatPort}. Ctrl+C stops it.");
+                Console.WriteLine($"Server stand-in: web API on http://127.0.0.1:{server.ApiPort}, chat socket on 127.0.0.1:{server.ChatPort}. Ctrl+C stops it.");
                 server.Web.Lifetime.ApplicationStopping.WaitHandle.WaitOne();
             }
         }
