@@ -180,19 +180,13 @@ namespace Bellanex.Stubs.Server
                 audience = new[] { me, m.ReceiverID };
             }
 
-            Stored s;
-            if (reject != null)
-            {
-                long stamp = _store.NextStamp();
-                s = _store.Notify(me, Store.UserType, m.ReceiverID, m.ReceiverType, SystemNotificationType.Reject,
-                    (long)reject.Value, $"{m.ClientTrackID} {stamp}", new[] { me }, stamp);
-            }
-            else
-            {
-                s = _store.Post(me, Store.UserType, m.ReceiverID, m.ReceiverType, m.Type, m.CompositedContent, content, audience,
-                    echo: true, clientTrackId: m.ClientTrackID);
-            }
+            // A rejected message is kept for its sender alone: the echo ends the sender's retries, the rejection names it
+            var s = _store.Post(me, Store.UserType, m.ReceiverID, m.ReceiverType, m.Type, m.CompositedContent, content,
+                reject == null ? audience : new[] { me }, echo: true, clientTrackId: m.ClientTrackID);
             _store.Tracked[(me, m.ClientTrackID)] = s;
+            if (reject != null)
+                _store.Notify(me, Store.UserType, m.ReceiverID, m.ReceiverType, SystemNotificationType.Reject,
+                    (long)reject.Value, $"{m.ClientTrackID} {s.Msg.InstanceReceiveTime}", new[] { me });
         }
 
         /// <summary>

@@ -35,10 +35,10 @@ namespace Bellanex.Stubs.Server
                     s.MemberChange(g, c.Uid, ChatGroupMemberChangeType.AddUser, g.Members.Keys.Where(u => u != c.Uid));
                 return g.Gid;
             });
-            api.Post("api/GroupChat/GetInfo", c => s.GroupInfo(s.Group(c.Num)));
+            api.Post("api/GroupChat/GetInfo", c => s.GroupInfo(s.GroupOf(c.Num, c.Uid)));
             api.Post("api/GroupChat/GetSetting", c =>
             {
-                var g = s.Group(c.Num);
+                var g = s.GroupOf(c.Num, c.Uid);
                 return new APIGroupChatSettings
                 {
                     RejectButAdmin = g.RejectButAdmin, MuteButAdmin = g.MuteButAdmin, AddUserPolicy = g.AddUserPolicy,

@@ -34,6 +34,7 @@ namespace Bellanex.Stubs.Server
                 var g = new Group { Gid = s.NewGid(), Name = c.Str("ClassName"), Owner = c.Uid, SchoolId = school.Id };
                 var cls = new SchoolClass { Id = s.NewClassId(), SchoolId = school.Id, Gid = g.Gid, Name = g.Name };
                 g.ClassId = cls.Id;
+                g.Members[c.Uid] = new Member { IsAdmin = true };
                 s.Groups[g.Gid] = g;
                 s.Classes[cls.Id] = cls;
                 return new APIRespClassInfo { ClassID = cls.Id, School_ID = school.Id, ClassName = cls.Name, GroupChatID = g.Gid };

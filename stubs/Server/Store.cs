@@ -212,7 +212,7 @@ namespace Bellanex.Stubs.Server
         /// Stores a message and pushes it to every online connection of its audience
         /// </summary>
         public Stored Post(long sender, byte senderType, long receiver, byte receiverType, byte type, byte composited,
-            string content, IEnumerable<long> audience, bool echo = false, long stamp = 0, long clientTrackId = 0)
+            string content, IEnumerable<long> audience, bool echo = false, long clientTrackId = 0)
         {
             var m = new MessageForClient
             {
@@ -223,7 +223,7 @@ namespace Bellanex.Stubs.Server
                 SenderType = senderType,
                 ReceiverID = receiver,
                 ReceiverType = receiverType,
-                InstanceReceiveTime = stamp != 0 ? stamp : NextStamp(),
+                InstanceReceiveTime = NextStamp(),
             };
             m.TimeStamp = m.InstanceReceiveTime;
             var s = new Stored { Msg = m, Audience = new HashSet<long>(audience), Sender = sender, Echo = echo, ClientTrackID = clientTrackId };
@@ -277,9 +277,9 @@ namespace Bellanex.Stubs.Server
 
         /// <summary>Stores and pushes a system message (Type 2, JSON SystemNotificationMessage)</summary>
         public Stored Notify(long sender, byte senderType, long receiver, byte receiverType,
-            SystemNotificationType type, long subType, string prompt, IEnumerable<long> audience, long stamp = 0) =>
+            SystemNotificationType type, long subType, string prompt, IEnumerable<long> audience) =>
             Post(sender, senderType, receiver, receiverType, (byte)ClientMessageType.SystemMessage, 0,
-                Encoding.UTF8.GetString(SystemJson(type, subType, prompt)), audience, stamp: stamp);
+                Encoding.UTF8.GetString(SystemJson(type, subType, prompt)), audience);
 
         public const byte UserType = (byte)UidType.NormalUser, GroupType = (byte)UidType.ChatGroup;
 

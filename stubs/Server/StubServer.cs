@@ -149,9 +149,9 @@ namespace Bellanex.Stubs.Server
                         {
                             reply = Envelope(ex.Code, ex.Message, null);
                         }
-                        catch (Exception ex) when (ex is JsonException || ex is FormatException || ex is InvalidCastException || ex is ArgumentException)
+                        catch (Exception ex)
                         {
-                            reply = Envelope(1, "请求格式不正确: " + ex.Message, null);
+                            reply = Envelope(1, "请求无法处理: " + ex.Message, null);
                         }
                     }
                 }
