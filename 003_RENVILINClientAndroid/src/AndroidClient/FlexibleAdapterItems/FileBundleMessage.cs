@@ -5,7 +5,6 @@ using Android.Support.V7.App;
 using Android.Support.V7.Widget;
 using Android.Views;
 using Android.Widget;
-using Bellanex.SupportUI;
 using FendaVik.FlexibleAdapter;
 using Newtonsoft.Json;
 using ZhangHai.MaterialProgressBar;
@@ -70,7 +69,7 @@ namespace Bellanex.Client.AndroidClient.FlexibleAdapterItems
         {
         }
 
-        public override int LayoutRes => Resource.Layout.item_message_file_received;
+        public override int LayoutRes => Resource.Layout.files_received;
     }
 
     public class FileBundleSent : FileBundleMessage
@@ -79,7 +78,7 @@ namespace Bellanex.Client.AndroidClient.FlexibleAdapterItems
         {
         }
 
-        public override int LayoutRes => Resource.Layout.item_message_file_sent;
+        public override int LayoutRes => Resource.Layout.files_sent;
 
         public void UpdateProgress(int percentage, AppCompatActivity activity)
         {

@@ -25,6 +25,7 @@ using AccessPoint.API.V1.Models;
 using Bellanex.Interfaces;
 using System.Text;
 using AlertDialog = Android.Support.V7.App.AlertDialog;
+using Recipient = Bellanex.Client.AndroidClient.Models.Recipient;
 
 namespace Bellanex.Client.AndroidClient.Activities
 {
@@ -57,7 +58,7 @@ namespace Bellanex.Client.AndroidClient.Activities
         protected override void OnCreate(Bundle savedInstanceState)
         {
             base.OnCreate(savedInstanceState);
-            SetContentView(Resource.Layout.CreateGroup);
+            SetContentView(Resource.Layout.create_group);
 
             UIHelpers.EnableNavigableActionBar(SupportActionBar, Resource.String.CreateGroupTitle);
 
@@ -183,7 +184,7 @@ namespace Bellanex.Client.AndroidClient.Activities
                             progress.Dismiss();
                             new AlertDialog.Builder(this)
                                 .SetCancelable(false)
-                                .SetIcon(Resource.Mipmap.ic_launcher_round)
+                                .SetIcon(Resource.Mipmap.icon_launcher_round)
                                 .SetTitle(Resource.String.FailToAddMemberTitle)
                                 .SetMessage($"{details}".TrimEnd())
                                 .SetPositiveButton(Resource.String.OK,
@@ -257,7 +258,7 @@ namespace Bellanex.Client.AndroidClient.Activities
                             progress.Dismiss();
                             new AlertDialog.Builder(this)
                                 .SetCancelable(false)
-                                .SetIcon(Resource.Mipmap.ic_launcher_round)
+                                .SetIcon(Resource.Mipmap.icon_launcher_round)
                                 .SetTitle(Resource.String.FailToAddMemberTitle)
                                 .SetMessage($"{details}".TrimEnd())
                                 .SetPositiveButton(Resource.String.OK,
@@ -333,7 +334,7 @@ namespace Bellanex.Client.AndroidClient.Activities
                                 Name = Main.Client.GetUserDisplayName(userId, -1, false),
                                 Type = UidType.User,
                                 Voucher = schoolId,
-                                VoucherType = APIRelationshipVia.FamilyTrustOnTeacher,
+                                VoucherType = APIRelationshipVia.PartnerContact,
                                 IsAdmin = false
                             };
 
@@ -367,7 +368,7 @@ namespace Bellanex.Client.AndroidClient.Activities
                     members.Add(new Recipient
                     {
                         Name = mNumber,
-                        VoucherType = APIRelationshipVia.PhoneBook,
+                        VoucherType = APIRelationshipVia.Unknown,
                         IsAdmin = false
                     });
 
@@ -385,7 +386,7 @@ namespace Bellanex.Client.AndroidClient.Activities
                             {
                                 var r = new Recipient
                                 {
-                                    VoucherType = APIRelationshipVia.PhoneBook,
+                                    VoucherType = APIRelationshipVia.Unknown,
                                     Name = input,
                                     IsAdmin = false
                                 };
@@ -400,7 +401,7 @@ namespace Bellanex.Client.AndroidClient.Activities
                             RunOnUiThread(() =>
                             {
                                 new AlertDialog.Builder(this)
-                                    .SetIcon(Resource.Mipmap.ic_launcher_round)
+                                    .SetIcon(Resource.Mipmap.icon_launcher_round)
                                     .SetTitle(GetString(Resource.String.DialerCallback_EntriesAdded, numbersAdded))
                                     .SetMessage(Resource.String.DialerCallback_EntriesInstruction)
                                     .SetPositiveButton(Resource.String.OK,
@@ -418,7 +419,7 @@ namespace Bellanex.Client.AndroidClient.Activities
         private void Refresh()
         {
             var items = members.Select(x =>
-                    x.VoucherType == APIRelationshipVia.PhoneBook
+                    x.VoucherType == APIRelationshipVia.Unknown
                         ? new ImportedUser(x.Name, null, null)
                         : new User(Main.Client.GetUserInfoFromLocalCache(x.Id), false) as IFlexible)
                 .ToList();
@@ -476,15 +477,15 @@ namespace Bellanex.Client.AndroidClient.Activities
             string text;
             switch (recipient.VoucherType)
             {
-                case APIRelationshipVia.FamilyTrustOnStudent:
+                case APIRelationshipVia.Parent:
                     text = GetString(Resource.String.RemoveItemText,
                         Main.Client.GetUserDisplayName(recipient.Id, -1, false));
                     break;
-                case APIRelationshipVia.FamilyTrustOnTeacher:
+                case APIRelationshipVia.PartnerContact:
                     text = GetString(Resource.String.RemoveItemText,
                         Main.Client.GetUserDisplayName(recipient.Id, -1, false));
                     break;
-                case APIRelationshipVia.PhoneBook:
+                case APIRelationshipVia.Unknown:
                     text = GetString(Resource.String.RemoveImportedItemText, recipient.Name);
                     break;
                 default:
@@ -494,7 +495,7 @@ namespace Bellanex.Client.AndroidClient.Activities
 
             new AlertDialog.Builder(this)
                 .SetCancelable(false)
-                .SetIcon(Resource.Mipmap.ic_launcher_round)
+                .SetIcon(Resource.Mipmap.icon_launcher_round)
                 .SetTitle(Resource.String.RemoveItemTitle)
                 .SetMessage(text)
                 .SetPositiveButton(Resource.String.OK, (e, i) =>

@@ -35,7 +35,6 @@ namespace Bellanex.Client.AndroidClient.Activities
     using Java.Lang;
 
     using Xamarin.Android.Design;
-    using static Utilities.LocalizationHelpers;
     using BottomSheetPickers.Xamarin.Time;
     using BottomSheetPickers.Xamarin.Time.Grids;
     using System.Collections.Generic;
@@ -259,15 +258,15 @@ namespace Bellanex.Client.AndroidClient.Activities
         private void OnChangeGroupName(object sender, EventArgs e)
         {
             this.ChangeGroupNameButton.Enabled = false;
-            var v = this.LayoutInflater.Inflate(Resource.Layout.simple_input, null);
-            var editor = v.FindViewById<AppCompatEditText>(Resource.Id.editor);
+            var v = this.LayoutInflater.Inflate(Resource.Layout.alert_edit, null);
+            var editor = v.FindViewById<AppCompatEditText>(Resource.Id.Editor);
 
             editor.Text = this.group?.OriginalName ?? string.Empty;
             editor.SetSelection(0, editor.Text.Length);
 
             var d = new Android.Support.V7.App.AlertDialog.Builder(this)
                 .SetCancelable(false)
-                .SetIcon(Resource.Mipmap.Icon)
+                .SetIcon(Resource.Mipmap.icon_launcher)
                 .SetTitle(Resource.String.change_group_name)
                 .SetView(v)
                 .SetPositiveButton(Resource.String.OK, (s, i) =>

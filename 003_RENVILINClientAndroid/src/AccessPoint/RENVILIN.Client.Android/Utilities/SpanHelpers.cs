@@ -6,6 +6,8 @@ using Bellanex.Interfaces;
 
 namespace Bellanex.Client.AndroidClient.Utilities
 {
+	using Client = Bellanex.Client.AndroidClient;
+
 	public static class SpanHelpers
 	{
 		public static MessagePlainTextWithAt GetMessage(Android.Widget.TextView view, long sessionId)
@@ -27,7 +29,7 @@ namespace Bellanex.Client.AndroidClient.Utilities
 				{
 					Position = start,
 					DispName = Client.Main.Client.GetUserDisplayName(s.UserId, sessionId, true),
-					UidType = UidType.user,
+					UidType = UidType.User,
 					Uid = s.UserId
 				});
 				// Android integrates '@name' as one word

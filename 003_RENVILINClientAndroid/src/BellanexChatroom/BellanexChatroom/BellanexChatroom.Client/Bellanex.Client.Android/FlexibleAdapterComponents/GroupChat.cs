@@ -1,6 +1,6 @@
 namespace Bellanex.Client.AndroidClient.FlexibleAdapterItems
 {
-    using AccessPoint.API.Models;
+    using global::AccessPoint.API.Models;
     using FendaVik.FlexibleAdapter;
     using FendaVik.FlexibleAdapter.Items;
     using Bellanex.ChatClient.VM;
@@ -44,13 +44,13 @@ namespace Bellanex.Client.AndroidClient.FlexibleAdapterItems
             Selectable = selectable;
         }
 
-        public override int LayoutRes => Resource.Layout.item_cvst_people;
+        public override int LayoutRes => Resource.Layout.item_generic;
 
         public override void BindViewHolder(FlexibleAdapter adapter, Java.Lang.Object viewHolder, int position, IList<Java.Lang.Object> payloads)
         {
             if (viewHolder is GenericItemHolder holder)
             {
-                UIHelpers.SetProfileInfo(Id, UidType.Group, holder.Icon);
+                UIHelpers.SetProfileInfo(Id, UidType.ChatGroup, holder.Icon);
                 holder.Name.Text = Name;
                 holder.Checkbox.Visibility = Selectable ? Android.Views.ViewStates.Visible : Android.Views.ViewStates.Gone;
             }

@@ -3,7 +3,6 @@ namespace Bellanex.Client.AndroidClient.FlexibleAdapterItems
     using Client.AndroidClient.Utilities;
     using FendaVik.FlexibleAdapter;
     using FendaVik.FlexibleAdapter.Items;
-    using Bellanex.Client.AndroidClient.Binding;
     using System.Collections.Generic;
 
     public sealed class Header : AbstractHeaderItem
@@ -21,7 +20,7 @@ namespace Bellanex.Client.AndroidClient.FlexibleAdapterItems
             ColorResource = colorResource;
         }
 
-        public override int LayoutRes => Resource.Layout.item_cvst_people;
+        public override int LayoutRes => Resource.Layout.item_generic;
 
         public override void BindViewHolder(FlexibleAdapter adapter, Java.Lang.Object viewHolder, int position, IList<Java.Lang.Object> payloads)
         {
