@@ -123,7 +123,7 @@ namespace Bellanex.Stubs.Server
         /// <summary>(from, to) → InstanceReceiveTime of the request's system message</summary>
         public readonly Dictionary<(long, long), long> FriendRequests = new Dictionary<(long, long), long>();
         public readonly List<Stored> Messages = new List<Stored>();
-        /// <summary>(sender, ClientTrackID) → what was made of that message (stored, or its rejection)</summary>
+        /// <summary>(sender, ClientTrackID) → the message stored for it, so that a resend is answered with the same echo</summary>
         public readonly Dictionary<(long, long), Stored> Tracked = new Dictionary<(long, long), Stored>();
         readonly Dictionary<long, long> _lastStampOf = new Dictionary<long, long>();
         public readonly Dictionary<long, List<ChatConnection>> Online = new Dictionary<long, List<ChatConnection>>();

@@ -4,6 +4,7 @@
 using System;
 using System.IO;
 using System.Linq;
+using AccessPoint.API.Models;
 using Microsoft.AspNetCore.Builder;
 using Microsoft.AspNetCore.Hosting;
 using Microsoft.AspNetCore.Http;
@@ -58,13 +59,11 @@ namespace Bellanex.Stubs.Server
         }
     }
 
+    /// <summary>A refusal the caller is told of (ErrorCode 1 and this message)</summary>
     class ApiException : Exception
     {
-        public long Code { get; }
-
-        public ApiException(string message, long code = 1) : base(message)
+        public ApiException(string message) : base(message)
         {
-            Code = code;
         }
     }
 
@@ -76,7 +75,6 @@ namespace Bellanex.Stubs.Server
         public Store S;
         public Account Me;
         public JToken Body;
-        public IFormCollection Form;
         public byte[] File;
         public string FileName;
         public HttpContext Http;
@@ -115,8 +113,8 @@ namespace Bellanex.Stubs.Server
                 var call = new Call { S = Store, Http = ctx };
                 if (ctx.Request.HasFormContentType)
                 {
-                    call.Form = await ctx.Request.ReadFormAsync();
-                    var file = call.Form.Files["uplTheFile"];
+                    var form = await ctx.Request.ReadFormAsync();
+                    var file = form.Files["uplTheFile"];
                     if (file != null)
                     {
                         using var ms = new MemoryStream();
@@ -124,8 +122,8 @@ namespace Bellanex.Stubs.Server
                         call.File = ms.ToArray();
                         call.FileName = file.FileName;
                     }
-                    var info = call.Form.Files["info"];
-                    string infoText = info != null ? await new StreamReader(info.OpenReadStream()).ReadToEndAsync() : call.Form["info"].FirstOrDefault();
+                    var info = form.Files["info"];
+                    string infoText = info != null ? await new StreamReader(info.OpenReadStream()).ReadToEndAsync() : form["info"].FirstOrDefault();
                     call.Body = string.IsNullOrEmpty(infoText) ? JValue.CreateNull() : JToken.Parse(infoText);
                 }
                 else
@@ -147,7 +145,7 @@ namespace Bellanex.Stubs.Server
                         }
                         catch (ApiException ex)
                         {
-                            reply = Envelope(ex.Code, ex.Message, null);
+                            reply = Envelope(1, ex.Message, null);
                         }
                         catch (Exception ex)
                         {
@@ -164,7 +162,7 @@ namespace Bellanex.Stubs.Server
         public void Get(string path, Delegate handler) => _app.MapGet(path, handler);
 
         static string Envelope(long code, string message, string results) =>
-            JsonConvert.SerializeObject(new { ErrorCode = code, ErrorMessage = message, Results = results });
+            JsonConvert.SerializeObject(new APICommonResponse { ErrorCode = code, ErrorMessage = message, Results = results });
     }
 
     public static class Program
