@@ -45,7 +45,7 @@ namespace Bellanex.Stubs.Server
             {
                 string q = c.Str("query_string") ?? "";
                 return SchoolOf(c, c.L("School_ID")).Roles.Keys.Select(u => s.Accounts[u])
-                    .Where(a => a.Name.Contains(q) || (a.DisplayName ?? "").Contains(q, StringComparison.OrdinalIgnoreCase))
+                    .Where(a => a.Name.Contains(q, StringComparison.OrdinalIgnoreCase) || a.MobileNum.Contains(q) || a.DisplayName.Contains(q, StringComparison.OrdinalIgnoreCase))
                     .Select(a => s.UserInfo(a)).ToList();
             });
             api.Post("api/v1/School/GetTeachers", c => SchoolOf(c, c.L("School_ID")).Roles
