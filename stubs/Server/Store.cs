@@ -89,7 +89,7 @@ namespace Bellanex.Stubs.Server
     class FileEntry
     {
         public byte[] Data;
-        public long Owner;
+        /// <summary>For a video's cover: the path of the video</summary>
         public string Original;
     }
 
@@ -351,7 +351,7 @@ namespace Bellanex.Stubs.Server
             if (ext.Length > 10 || ext.Any(ch => !char.IsLetterOrDigit(ch) && ch != '.'))
                 ext = "";
             string path = $"{owner}/{Guid.NewGuid():N}{ext}";
-            Files[path] = new FileEntry { Data = data ?? throw new ApiException("没有上传文件"), Owner = owner, Original = original };
+            Files[path] = new FileEntry { Data = data ?? throw new ApiException("没有上传文件"), Original = original };
             return path;
         }
     }
