@@ -157,7 +157,7 @@ namespace Bellanex.Stubs.Server
 
             if (_store.Tracked.TryGetValue((me, m.ClientTrackID), out var done))
             {
-                // A retry of a message already handled: send its echo or rejection again
+                // A retry of a message already handled: send its echo again
                 SendRange(done.Msg.InstanceReceiveTime - 1, done.Msg.InstanceReceiveTime);
                 return;
             }
@@ -190,8 +190,8 @@ namespace Bellanex.Stubs.Server
         }
 
         /// <summary>
-        /// A user may write to a friend, to oneself, or along a route: a school (RouteBy) or a group
-        /// (RouteBy above 2^32, the group id in its low 32 bits) that both are in
+        /// A user may write to a friend, to oneself, or along a route: a group both are in (RouteBy above 2^32,
+        /// the group id in its low 32 bits), or a school (RouteBy) where one of them teaches
         /// </summary>
         bool MayWrite(long me, long to, long routeBy)
         {
