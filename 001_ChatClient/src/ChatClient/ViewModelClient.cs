@@ -2598,7 +2598,7 @@ namespace Bellanex.ChatClient
                     item = MyHomePage.NewHomePageItem(new SQLiteChatMessage()
                     {
                         SessionID = draft.SessionId,
-                        SenderType = draft.SessionType
+                        SessionType = draft.SessionType
                     });
                 if (draft.CompositedType == (byte)Interfaces.CompositedMessageType.MessagePlainTextWithAt)
                 {
