@@ -210,11 +210,11 @@ namespace Bellanex.ChatClient.SQLite
 
                         foreach (var contact in db.Table<ContactItem>().ToList())
                         {
-                            var user = db.Find<UserInfo>(contact.Uid);
+                            var user = db.Find<UserInfo>(contact.Uid) ?? new UserInfo { Uid = contact.Uid };
                             // 点对点的用户信息，可能的来源是网络返回或二维码，其信息可能会发生改变，所以会先将RouteBy初值清零，后续点对点的消息中都不需要验证。
                             // 此处更改为不正常的-1，为避免不必要的网络查询，与原来有消息往来的都不对其信息进行修改。
                             user.RouteBy = -1;      // 不能是0，否则还会提示是新用户
-                            db.Update(user);
+                            db.InsertOrReplace(user);
                         }
 
                         db.SetUserVersion(5);
