@@ -298,7 +298,7 @@ namespace Bellanex.ChatClient
                         return m.Content;
                     case (byte)Interfaces.CompositedMessageType.MessageImage:
                         return "[图片]";
-                    case 2:
+                    case (byte)Interfaces.CompositedMessageType.Announcement:
                         return "[知会]" + JsonConvert.DeserializeObject<Interfaces.MessageZhihui>(m.Content)?.Title;
                     case (byte)Interfaces.CompositedMessageType.MessagePlainTextWithAt:
                         return ExpandAtMessage(JsonConvert.DeserializeObject<Interfaces.MessagePlainTextWithAt>(m.Content));
