@@ -35,7 +35,7 @@ namespace Bellanex.Client.AndroidClient.Activities
         {
             base.OnCreate(savedInstanceState);
             // Create your application here
-            SetContentView(Resource.Layout.group_members);
+            SetContentView(Resource.Layout.generic_reloadable_table);
 
             // Setup action bar for proper navigation
             SupportActionBar.EnableNavigableActionBar(Resource.String.title_group_members);
@@ -93,14 +93,14 @@ namespace Bellanex.Client.AndroidClient.Activities
                 else
                 {
                     PopupMenu popup = new PopupMenu(this, view);
-                    popup.MenuInflater.Inflate(Resource.Menu.group_members_item, popup.Menu);
+                    popup.MenuInflater.Inflate(Resource.Menu.member_actions, popup.Menu);
                     if (isSelf)
                     {
                         popup.Menu.FindItem(Resource.Id.action_file_report).SetVisible(false);
-                        popup.Menu.FindItem(Resource.Id.action_remove_member).SetVisible(false);
+                        popup.Menu.FindItem(Resource.Id.MemberRemove).SetVisible(false);
                     }
 
-                    popup.Menu.FindItem(Resource.Id.action_promote_member).SetTitle(string.IsNullOrEmpty(user.StatusMessage) ? 
+                    popup.Menu.FindItem(Resource.Id.MemberToggleAdmin).SetTitle(string.IsNullOrEmpty(user.StatusMessage) ? 
                         Resource.String.prompt_promote_group_admin : 
                         Resource.String.prompt_demote_group_admin);
 
@@ -111,10 +111,10 @@ namespace Bellanex.Client.AndroidClient.Activities
                             case Resource.Id.action_file_report:
                                 ViewAccountDetails(user.UserId);
                                 break;
-                            case Resource.Id.action_remove_member:
+                            case Resource.Id.MemberRemove:
                                 RemoveGroupMember(user.UserId);
                                 break;
-                            case Resource.Id.action_promote_member:
+                            case Resource.Id.MemberToggleAdmin:
                                 PromoteGroupMember(user.UserId, string.IsNullOrEmpty(user.StatusMessage));
                                 break;
                         }
@@ -165,10 +165,10 @@ namespace Bellanex.Client.AndroidClient.Activities
 
         public override bool OnCreateOptionsMenu(IMenu menu)
         {
-            MenuInflater.Inflate(Resource.Menu.grid_search, menu);
+            MenuInflater.Inflate(Resource.Menu.members, menu);
 
             // Find and remove reloading action
-            menu.FindItem(Resource.Id.action_reloading)?.SetVisible(false);
+            menu.FindItem(Resource.Id.MembersSearch)?.SetVisible(false);
 
             return true;
         }
@@ -180,7 +180,7 @@ namespace Bellanex.Client.AndroidClient.Activities
                 case Android.Resource.Id.Home:
                     OnBackPressed();
                     return true;
-                case Resource.Id.action_create_organization:
+                case Resource.Id.MembersAdd:
                     StartActivityForResult(new Intent(this, typeof(CreateGroup)).PutExtra(ExtraGroupId, group.GID).PutExtra("AddOnly", true),
                         AddMembersCallback);
                     return true;

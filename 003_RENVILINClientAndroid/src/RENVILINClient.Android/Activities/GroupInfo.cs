@@ -8,8 +8,8 @@ using Android.Support.V7.App;
 using Android.Support.V7.Widget;
 using Android.Views;
 using Android.Widget;
-using Bellanex.AccessPoint.WebAPI;
 using Bellanex.ChatClient;
+using Bellanex.ChatClient.VM;
 using Bellanex.Client.AndroidClient.FlexibleAdapterItems;
 using Bellanex.Client.AndroidClient.Utilities;
 using FendaVik.FlexibleAdapter;
@@ -60,7 +60,7 @@ namespace Bellanex.Client.AndroidClient.Activities
                 return;
             }
 
-            if (group.Status == ChatGroupStatus.Quit)
+            if (group.Status == ChatGroupStatus.Removed)
             {
                 Toast.MakeText(this, Resource.String.activity_group_info_quit, ToastLength.Long).Show();
                 Finish();
@@ -132,7 +132,7 @@ namespace Bellanex.Client.AndroidClient.Activities
         {
             base.OnResume();
 
-            List<IFlexible> contents = GetOtherGroupMembers(Main.Client, group.GID).Where(x => x.IsAdmin).Select(x => new MemberResponseItem(x.Uid, group.GID, GetString(Resource.String.listitem_member_admin), string.Empty)).Cast<IFlexible>().ToList();
+            List<IFlexible> contents = Main.Client.GetOtherGroupMembers(group.GID).Where(x => x.IsAdmin).Select(x => new MemberResponseItem(x.Uid, group.GID, GetString(Resource.String.listitem_member_admin), string.Empty)).Cast<IFlexible>().ToList();
             contents.Add(new ExtraItem(Resource.Drawable.setting, Resource.Color.colorIcon, GetString(Resource.String.item_view_groupmembers), ViewMembersCallback));
 
             membersAdapter.UpdateDataSet(contents);
@@ -264,8 +264,8 @@ namespace Bellanex.Client.AndroidClient.Activities
         {
             GroupMember user = Main.Client.GetGroupMemberInfo(group.GID, Main.Client.Uid);
 
-            View viewInflated = LayoutInflater.Inflate(Resource.Layout.input_text_action, null);
-            AppCompatEditText editor = viewInflated.FindViewById<AppCompatEditText>(Resource.Id.input);
+            View viewInflated = LayoutInflater.Inflate(Resource.Layout.alert_edit, null);
+            AppCompatEditText editor = viewInflated.FindViewById<AppCompatEditText>(Resource.Id.Editor);
 
             editor.Text = user?.Nickname ?? string.Empty;
             editor.SetSelection(0, editor.Text.Length);
@@ -311,7 +311,7 @@ namespace Bellanex.Client.AndroidClient.Activities
         {
             try
             {
-                Main.Client.MuteSession(group.GID, Interfaces.UidType.Group, isEnabled);
+                Main.Client.MuteSession(group.GID, Interfaces.UidType.ChatGroup, isEnabled);
 
                 return true;
             }
@@ -358,7 +358,7 @@ namespace Bellanex.Client.AndroidClient.Activities
                 .SetMessage(Resource.String.item_clearhistory_confirmation)
                 .SetPositiveButton(Resource.String.dialog_button_confirm, (e, i) =>
                 {
-                    Main.Client.DeleteLocalSession(group.GID, (byte)Interfaces.UidType.Group);
+                    Main.Client.DeleteLocalSession(group.GID, (byte)Interfaces.UidType.ChatGroup);
 
                     RunOnUiThread(() =>
                     {
@@ -385,7 +385,7 @@ namespace Bellanex.Client.AndroidClient.Activities
                 case Android.Resource.Id.Home:
                     OnBackPressed();
                     return true;
-                case Resource.Id.group_info_menu_transponder:
+                case Resource.Id.ShowGroupBarcode:
                     ProgressDialog progress = new ProgressDialog(this);
 
                     progress.SetProgressStyle(ProgressDialogStyle.Spinner);

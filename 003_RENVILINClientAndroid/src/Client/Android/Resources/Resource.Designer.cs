@@ -129,6 +129,10 @@ namespace Bellanex.Client.AndroidClient {
 
 			public const int CreateGroupOptionsList = 2131362218;
 
+			public const int CreateGroup_AddMember = 2131362502;
+			
+			public const int CreateGroup_Done = 2131362503;
+			
 			public const int CreateInstitutionClassName = 2131362225;
 
 			public const int CreateInstitutionMenu = 2131362465;
@@ -143,6 +147,8 @@ namespace Bellanex.Client.AndroidClient {
 
 			public const int CreateInstitutionSchoolName = 2131362223;
 
+			public const int CreateToolbar = 2131362504;
+			
 			public const int DashboardNavContacts = 2131362481;
 
 			public const int DashboardNavHome = 2131362480;
@@ -175,6 +181,8 @@ namespace Bellanex.Client.AndroidClient {
 
 			public const int EmptyText = 2131362279;
 
+			public const int Empty_View = 2131362505;
+			
 			public const int ExtraItemIcon = 2131362314;
 
 			public const int ExtraItemTitle = 2131362315;
@@ -243,6 +251,10 @@ namespace Bellanex.Client.AndroidClient {
 
 			public const int META = 2131361900;
 
+			public const int MI_Confirm = 2131362506;
+			
+			public const int MI_Send = 2131362507;
+			
 			public const int MemberRemove = 2131362476;
 
 			public const int MemberToggleAdmin = 2131362475;
@@ -481,6 +493,8 @@ namespace Bellanex.Client.AndroidClient {
 
 			public const int Tip = 2131362099;
 
+			public const int ToolbarCancel = 2131362508;
+			
 			public const int Tooltip = 2131362203;
 
 			public const int Two = 2131362243;
@@ -529,6 +543,10 @@ namespace Bellanex.Client.AndroidClient {
 
 			public const int action_divider = 2131362357;
 
+			public const int action_done = 2131362509;
+			
+			public const int action_file_report = 2131362510;
+			
 			public const int action_image = 2131362352;
 
 			public const int action_menu_divider = 2131361795;
@@ -541,6 +559,10 @@ namespace Bellanex.Client.AndroidClient {
 
 			public const int action_mode_close_button = 2131361992;
 
+			public const int action_preview = 2131362511;
+			
+			public const int action_send = 2131362512;
+			
 			public const int action_text = 2131362353;
 
 			public const int actions = 2131362366;
@@ -893,6 +915,8 @@ namespace Bellanex.Client.AndroidClient {
 
 			public const int empty_list = 2131362278;
 
+			public const int empty_view = 2131362513;
+			
 			public const int end = 2131361869;
 
 			public const int end_padder = 2131362368;
@@ -1113,6 +1137,18 @@ namespace Bellanex.Client.AndroidClient {
 
 			public const int media_actions = 2131362356;
 
+			public const int menuAdd = 2131362514;
+			
+			public const int menuCreateGroup = 2131362515;
+			
+			public const int menuCreateOrganization = 2131362516;
+			
+			public const int menuDebugLog = 2131362517;
+			
+			public const int menuScan = 2131362518;
+			
+			public const int menuSearch = 2131362519;
+			
 			public const int message = 2131362041;
 
 			public const int message_announcement = 2131362094;
@@ -1151,6 +1187,8 @@ namespace Bellanex.Client.AndroidClient {
 
 			public const int never = 2131361906;
 
+			public const int nextStep = 2131362520;
+			
 			public const int none = 2131361882;
 
 			public const int normal = 2131361878;

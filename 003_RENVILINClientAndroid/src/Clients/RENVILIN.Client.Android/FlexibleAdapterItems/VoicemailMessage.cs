@@ -22,18 +22,18 @@ namespace Bellanex.Client.AndroidClient.FlexibleAdapterItems
         public VoicemailHolder(View view, FlexibleAdapter adapter)
             : base(view, adapter)
         {
-            MessageBubble = view.FindViewById<AppCompatImageView>(Resource.Id.item_container);
-            AudioLength = view.FindViewById<AppCompatTextView>(Resource.Id.item_text);
-            UploadIndicator = view.FindViewById<MaterialProgressBar>(Resource.Id.item_file_indicator);
+            MessageBubble = view.FindViewById<AppCompatImageView>(Resource.Id.message_content);
+            AudioLength = view.FindViewById<AppCompatTextView>(Resource.Id.AudioSize);
+            UploadIndicator = view.FindViewById<MaterialProgressBar>(Resource.Id.message_status);
             MessageBubble.SetOnClickListener(this);
             MessageBubble.SetOnLongClickListener(this);
         }
         public VoicemailHolder(View view, FlexibleAdapter adapter, bool stickyHeader)
             : base(view, adapter, stickyHeader)
         {
-            MessageBubble = view.FindViewById<AppCompatImageView>(Resource.Id.item_container);
-            AudioLength = view.FindViewById<AppCompatTextView>(Resource.Id.item_text);
-            UploadIndicator = view.FindViewById<MaterialProgressBar>(Resource.Id.item_file_indicator);
+            MessageBubble = view.FindViewById<AppCompatImageView>(Resource.Id.message_content);
+            AudioLength = view.FindViewById<AppCompatTextView>(Resource.Id.AudioSize);
+            UploadIndicator = view.FindViewById<MaterialProgressBar>(Resource.Id.message_status);
             MessageBubble.SetOnClickListener(this);
             MessageBubble.SetOnLongClickListener(this);
         }
@@ -73,11 +73,11 @@ namespace Bellanex.Client.AndroidClient.FlexibleAdapterItems
                 return;
             switch (Status)
             {
-                case Bellanex.Interfaces.MessageStatus.SENDING:
+                case Bellanex.Interfaces.MessageStatus.Sending:
                     holder.Status.Visibility = ViewStates.Visible;
                     holder.ResendButton.Visibility = ViewStates.Gone;
                     break;
-                case Bellanex.Interfaces.MessageStatus.FAILED:
+                case Bellanex.Interfaces.MessageStatus.Failed:
                     holder.Status.Visibility = ViewStates.Invisible;
                     holder.ResendButton.Visibility = ViewStates.Visible;
                     break;
@@ -94,13 +94,13 @@ namespace Bellanex.Client.AndroidClient.FlexibleAdapterItems
     public class VoicemailReceived : VoicemailMessage
     {
         public VoicemailReceived(SQLiteChatMessage message, bool showSender) : base(message, showSender) { }
-        public override int LayoutRes => Resource.Layout.item_chat_receive_audio;
+        public override int LayoutRes => Resource.Layout.voicemail_received;
     }
 
     public class VoicemailSent : VoicemailMessage
     {
         public VoicemailSent(SQLiteChatMessage message) : base(message, false) { }
-        public override int LayoutRes => Resource.Layout.item_chat_send_audio;
+        public override int LayoutRes => Resource.Layout.voicemail_sent;
         public void UpdateProgress(int percentage, AppCompatActivity activity)
         {
             if (Indicator == null)

@@ -1,6 +1,6 @@
 namespace Bellanex.Client.AndroidClient.FlexibleAdapterItems
 {
-    using AccessPoint.API.Models;
+    using global::AccessPoint.API.Models;
     using Client.AndroidClient.Utilities;
     using FendaVik.FlexibleAdapter;
     using FendaVik.FlexibleAdapter.Items;
@@ -41,13 +41,13 @@ namespace Bellanex.Client.AndroidClient.FlexibleAdapterItems
             Selectable = false;
         }
 
-        public override int LayoutRes => Resource.Layout.item_cvst_people;
+        public override int LayoutRes => Resource.Layout.item_generic;
 
         public override void BindViewHolder(FlexibleAdapter adapter, Java.Lang.Object viewHolder, int position, IList<Java.Lang.Object> payloads)
         {
             if (viewHolder is GenericItemHolder holder)
             {
-                UIHelpers.SetProfileInfo(Id, UidType.Person, holder.Icon, holder.Name);
+                UIHelpers.SetProfileInfo(Id, UidType.User, holder.Icon, holder.Name);
                 holder.Name.Text += (IsAdmin ? _adminIndicator : string.Empty);
                 holder.Checkbox.Visibility = Selectable ? Android.Views.ViewStates.Visible : Android.Views.ViewStates.Gone;
                 holder.Checkbox.Checked = adapter.IsSelected(position);
