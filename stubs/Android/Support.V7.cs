@@ -1,5 +1,4 @@
-// Stands in for the Android Support V7 AppCompat, RecyclerView, CardView, Preference and VectorDrawable libraries,
-// and the Constraint Layout and Arch Lifecycle packages (Xamarin.Android.Support.*).
+// Stands in for the Support V7 libraries (AppCompat, RecyclerView, CardView, Preference), VectorDrawable, ConstraintLayout and Arch Lifecycle.
 using System;
 using System.Collections.Generic;
 using Android.App;
@@ -142,6 +141,7 @@ namespace Android.Support.V7.View.Menu
         public IMenuItem SetIcon(int iconRes) { Icon = new Drawable(); return this; }
         public IMenuItem SetOnActionExpandListener(IMenuItemOnActionExpandListener listener) { ActionExpandListener = listener; return this; }
         public IMenuItem SetTitle(string title) { Title = title; return this; }
+        public IMenuItem SetTitle(ICharSequence title) { Title = title?.ToString(); return this; }
         public IMenuItem SetTitle(int title) { TitleResource = title; return this; }
         public IMenuItem SetVisible(bool visible) { IsVisible = visible; return this; }
     }
