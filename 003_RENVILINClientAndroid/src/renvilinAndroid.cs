@@ -1402,7 +1402,7 @@ namespace Bellanex.Client.AndroidClient.Activities
 		{
 			switch (type)
 			{
-				case ViewModelEventType.NewMessage:
+				case ViewModelEventType.SendQueueStatusUpdate:
 					if (arg is long timestamp)
 					{
 						Task.Run(() =>
@@ -1417,7 +1417,7 @@ namespace Bellanex.Client.AndroidClient.Activities
 						});
 					}
 					break;
-				case ViewModelEventType.UnreadCount:
+				case ViewModelEventType.MessageDeleted:
 					if (!(arg is ObjectID chatEntity)) break;
 
 					if (chatEntity.Uid == sessionId && chatEntity.UidType == (int)sessionType)

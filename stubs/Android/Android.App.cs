@@ -63,8 +63,10 @@ namespace Android.App
 
     public class Application : ContextWrapper
     {
-        public Application() { }
-        public Application(IntPtr javaReference, JniHandleOwnership transfer) { }
+        public Application() { Context = this; }
+        public Application(IntPtr javaReference, JniHandleOwnership transfer) { Context = this; }
+
+        public static Context Context { get; private set; }
 
         public virtual void OnCreate() { }
         public void RegisterActivityLifecycleCallbacks(IActivityLifecycleCallbacks callback) { }

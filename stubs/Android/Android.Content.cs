@@ -120,6 +120,7 @@ namespace Android.Content
         public Intent AddFlags(ActivityFlags flags) { Flags |= flags; return this; }
         public Intent SetData(Net.Uri data) { Data = data; return this; }
         public Intent SetType(string type) { Type = type; return this; }
+        public Intent SetDataAndType(Net.Uri data, string type) { Data = data; Type = type; return this; }
         public Intent SetPackage(string packageName) { Package = packageName; return this; }
         public ComponentName ResolveActivity(PM.PackageManager pm) => Component == null ? null : new ComponentName(PackageName, Component.FullName);
         static string PackageName => "";
@@ -150,7 +151,14 @@ namespace Android.Content
         ClearTop = 0x4000000,
         ClearTask = 0x8000,
         SingleTop = 0x20000000,
-        NoHistory = 0x40000000
+        NoHistory = 0x40000000,
+        GrantReadUriPermission = 0x1
+    }
+
+    public class ActivityNotFoundException : Java.Lang.RuntimeException
+    {
+        public ActivityNotFoundException() { }
+        public ActivityNotFoundException(string message) : base(message) { }
     }
 
     public sealed class ComponentName : Java.Lang.Object

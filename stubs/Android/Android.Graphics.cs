@@ -36,6 +36,7 @@ namespace Android.Graphics
         public static Bitmap CreateScaledBitmap(Bitmap src, int dstWidth, int dstHeight, bool filter) => new Bitmap(dstWidth, dstHeight);
 
         public bool Compress(CompressFormat format, int quality, Stream stream) => true;
+        public void SetPixels(int[] pixels, int offset, int stride, int x, int y, int width, int height) { }
         public void Recycle() { }
 
         public sealed class CompressFormat : Java.Lang.Object
@@ -54,6 +55,7 @@ namespace Android.Graphics
     {
         public static Bitmap DecodeByteArray(byte[] data, int offset, int length) => Bitmap.CreateBitmap(1, 1, Bitmap.Config.Argb8888);
         public static Bitmap DecodeFile(string pathName) => DecodeFile(pathName, null);
+        public static Bitmap DecodeResource(Android.Content.Res.Resources res, int id) => Bitmap.CreateBitmap(1, 1, Bitmap.Config.Argb8888);
 
         public static Bitmap DecodeFile(string pathName, Options opts)
         {
@@ -79,6 +81,20 @@ namespace Android.Graphics
     {
         public Canvas(Bitmap bitmap) { Bitmap = bitmap; }
         public Bitmap Bitmap { get; }
+        public void DrawBitmap(Bitmap bitmap, Rect src, Rect dst, Paint paint) { }
+    }
+
+    public class Paint : Java.Lang.Object
+    {
+    }
+
+    public sealed class Rect : Java.Lang.Object
+    {
+        public Rect(int left, int top, int right, int bottom) { Left = left; Top = top; Right = right; Bottom = bottom; }
+        public int Left { get; }
+        public int Top { get; }
+        public int Right { get; }
+        public int Bottom { get; }
     }
 }
 

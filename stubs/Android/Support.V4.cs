@@ -148,6 +148,15 @@ namespace Android.Support.V4.Content
     }
 }
 
+namespace Android.Support.V4.Content
+{
+    public static class FileProvider
+    {
+        public static Android.Net.Uri GetUriForFile(Context context, string authority, Java.IO.File file) =>
+            Android.Net.Uri.Parse("content://" + authority + file.AbsolutePath);
+    }
+}
+
 namespace Android.Support.V4.Content.Res
 {
     public static class ResourcesCompat

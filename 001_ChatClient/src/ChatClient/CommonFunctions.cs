@@ -1,7 +1,7 @@
 using System;
 using System.Globalization;
 
-namespace Bellanex.ChatClient
+namespace Bellanex.ChatClient.VM
 {
     public static class CommonFunctions
     {

@@ -78,7 +78,20 @@ namespace VannikTech.Emojis.Listeners
 
 namespace Com.Vanniktech.Emoji
 {
+    public interface IEmojiProvider : IJavaObject
+    {
+    }
+
     public sealed class EmojiManager : Java.Lang.Object
+    {
+        public static IEmojiProvider Provider { get; private set; }
+        public static void Install(IEmojiProvider provider) { Provider = provider; }
+    }
+}
+
+namespace Com.Vanniktech.Emoji.Google
+{
+    public sealed class GoogleEmojiProvider : Java.Lang.Object, Com.Vanniktech.Emoji.IEmojiProvider
     {
     }
 }

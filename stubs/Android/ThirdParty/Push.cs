@@ -16,6 +16,9 @@ namespace JPush.Xamarin
     public static class JPushInterface
     {
         public static bool IsStopped { get; private set; }
+        public static bool DebugMode { get; private set; }
+        public static void SetDebugMode(bool debug) { DebugMode = debug; }
+        public static void Init(Context context) { }
         public static string GetRegistrationID(Context context) => null;
         public static void StopPush(Context context) { IsStopped = true; }
         public static void ResumePush(Context context) { IsStopped = false; }

@@ -48,6 +48,9 @@ namespace Bellanex.ChatClient
         Receiving = 5,
         Sending = 6,
 
+        KeepAlive = 7,              // 已连接, 心跳中
+        ChatServerPending = 8,      // 等待聊天服务器响应
+
     }
 }
 

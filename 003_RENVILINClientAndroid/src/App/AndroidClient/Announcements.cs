@@ -68,7 +68,7 @@ namespace Bellanex.Client.AndroidClient.Activities
 		{
 			switch (eventType)
 			{
-				case ViewModelEventType.LocalAnnouncementsFetched:
+				case ViewModelEventType.HomePageItem:
 					Task.Run(Refresh);
 					break;
 			}

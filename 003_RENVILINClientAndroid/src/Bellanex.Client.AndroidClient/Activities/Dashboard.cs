@@ -297,7 +297,7 @@ namespace Bellanex.Client.AndroidClient.Activities
                     case ViewModelClientStatus.Connecting:
                         SupportActionBar.Title = GetString(Resource.String.status_connecting_to_chat_server);
                         break;
-                    case ViewModelClientStatus.ExceptionStat:
+                    case ViewModelClientStatus.LoginFailedWithMessage:
                         SupportActionBar.Title = GetString(Resource.String.status_connection_exception);
                         RunOnUiThread(() => 
                         {
@@ -305,7 +305,7 @@ namespace Bellanex.Client.AndroidClient.Activities
                             SetPositiveButton(Resource.String.action_ok, delegate {  }).Show();
                         });
                         break;
-                    case ViewModelClientStatus.LoggedOut:
+                    case ViewModelClientStatus.LoginFailed:
                         RunOnUiThread(() =>
                         {
                             new AlertDialog.Builder(this).SetCancelable(false).SetTitle(Resource.String.title_connection_exception).SetMessage(Resource.String.message_logged_out).

@@ -48,7 +48,7 @@ namespace Bellanex.Client.AndroidClient.FlexibleAdapterItems
                         holder.R.AcceptButton.Text = context.GetString(Resource.String.cm_addf_replied);
                         break;
 
-                    case AddFriendsRequestStatus.Rejected:
+                    case AddFriendsRequestStatus.Expired:
                         holder.R.AcceptButton.Enabled = false;
                         holder.R.AcceptButton.Text = context.GetString(Resource.String.cm_addf_rejected);
                         break;
