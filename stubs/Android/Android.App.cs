@@ -215,6 +215,7 @@ namespace Android.App
         public IList<NotificationChannel> Channels { get; } = new List<NotificationChannel>();
         public void Notify(int id, Notification notification) { Active[id] = notification; }
         public void Cancel(int id) { Active.Remove(id); }
+        public void CancelAll() { Active.Clear(); }
         public void CreateNotificationChannels(IList<NotificationChannel> channels) { foreach (var c in channels) Channels.Add(c); }
     }
 
