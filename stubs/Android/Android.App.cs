@@ -63,8 +63,10 @@ namespace Android.App
 
     public class Application : ContextWrapper
     {
-        public Application() { }
-        public Application(IntPtr javaReference, JniHandleOwnership transfer) { }
+        public Application() { Context = this; }
+        public Application(IntPtr javaReference, JniHandleOwnership transfer) { Context = this; }
+
+        public static Context Context { get; private set; }
 
         public virtual void OnCreate() { }
         public void RegisterActivityLifecycleCallbacks(IActivityLifecycleCallbacks callback) { }
@@ -213,6 +215,7 @@ namespace Android.App
         public IList<NotificationChannel> Channels { get; } = new List<NotificationChannel>();
         public void Notify(int id, Notification notification) { Active[id] = notification; }
         public void Cancel(int id) { Active.Remove(id); }
+        public void CancelAll() { Active.Clear(); }
         public void CreateNotificationChannels(IList<NotificationChannel> channels) { foreach (var c in channels) Channels.Add(c); }
     }
 
