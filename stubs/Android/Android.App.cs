@@ -16,6 +16,7 @@ namespace Android.App
         public virtual Window Window { get; } = new Window();
         public virtual ComponentName ComponentName => new ComponentName(PackageName, GetType().FullName);
         public virtual string LocalClassName => GetType().Name;
+        public override Context ApplicationContext => (Context)Application ?? this;
         public virtual View CurrentFocus => null;
         public virtual LayoutInflater LayoutInflater => new LayoutInflater(this);
         public virtual MenuInflater MenuInflater => new MenuInflater(this);
@@ -38,19 +39,54 @@ namespace Android.App
         public virtual void OnRequestPermissionsResult(int requestCode, string[] permissions, [GeneratedEnum] Permission[] grantResults) { }
         public virtual bool DispatchKeyEvent(KeyEvent e) => false;
 
-        public virtual void SetContentView(int layoutResID) { }
-        public virtual void SetContentView(View view) { }
-        public virtual void SetContentView(View view, ViewGroup.LayoutParams @params) { }
-        public virtual View FindViewById(int id) => null;
+        // The content view (android.R.id.content) and the options menu that the host builds.
+        internal ViewGroup Content { get; private set; }
+        internal Support.V7.View.Menu.MenuBuilder OptionsMenu { get; set; }
+
+        internal void PerformCreate() { OnCreate(null); }
+        internal void PerformStart() { OnStart(); }
+        internal void PerformResume() { OnResume(); }
+        internal void PerformPause() { OnPause(); }
+        internal void PerformStop() { OnStop(); }
+        internal void PerformDestroy() { OnDestroy(); }
+        internal void PerformActivityResult(int requestCode, Result resultCode, Intent data) { OnActivityResult(requestCode, resultCode, data); }
+
+        public virtual void SetContentView(int layoutResID)
+        {
+            SetContentView(LayoutInflater.Inflate(layoutResID, null, false));
+        }
+
+        public virtual void SetContentView(View view)
+        {
+            Content = new Widget.FrameLayout(this) { Id = Android.Resource.Id.Content };
+            Content.AddView(view);
+            Window.DecorView = Content;
+        }
+
+        public virtual void SetContentView(View view, ViewGroup.LayoutParams @params) { SetContentView(view); }
+        public virtual View FindViewById(int id) => Content?.FindViewById(id);
         public T FindViewById<T>(int id) where T : View => FindViewById(id) as T;
 
-        public virtual void StartActivityForResult(Intent intent, int requestCode) { }
-        public virtual void StartActivityForResult(Type type, int requestCode) { }
+        public virtual void StartActivityForResult(Intent intent, int requestCode) =>
+            Android.Host.Device.Current?.StartActivity(this, intent, requestCode, PerformActivityResult);
+        public virtual void StartActivityForResult(Type type, int requestCode) { StartActivityForResult(new Intent(this, type), requestCode); }
         public void SetResult([GeneratedEnum] Result resultCode) { ResultCode = resultCode; }
         public void SetResult([GeneratedEnum] Result resultCode, Intent data) { ResultCode = resultCode; ResultData = data; }
-        public virtual void Finish() { IsFinishing = true; }
-        public void RunOnUiThread(Action action) { action(); }
-        public virtual void InvalidateOptionsMenu() { }
+
+        public virtual void Finish()
+        {
+            if (IsFinishing) return;
+            IsFinishing = true;
+            Android.Host.Device.Current?.Post(() => Android.Host.Device.Current.Finish(this));
+        }
+
+        public void RunOnUiThread(Action action)
+        {
+            if (Android.Host.Device.Current == null) action();
+            else Android.Host.Device.Current.RunOnUiThread(action);
+        }
+
+        public virtual void InvalidateOptionsMenu() { OptionsMenu = null; }
         public void SetFinishOnTouchOutside(bool finish) { }
     }
 
@@ -86,18 +122,37 @@ namespace Android.App
         public Dialog(Context context) { Context = context; }
         public Dialog(Context context, int themeResId) : this(context) { }
 
+        bool created;
+
         public Context Context { get; }
         public Window Window { get; } = new Window();
         public bool IsShowing { get; private set; }
         public bool Cancelable { get; private set; } = true;
+        public View ContentView { get; private set; }
+        // What a DialogFragment does when its dialog goes.
+        internal Action Dismissed { get; set; }
 
         protected virtual void OnCreate(Bundle savedInstanceState) { }
         public virtual void OnBackPressed() { Cancel(); }
-        public virtual void Show() { IsShowing = true; }
-        public virtual void Dismiss() { IsShowing = false; }
+
+        public virtual void Show()
+        {
+            if (!created) { created = true; OnCreate(null); }
+            IsShowing = true;
+            Android.Host.Device.Current?.Show(this);
+        }
+
+        public virtual void Dismiss()
+        {
+            if (!IsShowing) return;
+            IsShowing = false;
+            Android.Host.Device.Current?.Dismiss(this);
+            Dismissed?.Invoke();
+        }
+
         public virtual void Cancel() { Dismiss(); }
-        public virtual void SetContentView(View view) { }
-        public virtual View FindViewById(int id) => null;
+        public virtual void SetContentView(View view) { ContentView = view; }
+        public virtual View FindViewById(int id) => ContentView?.FindViewById(id);
         public T FindViewById<T>(int id) where T : View => FindViewById(id) as T;
         public void SetCancelable(bool flag) { Cancelable = flag; }
         public void SetCanceledOnTouchOutside(bool cancel) { }

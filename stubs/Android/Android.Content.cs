@@ -19,22 +19,31 @@ namespace Android.Content
         public const string SensorService = "sensor";
         public const string VibratorService = "vibrator";
 
-        public virtual Context ApplicationContext => this;
+        public virtual Context ApplicationContext => (Context)Android.Host.Device.Current?.Application ?? this;
         public virtual Res.AssetManager Assets { get; set; } = new Res.AssetManager();
         public virtual Res.Resources Resources { get; set; } = new Res.Resources();
-        public virtual Java.IO.File CacheDir => new Java.IO.File(Path.Combine(Path.GetTempPath(), "cache"));
-        public virtual Java.IO.File FilesDir => new Java.IO.File(Path.Combine(Path.GetTempPath(), "files"));
+        public virtual Java.IO.File CacheDir => DataFolder("cache");
+        public virtual Java.IO.File FilesDir => DataFolder("files");
         public virtual ContentResolver ContentResolver { get; } = new ContentResolver();
         public virtual PM.PackageManager PackageManager { get; } = new PM.PackageManager();
-        public virtual string PackageName { get; set; }
+        string packageName;
+        public virtual string PackageName { get => packageName ?? Android.Host.Device.Current?.PackageName; set => packageName = value; }
 
         public string GetString(int resId) => Resources.GetString(resId);
         public string GetString(int resId, params Java.Lang.Object[] formatArgs) => Resources.GetString(resId, formatArgs);
-        public virtual Java.Lang.Object GetSystemService(string name) => null;
-        public virtual void StartActivity(Intent intent) { }
-        public virtual void StartActivity(Type type) { }
-        public virtual void SendBroadcast(Intent intent) { }
-        public virtual ISharedPreferences GetSharedPreferences(string name, FileCreationMode mode) => null;
+        public virtual Java.Lang.Object GetSystemService(string name) => Android.Host.Device.Current?.Service(name);
+        public virtual void StartActivity(Intent intent) { Android.Host.Device.Current?.StartActivity(this, intent, -1, null); }
+        public virtual void StartActivity(Type type) { StartActivity(new Intent(this, type)); }
+        public virtual void SendBroadcast(Intent intent) { Android.Host.Device.Current?.SendBroadcast(intent); }
+        public virtual ISharedPreferences GetSharedPreferences(string name, FileCreationMode mode) => Android.Host.Device.Current?.Preferences(name);
+
+        // A folder of the app's data folder (the system's temporary folder when no device runs).
+        static Java.IO.File DataFolder(string name)
+        {
+            var path = Path.Combine(Android.Host.Device.Current?.DataDir ?? Path.GetTempPath(), name);
+            Directory.CreateDirectory(path);
+            return new Java.IO.File(path);
+        }
     }
 
     public enum FileCreationMode
@@ -252,8 +261,7 @@ namespace Android.Content.Res
 {
     public class AssetManager : Java.Lang.Object
     {
-        public string Root { get; set; } = "Assets";
-        public Stream Open(string fileName) => File.OpenRead(Path.Combine(Root, fileName));
+        public Stream Open(string fileName) => File.OpenRead(Path.Combine(Android.Host.Device.Current?.AppDir ?? "", "Assets", fileName));
     }
 
     public class ColorStateList : Java.Lang.Object
@@ -266,10 +274,17 @@ namespace Android.Content.Res
     public class Resources : Java.Lang.Object
     {
         public Util.DisplayMetrics DisplayMetrics { get; } = new Util.DisplayMetrics();
-        public virtual string GetString(int id) => id.ToString();
-        public virtual string GetString(int id, params Java.Lang.Object[] formatArgs) => GetString(id);
+        public virtual string GetString(int id) => App.String(id);
+        public virtual string GetString(int id, params Java.Lang.Object[] formatArgs) => App.String(id, formatArgs);
         public virtual Graphics.Drawables.Drawable GetDrawable(int id) => new Graphics.Drawables.Drawable();
-        public virtual int GetColor(int id) => 0;
+        public virtual int GetColor(int id) => App.Color(id);
+
+        static Android.Host.AppResources App => Android.Host.Device.Current?.Resources ?? throw new NotFoundException("no device runs the app");
+
+        public class NotFoundException : Java.Lang.RuntimeException
+        {
+            public NotFoundException(string message) : base(message) { }
+        }
 
         public class Theme : Java.Lang.Object
         {

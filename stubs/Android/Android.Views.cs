@@ -41,8 +41,32 @@ namespace Android.Views
         public void SetTag(int key, Java.Lang.Object tag) { }
         public bool RequestFocus() { IsFocused = true; return true; }
         public void ClearFocus() { IsFocused = false; }
-        public bool Post(Action action) { action(); return true; }
-        public bool PostDelayed(Action action, long delayMillis) { action(); return true; }
+        public ViewGroup Parent { get; internal set; }
+
+        public bool Post(Action action) => PostDelayed(action, 0);
+
+        public bool PostDelayed(Action action, long delayMillis)
+        {
+            if (Android.Host.Device.Current == null) action();
+            else Android.Host.Device.Current.Post(action, delayMillis);
+            return true;
+        }
+
+        // A tap: the click listener and the Click event.
+        public virtual bool PerformClick()
+        {
+            ClickListener?.OnClick(this);
+            Click?.Invoke(this, EventArgs.Empty);
+            return ClickListener != null || Click != null;
+        }
+
+        public bool PerformLongClick()
+        {
+            var handled = LongClickListener?.OnLongClick(this) ?? false;
+            var args = new LongClickEventArgs(true);
+            LongClick?.Invoke(this, args);
+            return handled || (LongClick != null && args.Handled);
+        }
         public void AddOnLayoutChangeListener(IOnLayoutChangeListener listener) { }
 
         public class LongClickEventArgs : EventArgs
@@ -74,6 +98,39 @@ namespace Android.Views
     public class ViewGroup : View
     {
         public ViewGroup(Context context) : base(context) { }
+
+        internal List<View> Children { get; } = new List<View>();
+        public int ChildCount => Children.Count;
+        public View GetChildAt(int index) => index >= 0 && index < Children.Count ? Children[index] : null;
+
+        public void AddView(View child)
+        {
+            child.Parent?.RemoveView(child);
+            Children.Add(child);
+            child.Parent = this;
+        }
+
+        public void RemoveView(View view)
+        {
+            if (Children.Remove(view)) view.Parent = null;
+        }
+
+        public void RemoveAllViews()
+        {
+            foreach (var child in Children) child.Parent = null;
+            Children.Clear();
+        }
+
+        public override View FindViewById(int id)
+        {
+            if (id == Id) return this;
+            foreach (var child in Children)
+            {
+                var found = child.FindViewById(id);
+                if (found != null) return found;
+            }
+            return null;
+        }
 
         public class LayoutParams : Java.Lang.Object
         {
@@ -154,14 +211,20 @@ namespace Android.Views
         public Context Context { get; }
         public static LayoutInflater From(Context context) => new LayoutInflater(context);
         public virtual View Inflate(int resource, ViewGroup root) => Inflate(resource, root, root != null);
-        public virtual View Inflate(int resource, ViewGroup root, bool attachToRoot) => new ViewGroup(Context) { Id = resource };
+        public virtual View Inflate(int resource, ViewGroup root, bool attachToRoot) =>
+            (Android.Host.Device.Current?.Resources ?? throw new InflateException("no device runs the app")).Inflate(resource, Context, root, attachToRoot && root != null);
+    }
+
+    public class InflateException : Java.Lang.RuntimeException
+    {
+        public InflateException(string message) : base(message) { }
     }
 
     public class MenuInflater : Java.Lang.Object
     {
         public MenuInflater(Context context) { Context = context; }
         public Context Context { get; }
-        public virtual void Inflate(int menuRes, IMenu menu) { }
+        public virtual void Inflate(int menuRes, IMenu menu) { Android.Host.Device.Current?.Resources.InflateMenu(menuRes, (Support.V7.View.Menu.MenuBuilder)menu); }
     }
 
     public class Window : Java.Lang.Object

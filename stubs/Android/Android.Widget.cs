@@ -52,6 +52,14 @@ namespace Android.Widget
         public event EventHandler<EditorActionEventArgs> EditorAction;
 
         public void SetText(string value) { Text = value; }
+
+        // The keyboard's action key (Done, Send, Search...) pressed in this field.
+        public bool OnEditorAction(ImeAction actionCode)
+        {
+            var args = new EditorActionEventArgs(false, actionCode, null);
+            EditorAction?.Invoke(this, args);
+            return args.Handled;
+        }
         public void SetText(int resid) { TextResource = resid; Text = Context?.GetString(resid); }
 
         public class EditorActionEventArgs : EventArgs
@@ -97,6 +105,12 @@ namespace Android.Widget
         public event EventHandler<CheckedChangeEventArgs> CheckedChange;
 
         public void Toggle() { Checked = !Checked; }
+
+        public override bool PerformClick()
+        {
+            Toggle();
+            return base.PerformClick();
+        }
 
         public class CheckedChangeEventArgs : EventArgs
         {
@@ -194,7 +208,7 @@ namespace Android.Widget
 
         public static Toast MakeText(Context context, string text, ToastLength duration) => new Toast(context) { Text = text, Duration = duration };
         public static Toast MakeText(Context context, int resId, ToastLength duration) => MakeText(context, context?.GetString(resId), duration);
-        public virtual void Show() { }
+        public virtual void Show() { Android.Host.Device.Current?.Event("toast: " + Text); }
     }
 
     public enum ToastLength

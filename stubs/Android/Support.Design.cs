@@ -39,7 +39,11 @@ namespace Android.Support.Design.Widget
 
         public Snackbar SetAction(string text, Action<View> clickHandler) { ActionText = text; ActionClick = clickHandler; return this; }
         public Snackbar SetAction(int resId, Action<View> clickHandler) => SetAction(View?.Context?.GetString(resId), clickHandler);
-        public void Show() { IsShown = true; }
+        public void Show()
+        {
+            IsShown = true;
+            if (Android.Host.Device.Current != null) Android.Host.Device.Current.Snackbar = this;
+        }
     }
 
     public class BottomNavigationView : FrameLayout
@@ -50,6 +54,16 @@ namespace Android.Support.Design.Widget
         public int SelectedItemId { get; set; }
 
         public event EventHandler<NavigationItemSelectedEventArgs> NavigationItemSelected;
+
+        // The user picks a tab: the listeners decide whether it becomes the selected one.
+        internal void Select(IMenuItem item)
+        {
+            var args = new NavigationItemSelectedEventArgs(true, item);
+            NavigationItemSelected?.Invoke(this, args);
+            if (!args.Handled) return;
+            SelectedItemId = item.ItemId;
+            item.SetChecked(true);
+        }
 
         public class NavigationItemSelectedEventArgs : EventArgs
         {

@@ -12,7 +12,8 @@ namespace Android.Support.V4.App
 {
     public class FragmentActivity : Activity, Android.Arch.Lifecycle.ILifecycleOwner
     {
-        public virtual FragmentManager SupportFragmentManager { get; } = new FragmentManager();
+        FragmentManager fragments;
+        public virtual FragmentManager SupportFragmentManager => fragments ??= new FragmentManager { Host = this };
     }
 
     public class Fragment : Java.Lang.Object
@@ -23,8 +24,55 @@ namespace Android.Support.V4.App
         public virtual Bundle Arguments { get; set; }
         public virtual LayoutInflater LayoutInflater => new LayoutInflater(Context);
         public virtual FragmentManager FragmentManager { get; set; }
-        public virtual FragmentManager ChildFragmentManager { get; } = new FragmentManager();
+        FragmentManager children;
+        public virtual FragmentManager ChildFragmentManager => children ??= new FragmentManager { Host = Activity, Parent = this };
         public string Tag { get; set; }
+
+        // Where the fragment's view goes and how far its lifecycle has come (0 none, 1 created, 2 started, 3 resumed).
+        internal Views.ViewGroup Container { get; set; }
+        internal int ContainerViewId { get; set; }
+        internal int State { get; set; }
+
+        internal void MoveTo(int target)
+        {
+            while (State < target)
+            {
+                State++;
+                if (State == 1)
+                {
+                    OnCreate(null);
+                    CreateView();
+                    OnActivityCreated(null);
+                }
+                else if (State == 2) { OnStart(); Started(); }
+                else OnResume();
+                children?.Dispatch(State);
+            }
+            while (State > target)
+            {
+                children?.Dispatch(State - 1);
+                if (State == 3) OnPause();
+                else if (State == 2) OnStop();
+                else
+                {
+                    OnDestroyView();
+                    if (View != null) View.Parent?.RemoveView(View);
+                    OnDestroy();
+                }
+                State--;
+            }
+        }
+
+        internal virtual void Started() { }
+
+        internal virtual void CreateView()
+        {
+            var container = Container ?? (FragmentManager?.Parent?.View ?? Activity?.Content)?.FindViewById(ContainerViewId) as ViewGroup;
+            View = OnCreateView(LayoutInflater, container, null);
+            if (View == null) return;
+            if (container != null && View.Parent == null) container.AddView(View);
+            OnViewCreated(View, null);
+        }
 
         public virtual void OnCreate(Bundle savedInstanceState) { }
         public virtual Views.View OnCreateView(LayoutInflater inflater, ViewGroup container, Bundle savedInstanceState) => null;
@@ -42,8 +90,10 @@ namespace Android.Support.V4.App
         public string GetString(int resId) => Context?.GetString(resId);
         public string GetString(int resId, params Java.Lang.Object[] formatArgs) => Context?.GetString(resId, formatArgs);
         public void StartActivity(Intent intent) { Activity?.StartActivity(intent); }
-        public void StartActivityForResult(Intent intent, int requestCode) { Activity?.StartActivityForResult(intent, requestCode); }
-        public void RequestPermissions(string[] permissions, int requestCode) { }
+        public void StartActivityForResult(Intent intent, int requestCode) =>
+            Android.Host.Device.Current?.StartActivity(Activity, intent, requestCode, (code, result, data) => OnActivityResult(code, (int)result, data));
+        public void RequestPermissions(string[] permissions, int requestCode) =>
+            Android.Host.Device.Current?.Post(() => OnRequestPermissionsResult(requestCode, permissions, Array.ConvertAll(permissions, p => Permission.Granted)));
     }
 
     public class DialogFragment : Fragment, IDialogInterface
@@ -53,16 +103,63 @@ namespace Android.Support.V4.App
         public virtual int Theme => 0;
 
         public virtual Dialog OnCreateDialog(Bundle savedInstanceState) => new Dialog(Activity, Theme);
-        public virtual void Show(FragmentManager manager, string tag) { Tag = tag; }
-        public virtual int Show(FragmentTransaction transaction, string tag) { Tag = tag; return 0; }
-        public virtual void Dismiss() { Dialog?.Dismiss(); }
+        public virtual void Show(FragmentManager manager, string tag) { manager.BeginTransaction().Add(this, tag).Commit(); }
+        public virtual int Show(FragmentTransaction transaction, string tag) => transaction.Add(this, tag).Commit();
+
+        public virtual void Dismiss()
+        {
+            Dialog?.Dismiss();
+            FragmentManager?.BeginTransaction().Remove(this).Commit();
+        }
+
         public virtual void Cancel() { Dismiss(); }
+
+        // A dialog fragment's view goes into its dialog, which shows while the fragment is started.
+        internal override void CreateView()
+        {
+            Dialog = OnCreateDialog(null);
+            Dialog.SetCancelable(Cancelable);
+            Dialog.Dismissed = () => FragmentManager?.BeginTransaction().Remove(this).Commit();
+            View = OnCreateView(LayoutInflater, null, null);
+            if (View != null) Dialog.SetContentView(View);
+        }
+
+        internal override void Started() { Dialog?.Show(); }
     }
 
     public class FragmentManager : Java.Lang.Object
     {
+        internal FragmentActivity Host { get; set; }
+        internal Fragment Parent { get; set; }
+        internal int State => Parent?.State ?? state;
+        int state;
+
         public IList<Fragment> Fragments { get; } = new List<Fragment>();
         public virtual FragmentTransaction BeginTransaction() => new FragmentTransaction(this);
+
+        // The host's lifecycle reaches its fragments.
+        internal void Dispatch(int newState)
+        {
+            state = newState;
+            foreach (var fragment in new List<Fragment>(Fragments)) fragment.MoveTo(newState);
+        }
+
+        internal void Add(Fragment fragment, ViewGroup container, int containerViewId, string tag)
+        {
+            fragment.Activity = Host;
+            fragment.FragmentManager = this;
+            fragment.Container = container;
+            fragment.ContainerViewId = containerViewId;
+            if (tag != null) fragment.Tag = tag;
+            Fragments.Add(fragment);
+            fragment.MoveTo(State);
+        }
+
+        internal void Remove(Fragment fragment)
+        {
+            if (!Fragments.Remove(fragment)) return;
+            fragment.MoveTo(0);
+        }
         public virtual Fragment FindFragmentByTag(string tag)
         {
             foreach (var fragment in Fragments)
@@ -76,16 +173,35 @@ namespace Android.Support.V4.App
         public const int TransitFragmentOpen = 4097;
         public const int TransitFragmentClose = 8194;
 
+        readonly List<Action> operations = new List<Action>();
+
         public FragmentTransaction(FragmentManager manager) { Manager = manager; }
         public FragmentManager Manager { get; }
-        public int ContainerViewId { get; private set; }
-        public Fragment Fragment { get; private set; }
 
-        public virtual FragmentTransaction Replace(int containerViewId, Fragment fragment) { ContainerViewId = containerViewId; Fragment = fragment; return this; }
+        public virtual FragmentTransaction Replace(int containerViewId, Fragment fragment)
+        {
+            operations.Add(() =>
+            {
+                foreach (var old in new List<Fragment>(Manager.Fragments))
+                    if (old.ContainerViewId == containerViewId && old.Container == null) Manager.Remove(old);
+                Manager.Add(fragment, null, containerViewId, null);
+            });
+            return this;
+        }
+
+        internal FragmentTransaction Add(Fragment fragment, string tag) { operations.Add(() => Manager.Add(fragment, null, 0, tag)); return this; }
+        internal FragmentTransaction Remove(Fragment fragment) { operations.Add(() => Manager.Remove(fragment)); return this; }
         public virtual FragmentTransaction SetTransition(int transit) => this;
-        public virtual int Commit() => 0;
-        public virtual void CommitNow() { }
-        public virtual void CommitNowAllowingStateLoss() { }
+
+        public virtual int Commit()
+        {
+            if (Android.Host.Device.Current == null) CommitNow();
+            else Android.Host.Device.Current.Post(CommitNow);
+            return 0;
+        }
+
+        public virtual void CommitNow() { foreach (var operation in operations) operation(); operations.Clear(); }
+        public virtual void CommitNowAllowingStateLoss() { CommitNow(); }
     }
 
     public abstract class FragmentPagerAdapter : V4.View.PagerAdapter
@@ -97,7 +213,9 @@ namespace Android.Support.V4.App
 
     public static class ActivityCompat
     {
-        public static void RequestPermissions(Activity activity, string[] permissions, int requestCode) { }
+        // Every permission is granted: the activity hears so once the request returns.
+        public static void RequestPermissions(Activity activity, string[] permissions, int requestCode) =>
+            Android.Host.Device.Current?.Post(() => activity.OnRequestPermissionsResult(requestCode, permissions, Array.ConvertAll(permissions, p => Permission.Granted)));
     }
 
     public static class NotificationCompat
@@ -178,7 +296,19 @@ namespace Android.Support.V4.View
 
         public ViewPager(Context context) : base(context) { }
 
-        public PagerAdapter Adapter { get; set; }
+        PagerAdapter adapter;
+
+        // A fragment pager adapter's pages are the views of its fragments, all made at once.
+        public PagerAdapter Adapter
+        {
+            get => adapter;
+            set
+            {
+                adapter = value;
+                if (!(value is V4.App.FragmentPagerAdapter pages)) return;
+                for (var i = 0; i < pages.Count; i++) pages.FragmentManager.Add(pages.GetItem(i), this, Id, null);
+            }
+        }
         public int OffscreenPageLimit { get; set; }
 
         public int CurrentItem

@@ -59,7 +59,7 @@ namespace Android.Support.V7.App
             public Builder SetMessage(string message) { dialog.Message = message; return this; }
             public Builder SetMessage(int messageId) => SetMessage(dialog.Context?.GetString(messageId));
             public Builder SetIcon(int iconId) { dialog.Icon = iconId; return this; }
-            public Builder SetView(Views.View view) { dialog.View = view; return this; }
+            public Builder SetView(Views.View view) { dialog.View = view; dialog.SetContentView(view); return this; }
             public Builder SetCancelable(bool cancelable) { dialog.SetCancelable(cancelable); return this; }
 
             public Builder SetPositiveButton(string text, EventHandler<DialogClickEventArgs> handler) => Button(ButtonPositive, text, handler);
@@ -213,6 +213,7 @@ namespace Android.Support.V7.Widget
         public SearchView(Context context) : base(context) { }
 
         public string QueryHint { get; set; }
+        public string Query { get; internal set; }
         public int ImeOptions { get; set; }
         public int InputType { get; set; }
         public SearchableInfo SearchableInfo { get; private set; }
@@ -276,11 +277,17 @@ namespace Android.Support.V7.Widget
         public void SetItemViewCacheSize(int size) { }
         public void ScrollToPosition(int position) { }
         public void SmoothScrollToPosition(int position) { }
-        public ViewHolder FindViewHolderForAdapterPosition(int position) => null;
+        public ViewHolder FindViewHolderForAdapterPosition(int position) => holders.Count > position && position >= 0 ? holders[position] : null;
+
+        List<ViewHolder> holders = new List<ViewHolder>();
+
+        // Binds every item of the adapter into a holder, as the list would as it scrolls them on screen.
+        internal IList<ViewHolder> Bind() => holders = CurrentAdapter?.BindAll(this) ?? new List<ViewHolder>();
 
         public abstract class Adapter : Java.Lang.Object
         {
             public abstract int ItemCount { get; }
+            internal virtual List<ViewHolder> BindAll(RecyclerView parent) => new List<ViewHolder>();
             public void NotifyItemChanged(int position) { }
             public void NotifyItemRemoved(int position) { }
             public void NotifyDataSetChanged() { }
@@ -349,7 +356,7 @@ namespace Android.Support.V7.Preferences
 
     public static class PreferenceManager
     {
-        public static ISharedPreferences GetDefaultSharedPreferences(Context context) => context?.GetSharedPreferences("default", FileCreationMode.Private);
+        public static ISharedPreferences GetDefaultSharedPreferences(Context context) => context?.GetSharedPreferences(context.PackageName + "_preferences", FileCreationMode.Private);
     }
 }
 

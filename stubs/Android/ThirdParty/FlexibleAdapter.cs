@@ -39,6 +39,20 @@ namespace FendaVik.FlexibleAdapter
         public override int ItemCount => shown.Count;
         public IList CurrentItems => shown;
 
+        internal override List<RecyclerView.ViewHolder> BindAll(RecyclerView parent)
+        {
+            var holders = new List<RecyclerView.ViewHolder>();
+            foreach (var item in shown.ToList())
+            {
+                var view = LayoutInflater.From(parent.Context).Inflate(item.LayoutRes, parent, false);
+                var holder = (RecyclerView.ViewHolder)item.CreateViewHolder(view, this);
+                holder.AdapterPosition = holders.Count;
+                item.BindViewHolder(this, holder, holders.Count, new List<Java.Lang.Object>());
+                holders.Add(holder);
+            }
+            return holders;
+        }
+
         public Java.Lang.Object GetItem(int position) => position >= 0 && position < shown.Count ? (Java.Lang.Object)shown[position] : null;
         public bool Contains(IFlexible item) => items.Contains(item);
         public bool IsSelected(int position) => false;

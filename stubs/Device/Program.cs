@@ -1,0 +1,80 @@
+// Stands in for the device's user: runs the app on the Android stand-in and feeds it commands read from standard input, printing the screen after each.
+using System;
+using System.IO;
+using System.Linq;
+using System.Reflection;
+using Android.Host;
+
+namespace Bellanex.Device
+{
+    public static class Program
+    {
+        const string Usage = "commands: screen | tap ID|TEXT | longtap ID|TEXT | type ID TEXT | item LIST N | longitem LIST N | menu ID | back | open URL | broadcast ACTION [KEY=VALUE...] | quit";
+
+        // Device [-data DIR] [-app PATH_TO_APP_DLL]
+        public static int Main(string[] args)
+        {
+            string Option(string name, string otherwise)
+            {
+                var i = Array.IndexOf(args, name);
+                return i >= 0 && i + 1 < args.Length ? args[i + 1] : otherwise;
+            }
+            var appPath = Option("-app", null);
+            var app = appPath == null ? Assembly.Load("Bellanex.Client.AndroidClient") : Assembly.LoadFrom(Path.GetFullPath(appPath));
+            var device = new Android.Host.Device(app, Option("-data", "device-data"));
+            try
+            {
+                device.Launch();
+            }
+            catch (Exception e)
+            {
+                Console.WriteLine("crash: " + e);
+                return 1;
+            }
+            Console.Write(device.Screen());
+            string line;
+            while ((line = Console.ReadLine()) != null)
+            {
+                var words = line.Trim().Split(' ', StringSplitOptions.RemoveEmptyEntries);
+                if (words.Length == 0) continue;
+                var rest = words.Length > 1 ? line.Trim().Substring(words[0].Length).Trim() : null;
+                Console.WriteLine("> " + line.Trim());
+                if (rest == null && words[0] != "screen" && words[0] != "back" && words[0] != "quit")
+                {
+                    Console.WriteLine(Usage);
+                    continue;
+                }
+                try
+                {
+                    switch (words[0])
+                    {
+                        case "quit": return 0;
+                        case "screen": device.Idle(); break;
+                        case "tap": device.Tap(rest); break;
+                        case "longtap": device.LongTap(rest); break;
+                        case "type": device.Type(words[1], rest.Substring(words[1].Length).Trim()); break;
+                        case "item": device.TapItem(words[1], int.Parse(words[2])); break;
+                        case "longitem": device.LongTapItem(words[1], int.Parse(words[2])); break;
+                        case "menu": device.Menu(rest); break;
+                        case "back": device.Back(); break;
+                        case "open": device.Open(rest); break;
+                        case "broadcast": device.Broadcast(words[1], words.Skip(2).Select(w => w.Split('=', 2)).ToDictionary(p => p[0], p => p.Length > 1 ? p[1] : "")); break;
+                        default: Console.WriteLine(Usage); continue;
+                    }
+                }
+                catch (Exception e) when (e is ArgumentException || e is InvalidOperationException || e is IndexOutOfRangeException || e is FormatException)
+                {
+                    Console.WriteLine(e.Message);
+                    continue;
+                }
+                catch (Exception e)
+                {
+                    Console.WriteLine("crash: " + e);
+                    return 1;
+                }
+                Console.Write(device.Screen());
+            }
+            return 0;
+        }
+    }
+}
