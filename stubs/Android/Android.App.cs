@@ -103,7 +103,8 @@ namespace Android.App
         public Application(IntPtr javaReference, JniHandleOwnership transfer) { }
 
         public virtual void OnCreate() { }
-        public void RegisterActivityLifecycleCallbacks(IActivityLifecycleCallbacks callback) { }
+        internal List<IActivityLifecycleCallbacks> LifecycleCallbacks { get; } = new List<IActivityLifecycleCallbacks>();
+        public void RegisterActivityLifecycleCallbacks(IActivityLifecycleCallbacks callback) { LifecycleCallbacks.Add(callback); }
 
         public interface IActivityLifecycleCallbacks : IJavaObject
         {
@@ -266,7 +267,11 @@ namespace Android.App
     {
         public IDictionary<int, Notification> Active { get; } = new Dictionary<int, Notification>();
         public IList<NotificationChannel> Channels { get; } = new List<NotificationChannel>();
-        public void Notify(int id, Notification notification) { Active[id] = notification; }
+        public void Notify(int id, Notification notification)
+        {
+            Active[id] = notification;
+            Android.Host.Device.Current?.Event($"notification: {notification.Title}: {notification.Text}");
+        }
         public void Cancel(int id) { Active.Remove(id); }
         public void CreateNotificationChannels(IList<NotificationChannel> channels) { foreach (var c in channels) Channels.Add(c); }
     }

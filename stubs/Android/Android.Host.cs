@@ -65,6 +65,15 @@ namespace Android.Host
         public string DataDir { get; }
         public AppResources Resources { get; }
         public string PackageName => (string)manifest.Attribute("package");
+        public string VersionName => (string)manifest.Attribute(AndroidNs + "versionName");
+        // Host names the app reaches, mapped to an address (host:port) here, as an emulator's hosts file would; https becomes http.
+        public IDictionary<string, string> Hosts { get; } = new Dictionary<string, string>();
+
+        public string MapHost(string url)
+        {
+            var uri = new Uri(url);
+            return Hosts.TryGetValue(uri.Host, out var address) ? "http://" + address + uri.PathAndQuery : url;
+        }
         public Application Application { get; private set; }
         // How long the UI queue and the thread pool stay quiet before Idle returns, and the longest it waits.
         public int QuietMs { get; set; } = 300;
@@ -212,9 +221,9 @@ namespace Android.Host
                 record.State++;
                 switch (record.State)
                 {
-                    case 1: a.PerformCreate(); break;
-                    case 2: a.PerformStart(); break;
-                    case 3: a.PerformResume(); break;
+                    case 1: a.PerformCreate(); Callbacks(c => c.OnActivityCreated(a, null)); break;
+                    case 2: a.PerformStart(); Callbacks(c => c.OnActivityStarted(a)); break;
+                    case 3: a.PerformResume(); Callbacks(c => c.OnActivityResumed(a)); break;
                 }
                 fragments?.Dispatch(record.State);
             }
@@ -223,13 +232,15 @@ namespace Android.Host
                 fragments?.Dispatch(record.State - 1);
                 switch (record.State)
                 {
-                    case 3: a.PerformPause(); break;
-                    case 2: a.PerformStop(); break;
-                    case 1: a.PerformDestroy(); break;
+                    case 3: a.PerformPause(); Callbacks(c => c.OnActivityPaused(a)); break;
+                    case 2: a.PerformStop(); Callbacks(c => c.OnActivityStopped(a)); break;
+                    case 1: a.PerformDestroy(); Callbacks(c => c.OnActivityDestroyed(a)); break;
                 }
                 record.State--;
             }
         }
+
+        void Callbacks(Action<Application.IActivityLifecycleCallbacks> call) { foreach (var c in Application.LifecycleCallbacks.ToList()) call(c); }
 
         // Finish: the activity leaves the stack; the one below it gets the result and comes back.
         internal void Finish(Activity activity)

@@ -22,7 +22,7 @@ namespace Android.Support.V7.App
         public string Title { get; set; }
         public int TitleResource { get; private set; }
         public bool DisplayHomeAsUpEnabled { get; private set; }
-        public void SetTitle(int resId) { TitleResource = resId; }
+        public void SetTitle(int resId) { TitleResource = resId; Title = Android.Host.Device.Current?.Resources.String(resId); }
         public void SetDisplayHomeAsUpEnabled(bool showHomeAsUp) { DisplayHomeAsUpEnabled = showHomeAsUp; }
         public void SetHomeButtonEnabled(bool enabled) { }
     }
@@ -142,7 +142,7 @@ namespace Android.Support.V7.View.Menu
         public IMenuItem SetOnActionExpandListener(IMenuItemOnActionExpandListener listener) { ActionExpandListener = listener; return this; }
         public IMenuItem SetTitle(string title) { Title = title; return this; }
         public IMenuItem SetTitle(ICharSequence title) { Title = title?.ToString(); return this; }
-        public IMenuItem SetTitle(int title) { TitleResource = title; return this; }
+        public IMenuItem SetTitle(int title) { TitleResource = title; Title = Android.Host.Device.Current?.Resources.String(title); return this; }
         public IMenuItem SetVisible(bool visible) { IsVisible = visible; return this; }
     }
 

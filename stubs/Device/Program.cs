@@ -11,7 +11,7 @@ namespace Bellanex.Device
     {
         const string Usage = "commands: screen | tap ID|TEXT | longtap ID|TEXT | type ID TEXT | item LIST N | longitem LIST N | menu ID | back | open URL | broadcast ACTION [KEY=VALUE...] | quit";
 
-        // Device [-data DIR] [-app PATH_TO_APP_DLL]
+        // Device [-data DIR] [-app PATH_TO_APP_DLL] [-host NAME=ADDRESS:PORT]
         public static int Main(string[] args)
         {
             string Option(string name, string otherwise)
@@ -22,6 +22,8 @@ namespace Bellanex.Device
             var appPath = Option("-app", null);
             var app = appPath == null ? Assembly.Load("Bellanex.Client.AndroidClient") : Assembly.LoadFrom(Path.GetFullPath(appPath));
             var device = new Android.Host.Device(app, Option("-data", "device-data"));
+            var host = Option("-host", "chat.updates.example=127.0.0.1:5080").Split('=', 2);
+            device.Hosts[host[0]] = host[1];
             try
             {
                 device.Launch();

@@ -20,7 +20,30 @@ namespace AppUpdate.Xamarin
         public AppUpdater ShowEvery(Java.Lang.Integer times) { Every = times.Value; return this; }
         public AppUpdater SetCancelable(Java.Lang.Boolean isCancelable) { Cancelable = isCancelable.Value; return this; }
         public AppUpdater SetIcon(int iconRes) => this;
-        public void Start() { Started = true; }
+        // Reads the update JSON (latestVersion, url) and, when it names a newer version than the manifest's, offers it in a dialog.
+        public void Start()
+        {
+            Started = true;
+            var device = Android.Host.Device.Current;
+            if (device == null || UpdateJson == null) return;
+            System.Threading.Tasks.Task.Run(async () =>
+            {
+                try
+                {
+                    using var http = new System.Net.Http.HttpClient();
+                    var json = System.Text.Json.JsonDocument.Parse(await http.GetStringAsync(device.MapHost(UpdateJson)));
+                    var latest = json.RootElement.GetProperty("latestVersion").GetString();
+                    var url = json.RootElement.TryGetProperty("url", out var u) ? u.GetString() : null;
+                    if (!System.Version.TryParse(latest, out var version) || !System.Version.TryParse(device.VersionName, out var installed) || version <= installed) return;
+                    device.Post(() => new Android.Support.V7.App.AlertDialog.Builder(Context).SetTitle("Update available").SetMessage("Version " + latest + " is out.")
+                        .SetCancelable(Cancelable).SetPositiveButton("Update", (s, e) => Context.StartActivity(new Intent(Intent.ActionView, Android.Net.Uri.Parse(url))))
+                        .SetNegativeButton("Dismiss", (s, e) => { }).Show());
+                }
+                catch (Exception e) when (e is System.Net.Http.HttpRequestException || e is System.Text.Json.JsonException || e is System.Collections.Generic.KeyNotFoundException)
+                {
+                }
+            });
+        }
     }
 }
 
