@@ -10,8 +10,9 @@ namespace Bellanex.ChatClient
 {
     public static class Helpers
     {
-        public static readonly string UserFileStorage = "https://chat.example/api/file/";
-        public static readonly string UserMediaFileStorage = "https://chat.example/api/media/";
+        // settable: a host that runs its own server points these at it
+        public static string UserFileStorage = "https://chat.example/api/file/";
+        public static string UserMediaFileStorage = "https://chat.example/api/media/";
 
         public static APIRelationshipVia RelationshipFromSessionType(
             UidType sessionType, 
