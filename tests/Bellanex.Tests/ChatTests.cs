@@ -1,0 +1,203 @@
+using System;
+using System.Collections.Generic;
+using System.IO;
+using System.Linq;
+using System.Net;
+using System.Net.Sockets;
+using System.Text.RegularExpressions;
+using System.Threading;
+using AccessPoint.API.Models;
+using Bellanex.ChatClient;
+using Bellanex.Interfaces;
+using Bellanex.Stubs.Server;
+using Xunit;
+
+// WebApis and Console are process-wide: the tests that use them run one at a time
+[assembly: CollectionBehavior(DisableTestParallelization = true)]
+
+namespace Bellanex.Tests
+{
+    /// <summary>
+    /// The host's part, as the app's AndroidConfig does it: the device's data folder,
+    /// connection.data pointing at this test's server, the device info
+    /// </summary>
+    class TestDevice : IPlatformInfo
+    {
+        readonly string _config;
+        public readonly string Root = Path.Combine(Path.GetTempPath(), "bellanex-" + Guid.NewGuid().ToString("N"));
+
+        public TestDevice(string config)
+        {
+            _config = config;
+            Directory.CreateDirectory(Root);
+        }
+
+        public string GetClientConfig() => _config;
+        public string GetRootFolder() => Root;
+        public ClientDeviceInfo GetClientDeviceInfo() => new ClientDeviceInfo { DeviceID = Path.GetFileName(Root), Platform = "Test" };
+    }
+
+    /// <summary>
+    /// Login, messages and the web API's session, through ViewModelClient and WebApis against the server stand-in
+    /// </summary>
+    public class ChatTests : IDisposable
+    {
+        readonly StubServer _server;
+        readonly string _config;
+        readonly StringWriter _console = new StringWriter();
+        readonly TextWriter _stdout = Console.Out;
+        readonly List<TestDevice> _devices = new List<TestDevice>();
+        readonly List<ViewModelClient> _clients = new List<ViewModelClient>();
+
+        public ChatTests()
+        {
+            int apiPort = FreePort(), chatPort = FreePort();
+            Console.SetOut(TextWriter.Synchronized(_console));
+            _server = StubServer.Start(apiPort, chatPort);
+            _config = $"<ClientConfig><ServerAddressList><string>127.0.0.1</string></ServerAddressList><Port>{chatPort}</Port><APIPort>{apiPort}</APIPort></ClientConfig>";
+            // as the app's ConfigHelpers.InitClient
+            global::Chat.Common.MsgPackInit.Init();
+            WebApis.InitWebAPI(ClientConfig.LoadFromString(_config).GetNotLoggedInAPIServer());
+        }
+
+        public void Dispose()
+        {
+            _clients.ForEach(c => c.Dispose());
+            _server.Dispose();
+            Console.SetOut(_stdout);
+            foreach (var d in _devices)
+                try { Directory.Delete(d.Root, true); } catch (IOException) { }
+        }
+
+        static int FreePort()
+        {
+            var l = new TcpListener(IPAddress.Loopback, 0);
+            l.Start();
+            int port = ((IPEndPoint)l.LocalEndpoint).Port;
+            l.Stop();
+            return port;
+        }
+
+        /// <summary>The last text the server printed that matches, as a user reads it off the screen</summary>
+        string Printed(string pattern) => Regex.Matches(_console.ToString(), pattern).Last().Groups[1].Value;
+
+        void Register(string mobile, string password)
+        {
+            WebApis.GetCaptcha();
+            WebApis.AccountSendRegisterSMS(Printed(@"captcha \w+: (\w+)"), mobile);
+            WebApis.AccountRegister("User " + mobile, Printed($@"SMS code for {mobile}: (\d+)"), mobile, password);
+        }
+
+        ViewModelClient NewClient(TestDevice device = null)
+        {
+            if (device == null)
+                _devices.Add(device = new TestDevice(_config));
+            var vm = new ViewModelClient(device);
+            _clients.Add(vm);
+            return vm;
+        }
+
+        ViewModelClient LoggedIn(string mobile)
+        {
+            Register(mobile, "secret");
+            var vm = NewClient();
+            vm.Connect(mobile, "secret");
+            return vm;
+        }
+
+        static void WaitFor(Func<bool> condition)
+        {
+            for (int i = 0; i < 200 && !condition(); i++)
+                Thread.Sleep(50);
+            Assert.True(condition());
+        }
+
+        static bool HasMessage(ViewModelClient vm, long session, string text) =>
+            vm.GetSessionMessages(session, UidType.NormalUser).Any(m => m.Content == text);
+
+        /// <summary>a asks b to be friends, b accepts the request it received</summary>
+        static void MakeFriends(ViewModelClient a, ViewModelClient b, string bMobile)
+        {
+            WebApis.RequestAddContact(bMobile, "hello", a.Uid, a.SessionKey);
+            WaitFor(() => b.GetPendingFriendRequestsList().Any(r => r.Uid == a.Uid));
+            var request = b.GetPendingFriendRequestsList().First(r => r.Uid == a.Uid);
+            WebApis.AgreeAddContact(a.Uid, request.InstanceReceiveTime, b.Uid, b.SessionKey);
+        }
+
+        [Fact]
+        public void Login_RefusesAWrongPassword_AcceptsTheRightOne()
+        {
+            Register("13800000001", "secret");
+            var vm = NewClient();
+
+            var refused = Assert.Throws<ChatClientException>(() => vm.Connect("13800000001", "wrong"));
+            Assert.Equal(6, refused.HResult);
+
+            vm.Connect("13800000001", "secret");
+            Assert.True(vm.HasLoggedIn());
+        }
+
+        [Fact]
+        public void Registration_NeedsTheSmsCodeTheServerSent()
+        {
+            WebApis.GetCaptcha();
+            WebApis.AccountSendRegisterSMS(Printed(@"captcha \w+: (\w+)"), "13800000002");
+            string code = Printed(@"SMS code for 13800000002: (\d+)");
+
+            Assert.Throws<ChatClientException>(() => WebApis.AccountRegister("Ann", code == "000000" ? "111111" : "000000", "13800000002", "secret"));
+            WebApis.AccountRegister("Ann", code, "13800000002", "secret");
+
+            NewClient().Connect("13800000002", "secret");
+        }
+
+        [Fact]
+        public void TextMessages_ReachTheOtherUser_AndStandInBothSessions()
+        {
+            var a = LoggedIn("13800000003");
+            var b = LoggedIn("13800000004");
+            MakeFriends(a, b, "13800000004");
+
+            var hello = a.PreparePostMessage("hello b", b.Uid);
+            a.PostMessageAsync(hello);
+            WaitFor(() => HasMessage(b, a.Uid, "hello b"));
+            WaitFor(() => !a.IsSending(hello.ClientTrackID));
+            Assert.True(HasMessage(a, b.Uid, "hello b"));
+
+            b.PostMessageAsync(b.PreparePostMessage("hello a", a.Uid));
+            WaitFor(() => HasMessage(a, b.Uid, "hello a"));
+            Assert.True(HasMessage(b, a.Uid, "hello a"));
+        }
+
+        [Fact]
+        public void AMessageSentWhileOffline_ArrivesAtTheNextLogin()
+        {
+            var a = LoggedIn("13800000005");
+            var b = LoggedIn("13800000006");
+            MakeFriends(a, b, "13800000006");
+            long aUid = a.Uid;
+            var device = _devices.Last();
+            b.SaveLogin("13800000006", "secret");
+            b.Dispose();
+
+            var m = a.PreparePostMessage("while you were away", b.Uid);
+            a.PostMessageAsync(m);
+            WaitFor(() => !a.IsSending(m.ClientTrackID));
+
+            var restarted = NewClient(device);
+            restarted.Connect();
+            WaitFor(() => HasMessage(restarted, aUid, "while you were away"));
+        }
+
+        [Fact]
+        public void WebCalls_NeedTheSession()
+        {
+            var a = LoggedIn("13800000007");
+
+            var group = a.CreateGeneralGroup("Team", new List<APICreateGroupChatItem>());
+            Assert.NotEqual(0, group.GID);
+            Assert.StartsWith("https://bellanex.com/u/", a.GenerateUserBarcode().Result.Item1);
+
+            Assert.Throws<ChatClientException>(() => WebApis.GroupChatCreate("Team", new List<APICreateGroupChatItem>(), (int)ChatGroupType.Normal, 0, 0, null));
+        }
+    }
+}
