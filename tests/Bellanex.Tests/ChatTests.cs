@@ -138,6 +138,22 @@ namespace Bellanex.Tests
         }
 
         [Fact]
+        public void AStaleCachedServerAddress_FallsBackToTheHost_AndTheCacheIsDropped()
+        {
+            Register("13800000008", "secret");
+            var vm = NewClient();
+            var cached = ClientConfig.LoadFromString(_config);
+            cached.PreferredServer.Add("127.0.0.2"); // nothing listens there
+            string file = Path.Combine(_devices.Last().Root, "connection.data");
+            cached.Save(file);
+
+            vm.Connect("13800000008", "secret");
+
+            Assert.True(vm.HasLoggedIn());
+            Assert.False(File.Exists(file));
+        }
+
+        [Fact]
         public void Registration_NeedsTheSmsCodeTheServerSent()
         {
             WebApis.GetCaptcha();
