@@ -2,17 +2,16 @@ using System;
 using System.Collections.Generic;
 using System.IO;
 using System.Linq;
-using System.Net;
-using System.Net.Sockets;
 using System.Text.RegularExpressions;
 using System.Threading;
 using AccessPoint.API.Models;
 using Bellanex.ChatClient;
+using Bellanex.ChatClient.VM;
 using Bellanex.Interfaces;
 using Bellanex.Stubs.Server;
 using Xunit;
 
-// WebApis and Console are process-wide: the tests that use them run one at a time
+// WebApis is process-wide: the tests that use them run one at a time
 [assembly: CollectionBehavior(DisableTestParallelization = true)]
 
 namespace Bellanex.Tests
@@ -45,16 +44,14 @@ namespace Bellanex.Tests
         readonly StubServer _server;
         readonly string _config;
         readonly StringWriter _console = new StringWriter();
-        readonly TextWriter _stdout = Console.Out;
         readonly List<TestDevice> _devices = new List<TestDevice>();
         readonly List<ViewModelClient> _clients = new List<ViewModelClient>();
 
         public ChatTests()
         {
-            int apiPort = FreePort(), chatPort = FreePort();
-            Console.SetOut(TextWriter.Synchronized(_console));
-            _server = StubServer.Start(apiPort, chatPort);
-            _config = $"<ClientConfig><ServerAddressList><string>127.0.0.1</string></ServerAddressList><Port>{chatPort}</Port><APIPort>{apiPort}</APIPort></ClientConfig>";
+            _server = StubServer.Start(0, 0);
+            _server.Output = TextWriter.Synchronized(_console);
+            _config = $"<ClientConfig><ServerAddressList><string>127.0.0.1</string></ServerAddressList><Port>{_server.ChatPort}</Port><APIPort>{_server.ApiPort}</APIPort></ClientConfig>";
             // as the app's ConfigHelpers.InitClient
             global::Chat.Common.MsgPackInit.Init();
             WebApis.InitWebAPI(ClientConfig.LoadFromString(_config).GetNotLoggedInAPIServer());
@@ -64,18 +61,8 @@ namespace Bellanex.Tests
         {
             _clients.ForEach(c => c.Dispose());
             _server.Dispose();
-            Console.SetOut(_stdout);
             foreach (var d in _devices)
                 try { Directory.Delete(d.Root, true); } catch (IOException) { }
-        }
-
-        static int FreePort()
-        {
-            var l = new TcpListener(IPAddress.Loopback, 0);
-            l.Start();
-            int port = ((IPEndPoint)l.LocalEndpoint).Port;
-            l.Stop();
-            return port;
         }
 
         /// <summary>The last text the server printed that matches, as a user reads it off the screen</summary>
@@ -114,6 +101,10 @@ namespace Bellanex.Tests
 
         static bool HasMessage(ViewModelClient vm, long session, string text) =>
             vm.GetSessionMessages(session, UidType.NormalUser).Any(m => m.Content == text);
+
+        /// <summary>The server's echo has replaced the sender's copy of the message</summary>
+        static bool Sent(ViewModelClient vm, SQLiteChatMessage m) =>
+            vm.GetMessageBySessionId(m.ClientTrackID) is SQLiteChatMessage x && x.Status != (int)MessageStatus.Sending;
 
         /// <summary>a asks b to be friends, b accepts the request it received</summary>
         static void MakeFriends(ViewModelClient a, ViewModelClient b, string bMobile)
@@ -176,7 +167,7 @@ namespace Bellanex.Tests
             var hello = a.PreparePostMessage("hello b", b.Uid);
             a.PostMessageAsync(hello);
             WaitFor(() => HasMessage(b, a.Uid, "hello b"));
-            WaitFor(() => !a.IsSending(hello.ClientTrackID));
+            WaitFor(() => Sent(a, hello));
             Assert.True(HasMessage(a, b.Uid, "hello b"));
 
             b.PostMessageAsync(b.PreparePostMessage("hello a", a.Uid));
@@ -190,18 +181,16 @@ namespace Bellanex.Tests
             var a = LoggedIn("13800000005");
             var b = LoggedIn("13800000006");
             MakeFriends(a, b, "13800000006");
-            long aUid = a.Uid;
-            var device = _devices.Last();
             b.SaveLogin("13800000006", "secret");
-            b.Dispose();
+            b.Disconnect();
 
             var m = a.PreparePostMessage("while you were away", b.Uid);
             a.PostMessageAsync(m);
-            WaitFor(() => !a.IsSending(m.ClientTrackID));
+            WaitFor(() => Sent(a, m));
+            Assert.False(HasMessage(b, a.Uid, "while you were away"));
 
-            var restarted = NewClient(device);
-            restarted.Connect();
-            WaitFor(() => HasMessage(restarted, aUid, "while you were away"));
+            b.Connect(); // the saved login
+            WaitFor(() => HasMessage(b, a.Uid, "while you were away"));
         }
 
         [Fact]

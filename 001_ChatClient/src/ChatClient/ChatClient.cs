@@ -26,6 +26,7 @@ namespace Bellanex.ChatClient
         readonly object _sync = new object();
         TcpClient _tcp;
         Stream _stream;
+        Thread _reader;
 
         public event ChatClientEventHandler OnNewEvent;
 
@@ -90,7 +91,8 @@ namespace Bellanex.ChatClient
                 _stream = stream;
                 FireEvent(ClientEventType.Loggedin, null);
                 SetStatus(ClientStatus.Connected);
-                new Thread(() => ReadLoop(tcp, stream)) { IsBackground = true, Name = "ChatClient" }.Start();
+                _reader = new Thread(() => ReadLoop(tcp, stream)) { IsBackground = true, Name = "ChatClient" };
+                _reader.Start();
             }
         }
 
@@ -133,6 +135,7 @@ namespace Bellanex.ChatClient
 
         void ReadLoop(TcpClient tcp, Stream stream)
         {
+            Exception error = null;
             try
             {
                 while (true)
@@ -148,7 +151,7 @@ namespace Bellanex.ChatClient
             }
             catch (Exception ex)
             {
-                Logger.Warn(ex, "Chat connection lost.");
+                error = ex;
             }
 
             lock (_sync)
@@ -158,6 +161,7 @@ namespace Bellanex.ChatClient
                 Close();
                 SetStatus(ClientStatus.NotConnected);
             }
+            Logger.Warn(error, "Chat connection lost.");
             FireEvent(ClientEventType.ShouldDisconnected, null);
         }
 
@@ -202,10 +206,11 @@ namespace Bellanex.ChatClient
         }
 
         /// <summary>
-        /// 注销并断开, 不触发 ShouldDisconnected
+        /// 注销并断开, 不触发 ShouldDisconnected; 返回时读线程的事件都已处理完
         /// </summary>
         public void Disconnect()
         {
+            Thread reader;
             lock (_sync)
             {
                 try
@@ -219,7 +224,11 @@ namespace Bellanex.ChatClient
                 }
                 Close();
                 SetStatus(ClientStatus.NotConnected);
+                reader = _reader;
+                _reader = null;
             }
+            if (reader != null && reader != Thread.CurrentThread)
+                reader.Join();
         }
 
         void Close()

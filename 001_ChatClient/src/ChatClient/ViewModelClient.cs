@@ -796,7 +796,7 @@ namespace Bellanex.ChatClient
                     while (search != null)
                     {
                         search.InstanceReceiveTime++;
-                        if (_sqliteConnection.Get<SQLiteChatMessage>(search.InstanceReceiveTime) == null)
+                        if (_sqliteConnection.Find<SQLiteChatMessage>(search.InstanceReceiveTime) == null)
                         {
                             try { _sqliteConnection.Insert(search); break; }
                             catch (Exception) { }
@@ -1334,7 +1334,7 @@ namespace Bellanex.ChatClient
 
                     }
 
-                    var msi = _sqliteConnection.Get<SendingQueue>(arg.ClientTrackID);
+                    var msi = _sqliteConnection.Find<SendingQueue>(arg.ClientTrackID);
                     if (msi != null)
                     {
                         if (nsent > 5)
