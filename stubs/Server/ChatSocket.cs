@@ -157,7 +157,7 @@ namespace Bellanex.Stubs.Server
 
             if (_store.Tracked.TryGetValue((me, m.ClientTrackID), out var done))
             {
-                // A retry of a message already handled: send its echo or rejection again
+                // A retry of a message already handled: send its echo again
                 SendRange(done.Msg.InstanceReceiveTime - 1, done.Msg.InstanceReceiveTime);
                 return;
             }
@@ -180,24 +180,18 @@ namespace Bellanex.Stubs.Server
                 audience = new[] { me, m.ReceiverID };
             }
 
-            Stored s;
-            if (reject != null)
-            {
-                long stamp = _store.NextStamp();
-                s = _store.Notify(me, Store.UserType, m.ReceiverID, m.ReceiverType, SystemNotificationType.Reject,
-                    (long)reject.Value, $"{m.ClientTrackID} {stamp}", new[] { me }, stamp);
-            }
-            else
-            {
-                s = _store.Post(me, Store.UserType, m.ReceiverID, m.ReceiverType, m.Type, m.CompositedContent, content, audience,
-                    echo: true, clientTrackId: m.ClientTrackID);
-            }
+            // A rejected message is kept for its sender alone: the echo ends the sender's retries, the rejection names it
+            var s = _store.Post(me, Store.UserType, m.ReceiverID, m.ReceiverType, m.Type, m.CompositedContent, content,
+                reject == null ? audience : new[] { me }, echo: true, clientTrackId: m.ClientTrackID);
             _store.Tracked[(me, m.ClientTrackID)] = s;
+            if (reject != null)
+                _store.Notify(me, Store.UserType, m.ReceiverID, m.ReceiverType, SystemNotificationType.Reject,
+                    (long)reject.Value, $"{m.ClientTrackID} {s.Msg.InstanceReceiveTime}", new[] { me });
         }
 
         /// <summary>
-        /// A user may write to a friend, to oneself, or along a route: a school (RouteBy) or a group
-        /// (RouteBy above 2^32, the group id in its low 32 bits) that both are in
+        /// A user may write to a friend, to oneself, or along a route: a group both are in (RouteBy above 2^32,
+        /// the group id in its low 32 bits), or a school (RouteBy) where one of them teaches
         /// </summary>
         bool MayWrite(long me, long to, long routeBy)
         {

@@ -89,7 +89,7 @@ namespace Bellanex.Stubs.Server
     class FileEntry
     {
         public byte[] Data;
-        public long Owner;
+        /// <summary>For a video's cover: the path of the video</summary>
         public string Original;
     }
 
@@ -123,7 +123,7 @@ namespace Bellanex.Stubs.Server
         /// <summary>(from, to) → InstanceReceiveTime of the request's system message</summary>
         public readonly Dictionary<(long, long), long> FriendRequests = new Dictionary<(long, long), long>();
         public readonly List<Stored> Messages = new List<Stored>();
-        /// <summary>(sender, ClientTrackID) → what was made of that message (stored, or its rejection)</summary>
+        /// <summary>(sender, ClientTrackID) → the message stored for it, so that a resend is answered with the same echo</summary>
         public readonly Dictionary<(long, long), Stored> Tracked = new Dictionary<(long, long), Stored>();
         readonly Dictionary<long, long> _lastStampOf = new Dictionary<long, long>();
         public readonly Dictionary<long, List<ChatConnection>> Online = new Dictionary<long, List<ChatConnection>>();
@@ -212,7 +212,7 @@ namespace Bellanex.Stubs.Server
         /// Stores a message and pushes it to every online connection of its audience
         /// </summary>
         public Stored Post(long sender, byte senderType, long receiver, byte receiverType, byte type, byte composited,
-            string content, IEnumerable<long> audience, bool echo = false, long stamp = 0, long clientTrackId = 0)
+            string content, IEnumerable<long> audience, bool echo = false, long clientTrackId = 0)
         {
             var m = new MessageForClient
             {
@@ -223,7 +223,7 @@ namespace Bellanex.Stubs.Server
                 SenderType = senderType,
                 ReceiverID = receiver,
                 ReceiverType = receiverType,
-                InstanceReceiveTime = stamp != 0 ? stamp : NextStamp(),
+                InstanceReceiveTime = NextStamp(),
             };
             m.TimeStamp = m.InstanceReceiveTime;
             var s = new Stored { Msg = m, Audience = new HashSet<long>(audience), Sender = sender, Echo = echo, ClientTrackID = clientTrackId };
@@ -277,9 +277,9 @@ namespace Bellanex.Stubs.Server
 
         /// <summary>Stores and pushes a system message (Type 2, JSON SystemNotificationMessage)</summary>
         public Stored Notify(long sender, byte senderType, long receiver, byte receiverType,
-            SystemNotificationType type, long subType, string prompt, IEnumerable<long> audience, long stamp = 0) =>
+            SystemNotificationType type, long subType, string prompt, IEnumerable<long> audience) =>
             Post(sender, senderType, receiver, receiverType, (byte)ClientMessageType.SystemMessage, 0,
-                Encoding.UTF8.GetString(SystemJson(type, subType, prompt)), audience, stamp: stamp);
+                Encoding.UTF8.GetString(SystemJson(type, subType, prompt)), audience);
 
         public const byte UserType = (byte)UidType.NormalUser, GroupType = (byte)UidType.ChatGroup;
 
@@ -351,7 +351,7 @@ namespace Bellanex.Stubs.Server
             if (ext.Length > 10 || ext.Any(ch => !char.IsLetterOrDigit(ch) && ch != '.'))
                 ext = "";
             string path = $"{owner}/{Guid.NewGuid():N}{ext}";
-            Files[path] = new FileEntry { Data = data ?? throw new ApiException("没有上传文件"), Owner = owner, Original = original };
+            Files[path] = new FileEntry { Data = data ?? throw new ApiException("没有上传文件"), Original = original };
             return path;
         }
     }

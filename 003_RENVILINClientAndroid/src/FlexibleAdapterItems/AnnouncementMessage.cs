@@ -10,7 +10,6 @@ using BumpTech.GlideLib;
 using Bellanex.ChatClient.VM;
 using Bellanex.Client.AndroidClient.Utilities;
 using Bellanex.Interfaces;
-using Bellanex.SupportUI;
 using FendaVik.FlexibleAdapter;
 using Newtonsoft.Json;
 
@@ -23,8 +22,8 @@ namespace Bellanex.Client.AndroidClient.FlexibleAdapterItems
 
         public AnnouncementMessageHolder(View view, FlexibleAdapter adapter) : base(view, adapter)
         {
-            MessageTitle = view.FindViewById<AppCompatTextView>(Resource.Id.item_message_title);
-            MessageBody = view.FindViewById<AppCompatTextView>(Resource.Id.item_message_body);
+            MessageTitle = view.FindViewById<AppCompatTextView>(Resource.Id.message_announcement_title);
+            MessageBody = view.FindViewById<AppCompatTextView>(Resource.Id.message_announcement_body);
             MessageTitle.SetOnClickListener(this);
             MessageTitle.SetOnLongClickListener(this);
             MessageBody.SetOnClickListener(this);
@@ -34,8 +33,8 @@ namespace Bellanex.Client.AndroidClient.FlexibleAdapterItems
         public AnnouncementMessageHolder(View view, FlexibleAdapter adapter, bool stickyHeader) : base(view, adapter,
             stickyHeader)
         {
-            MessageTitle = view.FindViewById<AppCompatTextView>(Resource.Id.item_message_title);
-            MessageBody = view.FindViewById<AppCompatTextView>(Resource.Id.item_message_body);
+            MessageTitle = view.FindViewById<AppCompatTextView>(Resource.Id.message_announcement_title);
+            MessageBody = view.FindViewById<AppCompatTextView>(Resource.Id.message_announcement_body);
             MessageTitle.SetOnClickListener(this);
             MessageTitle.SetOnLongClickListener(this);
             MessageBody.SetOnClickListener(this);
@@ -85,7 +84,7 @@ namespace Bellanex.Client.AndroidClient.FlexibleAdapterItems
             holder.MessageTitle.Text = Announcement.Title;
             holder.MessageBody.Text = Announcement.RequiresConfirmation
                                           && Main.Client.GetSelfResponse(Announcement.ZhihuiID) !=
-                                          ResponseType.Confirmed
+                                          ResponseType.Accepted
                 ? holder.MessageBody.Context.GetString(Resource.String.message_info_zhihui_response_required)
                 : Announcement.Content;
             if (string.IsNullOrEmpty(holder.MessageTitle.Text))
@@ -110,7 +109,7 @@ namespace Bellanex.Client.AndroidClient.FlexibleAdapterItems
             Swipeable = false;
         }
 
-        public override int LayoutRes => Resource.Layout.item_message_zhihui_received;
+        public override int LayoutRes => Resource.Layout.announcement_received;
 
         public override Java.Lang.Object CreateViewHolder(View view, FlexibleAdapter adapter)
         {

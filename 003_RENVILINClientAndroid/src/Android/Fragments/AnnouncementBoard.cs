@@ -16,8 +16,8 @@ using Bellanex.ChatClient;
 using Bellanex.ChatClient.VM;
 using Bellanex.Client.AndroidClient.Activities;
 using Sentry;
-using Binding = Bellanex.Client.AndroidClient.Layout.Binding;
 using Color = Android.Graphics.Color;
+using Environment = System.Environment;
 
 namespace Bellanex.Client.AndroidClient.Fragments
 {
@@ -44,14 +44,14 @@ namespace Bellanex.Client.AndroidClient.Fragments
 		{
 			base.OnActivityCreated(savedInstanceState);
 
-			if (Activity is Chat chat) //聊天窗口里的公告警示条
+			if (Activity is Activities.Chat chat) //聊天窗口里的公告警示条
 			{
 				var info = chat.Announcement;
 
 				if (info != null)
 				{
 					var unconfirmed = info.RequiresConfirmation &&
-					                  Main.Client.GetSelfResponse(info.ZhihuiID) != ResponseType.Yes;
+					                  Main.Client.GetSelfResponse(info.ZhihuiID) != ResponseType.Accepted;
 					var sendername = Main.Client.GetUserDisplayName(info.SenderUid, info.ChatId);
 					var dt = DateTime.FromFileTimeUtc(info.Timestamp);
 					dt = dt.ToLocalTime();
@@ -105,8 +105,8 @@ namespace Bellanex.Client.AndroidClient.Fragments
 							var responsetype = responses.Find(x => x.UserId == Main.Client.Uid)?.ResponseType;
 							if (responsetype.HasValue)
 							{
-								unconfirmed = info.RequiresConfirmation && responsetype != ResponseType.Yes;
-								if (responsetype == ResponseType.New) //清除这条布告的蓝点
+								unconfirmed = info.RequiresConfirmation && responsetype != ResponseType.Accepted;
+								if (responsetype == ResponseType.None) //清除这条布告的蓝点
 								{
 									Main.Client.MarkAnnouncementRead(info.ZhihuiID);
 								}

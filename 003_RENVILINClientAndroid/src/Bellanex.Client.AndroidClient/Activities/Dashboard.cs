@@ -13,7 +13,6 @@ using Android.Widget;
 using Android.Arch.Lifecycle;
 using Bellanex.ChatClient;
 using Bellanex.ChatClient.VM;
-using Bellanex.Client.AndroidClient.Adapters;
 using Bellanex.Client.AndroidClient.Fragments;
 using Bellanex.Client.AndroidClient.Implementations;
 using Bellanex.Client.AndroidClient.Utilities;
@@ -132,13 +131,13 @@ namespace Bellanex.Client.AndroidClient.Activities
             search?.CollapseActionView();
             switch (e.Item.ItemId)
             {
-                case Resource.Id.navigationHome:
+                case Resource.Id.DashboardNavHome:
                     DashboardPager.CurrentItem = 0;
                     break;
-                case Resource.Id.navigationContacts:
+                case Resource.Id.DashboardNavContacts:
                     DashboardPager.CurrentItem = 1;
                     break;
-                case Resource.Id.navigationProfile:
+                case Resource.Id.DashboardNavMe:
                     DashboardPager.CurrentItem = 2;
                     break;
             }
@@ -154,8 +153,8 @@ namespace Bellanex.Client.AndroidClient.Activities
 
         public override bool OnCreateOptionsMenu(IMenu menu)
         {
-            MenuInflater.Inflate(Resource.Menu.menu_dashboard, menu);
-            if (DashboardNavigation.SelectedItemId == Resource.Id.navigationContacts)
+            MenuInflater.Inflate(Resource.Menu.dashboard, menu);
+            if (DashboardNavigation.SelectedItemId == Resource.Id.DashboardNavContacts)
             {
                 var searchManager = (SearchManager)GetSystemService(SearchService);
                 var searchItem = menu.FindItem(Resource.Id.menuSearch);
@@ -238,7 +237,7 @@ namespace Bellanex.Client.AndroidClient.Activities
                                               StartActivity(new Intent(this, typeof(UserInfo)).PutExtra("ID", userInfo.Uid));
                                           });
                                           break;
-                                      case UidType.Group:
+                                      case UidType.ChatGroup:
                                           var group = Main.Client.BarcodeLinkToGroupInfo(link.Item2);
                                           RunOnUiThread(() =>
                                           {
@@ -279,14 +278,14 @@ namespace Bellanex.Client.AndroidClient.Activities
 
         private void OnClientUpdate(ViewModelClient client, ViewModelEventType type, object arg)
         {
-            if(type == ViewModelEventType.ClientStatus)
+            if(type == ViewModelEventType.ConnectionChanged)
             {
                 switch (client.Status)
                 {
-                    case ViewModelClientStatus.Disconnected:
+                    case ViewModelClientStatus.NotConnected:
                         SupportActionBar.Title = GetString(Resource.String.status_offline);
                         break;
-                    case ViewModelClientStatus.Connected:
+                    case ViewModelClientStatus.Success:
                         SupportActionBar.Title = GetString(Resource.String.title_dashboard_home);
                         break;
                     case ViewModelClientStatus.KeepAlive:

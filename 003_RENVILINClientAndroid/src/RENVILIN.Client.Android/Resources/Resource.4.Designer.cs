@@ -3,7 +3,6 @@
 namespace Bellanex.Client.AndroidClient
 {
 
-	[global::System.CodeDom.Compiler.GeneratedCodeAttribute("Xamarin.Android.Build.Tasks", "1.0.0.0")]
 	public partial class Resource
 	{
 		
@@ -192,11 +191,17 @@ namespace Bellanex.Client.AndroidClient
 			// aapt resource value: 0x7f04001f
 			public const int account_register = 2130968607;
 			
+			// aapt resource value: 0x7f0400bf
+			public const int activity_content = 2130968767;
+			
 			// aapt resource value: 0x7f040020
 			public const int activity_file_picker = 2130968608;
 			
 			// aapt resource value: 0x7f040021
 			public const int alert_edit = 2130968609;
+			
+			// aapt resource value: 0x7f0400c0
+			public const int announcement_board_preview = 2130968768;
 			
 			// aapt resource value: 0x7f040022
 			public const int announcement_editor = 2130968610;
@@ -682,8 +687,20 @@ namespace Bellanex.Client.AndroidClient
 		public partial class Menu
 		{
 			
+			// aapt resource value: 0x7f110014
+			public const int CreateGroup = 2131820564;
+			
+			// aapt resource value: 0x7f110015
+			public const int action_actionbar_donebtn = 2131820565;
+			
+			// aapt resource value: 0x7f110016
+			public const int action_mode_next = 2131820566;
+			
 			// aapt resource value: 0x7f110000
 			public const int add_attachments = 2131820544;
+			
+			// aapt resource value: 0x7f110017
+			public const int confirm_menu = 2131820567;
 			
 			// aapt resource value: 0x7f110001
 			public const int contact_actions = 2131820545;
@@ -694,8 +711,14 @@ namespace Bellanex.Client.AndroidClient
 			// aapt resource value: 0x7f110003
 			public const int dashboard = 2131820547;
 			
+			// aapt resource value: 0x7f110018
+			public const int editor = 2131820568;
+			
 			// aapt resource value: 0x7f110004
 			public const int filegallery_menu = 2131820548;
+			
+			// aapt resource value: 0x7f110019
+			public const int group_info_menu = 2131820569;
 			
 			// aapt resource value: 0x7f110005
 			public const int media_actions = 2131820549;
@@ -708,6 +731,9 @@ namespace Bellanex.Client.AndroidClient
 			
 			// aapt resource value: 0x7f110008
 			public const int menu = 2131820552;
+			
+			// aapt resource value: 0x7f11001a
+			public const int menu_friend_requests = 2131820570;
 			
 			// aapt resource value: 0x7f110009
 			public const int nav_dashboard = 2131820553;
@@ -742,6 +768,9 @@ namespace Bellanex.Client.AndroidClient
 			// aapt resource value: 0x7f110013
 			public const int text_actions = 2131820563;
 			
+			// aapt resource value: 0x7f11001b
+			public const int toolbar_done = 2131820571;
+			
 			static Menu()
 			{
 				global::Android.Runtime.ResourceIdManager.UpdateIdValues();
@@ -754,6 +783,9 @@ namespace Bellanex.Client.AndroidClient
 		
 		public partial class Mipmap
 		{
+			
+			// aapt resource value: 0x7f030003
+			public const int elysium_information_circle_32 = 2130903043;
 			
 			// aapt resource value: 0x7f030000
 			public const int error_picture = 2130903040;

@@ -24,6 +24,7 @@ using System;
 using System.IO;
 using System.Linq;
 using System.Threading;
+using MediaPlayer = Android.Media.MediaPlayer;
 
 namespace Bellanex.Client.AndroidClient.Fragments
 {
@@ -340,7 +341,7 @@ namespace Bellanex.Client.AndroidClient.Fragments
             var intent = new Intent(Intent.ActionView, Net.Uri.Parse(audioPath));
             if (intent.ResolveActivity(Activity.PackageManager) != null)
                 StartActivity(intent);
-            if (Activity is Chat chat)
+            if (Activity is Activities.Chat chat)
                 chat.SendMessageWithAudio(audioPath, audioLength.TotalSeconds);
             Dismiss();
         }

@@ -22,7 +22,7 @@ namespace Bellanex.Client.AndroidClient.FlexibleAdapterItems
         public string Avatar { get; }
         public bool IsSelected { get; set; }
 
-        public User([NotNull] UserInfo user, bool selectable)
+        public User([NotNull] UserInfo user, bool selectable = false)
         {
             Id = user.Uid;
             Name = user.DisplayName;
@@ -40,7 +40,7 @@ namespace Bellanex.Client.AndroidClient.FlexibleAdapterItems
             Selectable = selectable;
         }
 
-        public override int LayoutRes => Resource.Layout.list_user;
+        public override int LayoutRes => Resource.Layout.item_generic;
 
         public override void BindViewHolder(FlexibleAdapter adapter, Object viewHolder, int position, System.Collections.Generic.IList<Object> payloads)
         {

@@ -14,7 +14,7 @@ namespace Bellanex.Client.AndroidClient.FlexibleAdapterItems
             Swipeable = false;
         }
 
-        public override int LayoutRes => Resource.Layout.item_message_text_sent;
+        public override int LayoutRes => Resource.Layout.announcement_sent;
 
         public override void BindViewHolder(FlexibleAdapter adapter, Java.Lang.Object viewHolder, int position,
             IList<Java.Lang.Object> payloads)
@@ -24,7 +24,7 @@ namespace Bellanex.Client.AndroidClient.FlexibleAdapterItems
 
             switch (Status)
             {
-                case Interfaces.MessageStatus.Pending:
+                case Interfaces.MessageStatus.Sending:
                     holder.Status.Visibility = Android.Views.ViewStates.Visible;
                     holder.ResendButton.Visibility = Android.Views.ViewStates.Gone;
                     break;

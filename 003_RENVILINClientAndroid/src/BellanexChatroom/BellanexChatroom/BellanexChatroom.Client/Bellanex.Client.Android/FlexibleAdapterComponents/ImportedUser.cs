@@ -4,7 +4,6 @@ namespace Bellanex.Client.AndroidClient.FlexibleAdapterItems
     using Client.AndroidClient.Utilities;
     using FendaVik.FlexibleAdapter;
     using FendaVik.FlexibleAdapter.Items;
-    using Bellanex.Client.AndroidClient.Binding;
     using System.Collections.Generic;
 
     public sealed class ImportedUser : AbstractFlexibleItem
@@ -20,7 +19,7 @@ namespace Bellanex.Client.AndroidClient.FlexibleAdapterItems
             Selectable = false;
         }
 
-        public override int LayoutRes => Resource.Layout.item_cvst_people;
+        public override int LayoutRes => Resource.Layout.item_generic;
 
         public override void BindViewHolder(FlexibleAdapter adapter, Java.Lang.Object viewHolder, int position, IList<Java.Lang.Object> payloads)
         {
