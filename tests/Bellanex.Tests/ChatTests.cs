@@ -11,7 +11,7 @@ using Bellanex.Interfaces;
 using Bellanex.Stubs.Server;
 using Xunit;
 
-// WebApis is process-wide: the tests that use them run one at a time
+// WebApis is process-wide: the tests that use it run one at a time
 [assembly: CollectionBehavior(DisableTestParallelization = true)]
 
 namespace Bellanex.Tests
@@ -75,10 +75,10 @@ namespace Bellanex.Tests
             WebApis.AccountRegister("User " + mobile, Printed($@"SMS code for {mobile}: (\d+)"), mobile, password);
         }
 
-        ViewModelClient NewClient(TestDevice device = null)
+        ViewModelClient NewClient()
         {
-            if (device == null)
-                _devices.Add(device = new TestDevice(_config));
+            var device = new TestDevice(_config);
+            _devices.Add(device);
             var vm = new ViewModelClient(device);
             _clients.Add(vm);
             return vm;
