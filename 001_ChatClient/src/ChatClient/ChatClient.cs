@@ -47,9 +47,9 @@ namespace Bellanex.ChatClient
         /// </summary>
         public void Connect(ClientConfig config, string user, string password, byte[] clientFlags, long lastMessageTimestamp)
         {
+            Disconnect();
             lock (_sync)
             {
-                Close();
                 cfg = config;
                 SetStatus(ClientStatus.Connecting);
                 TcpClient tcp = null;
