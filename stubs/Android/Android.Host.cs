@@ -398,13 +398,18 @@ namespace Android.Host
             Idle();
         }
 
-        // Types into a text field (a TextInputLayout's EditText, a SearchView's query): the text replaces what is there.
+        // Types into a text field (a TextInputLayout's EditText, a SearchView's query): the text replaces what is there, and typing clears the field's error.
         public void Type(string id, string text)
         {
             var view = Require(id);
+            if (!view.Enabled) throw new ArgumentException(id + " is disabled");
             if (view is TextInputLayout layout) view = layout.EditText;
             if (view is Support.V7.Widget.SearchView search) { search.Query = text; search.QueryTextListener?.OnQueryTextChange(text); }
-            else if (view is TextView field) field.Text = text;
+            else if (view is TextView field && view.Enabled)
+            {
+                field.Error = null;
+                field.Text = text;
+            }
             else throw new ArgumentException(id + " takes no text");
             Idle();
         }
