@@ -182,7 +182,7 @@ namespace Android.Host
 
         void Start(Context from, Intent intent, int requestCode, Action<int, Result, Intent> deliver)
         {
-            var type = intent.Component ?? Match(intent, typeof(Activity));
+            var type = intent.Component ?? Match(intent, typeof(Activity)).FirstOrDefault();
                         if (type == null)
             {
                 Event($"(no activity for {intent.Action} {intent.DataString})");
@@ -257,8 +257,8 @@ namespace Android.Host
             if (Snackbar?.View?.Context == activity) Snackbar = null;
         }
 
-        // The class (an activity or a receiver) whose [IntentFilter] takes the intent's action, categories and data.
-        Type Match(Intent intent, Type kind)
+        // The classes (activities or receivers) whose [IntentFilter] takes the intent's action, categories and data.
+        IEnumerable<Type> Match(Intent intent, Type kind)
         {
             var uri = intent.Data == null ? null : new Uri(intent.DataString, UriKind.RelativeOrAbsolute);
             bool Takes(IntentFilterAttribute f)
@@ -270,15 +270,14 @@ namespace Android.Host
                 return Any(f.DataScheme, f.DataSchemes, s => s == uri.Scheme) && Any(f.DataHost, f.DataHosts, h => h == uri.Host)
                     && Any(f.DataPathPrefix, f.DataPathPrefixes, p => uri.AbsolutePath.StartsWith(p));
             }
-            return App.GetTypes().Where(t => kind.IsAssignableFrom(t) && !t.IsAbstract)
-                .FirstOrDefault(t => t.GetCustomAttributes<IntentFilterAttribute>().Any(Takes));
+            return App.GetTypes().Where(t => kind.IsAssignableFrom(t) && !t.IsAbstract && t.GetCustomAttributes<IntentFilterAttribute>().Any(Takes));
         }
 
         internal void SendBroadcast(Intent intent) => Post(() =>
         {
-            var type = Match(intent, typeof(BroadcastReceiver));
-            if (type == null) Event("(no receiver for " + intent.Action + ")");
-            else ((BroadcastReceiver)Activator.CreateInstance(type)).OnReceive(Application, intent);
+            var types = intent.Component != null ? new[] { intent.Component } : Match(intent, typeof(BroadcastReceiver)).ToArray();
+            if (types.Length == 0) Event("(no receiver for " + intent.Action + ")");
+            foreach (var type in types) ((BroadcastReceiver)Activator.CreateInstance(type)).OnReceive(Application, intent);
         });
 
         // ---- what the window manager shows besides the activity
