@@ -186,7 +186,11 @@ namespace Android.Host
             if (view is Widget.CompoundButton compound && Attr("checked") == "true") compound.Checked = true;
             if (view is Support.Design.Widget.TextInputLayout input && Attr("hint") != null) input.Hint = Text(Attr("hint"));
             if (view is Support.Design.Widget.BottomNavigationView navigation && (string)xml.Attribute(AppNs + "menu") != null)
-                InflateMenu(Id("Menu", ((string)xml.Attribute(AppNs + "menu")).Split('/')[1]), (Support.V7.View.Menu.MenuBuilder)navigation.Menu);
+            {
+                var items = (Support.V7.View.Menu.MenuBuilder)navigation.Menu;
+                InflateMenu(Id("Menu", ((string)xml.Attribute(AppNs + "menu")).Split('/')[1]), items);
+                if (items.Items.Count > 0) navigation.SelectedItemId = items.Items[0].SetChecked(true).ItemId;
+            }
             if (view is ViewGroup group) Children(xml, group, context);
             if (view is Support.Design.Widget.TextInputLayout layout) layout.EditText = layout.Children.OfType<Widget.EditText>().FirstOrDefault();
             return view;
