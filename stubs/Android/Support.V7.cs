@@ -344,6 +344,15 @@ namespace Android.Support.V7.Preferences
         public virtual V4.App.Fragment CallbackFragment => null;
 
         public abstract void OnCreatePreferences(Bundle savedInstanceState, string rootKey);
+
+        // The preferences are made as the fragment is; their list is an empty view here.
+        public override void OnCreate(Bundle savedInstanceState)
+        {
+            base.OnCreate(savedInstanceState);
+            OnCreatePreferences(savedInstanceState, null);
+        }
+
+        public override Views.View OnCreateView(LayoutInflater inflater, ViewGroup container, Bundle savedInstanceState) => new LinearLayout(Context);
         public void SetPreferencesFromResource(int preferencesResId, string key) { PreferencesResId = preferencesResId; }
 
         public Preference FindPreference(string key)
