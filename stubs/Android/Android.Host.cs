@@ -57,6 +57,9 @@ namespace Android.Host
             manifest = XDocument.Load(File.Exists(manifestFile) ? manifestFile : Path.Combine(AppDir, "Properties", "AndroidManifest.xml")).Root;
             Current = this;
             OS.Environment.Root = Path.Combine(DataDir, "sdcard");
+            // The app's own home, as Android gives each app: .NET's Personal folder (HOME/Documents) is then in the data folder.
+            System.Environment.SetEnvironmentVariable("HOME", DataDir);
+            Directory.CreateDirectory(Path.Combine(DataDir, "Documents"));
         }
 
         public static Device Current { get; private set; }
