@@ -403,7 +403,7 @@ namespace Android.Host
         // Types into a text field (a TextInputLayout's EditText, a SearchView's query): the text replaces what is there, and typing clears the field's error.
         public void Type(string id, string text)
         {
-            var view = Require(id);
+            var view = Find(id) ?? ActionView(id) ?? Require(id);
             if (!view.Enabled) throw new ArgumentException(id + " is disabled");
             if (view is TextInputLayout layout) view = layout.EditText;
             if (view is Support.V7.Widget.SearchView search) { search.Query = text; search.QueryTextListener?.OnQueryTextChange(text); }
@@ -419,7 +419,7 @@ namespace Android.Host
         // The editor action (IME Done/Send/Search...) of a text field.
         public void Submit(string id, Views.InputMethods.ImeAction action = Views.InputMethods.ImeAction.Done)
         {
-            var view = Require(id);
+            var view = Find(id) ?? ActionView(id) ?? Require(id);
             if (view is TextInputLayout layout) view = layout.EditText;
             if (view is Support.V7.Widget.SearchView search) search.QueryTextListener?.OnQueryTextSubmit(search.Query);
             else ((TextView)view).OnEditorAction(action);
@@ -439,7 +439,12 @@ namespace Android.Host
             var activity = CurrentActivity ?? throw new InvalidOperationException("no activity");
             bool Is(IMenuItem i) => Resources.Name("Id", i.ItemId) == idOrTitle || (i as MenuItemImpl)?.Title == idOrTitle;
             var item = OptionsMenu(activity)?.Items.FirstOrDefault(i => i.IsVisible && Is(i));
-            if (item != null || idOrTitle == "home") activity.OnOptionsItemSelected(item ?? new MenuItemImpl(Android.Resource.Id.Home, "home"));
+            if (item != null || idOrTitle == "home")
+            {
+                // An item with an action view (a search field) opens it when the activity leaves the item to it.
+                if (!activity.OnOptionsItemSelected(item ?? new MenuItemImpl(Android.Resource.Id.Home, "home")) && item?.ActionView != null)
+                    item.ActionExpandListener?.OnMenuItemActionExpand(item);
+            }
             else
             {
                 var navigation = Shown().OfType<BottomNavigationView>().FirstOrDefault(n => ((MenuBuilder)n.Menu).Items.Any(Is))
@@ -448,6 +453,9 @@ namespace Android.Host
             }
             Idle();
         }
+
+        // The action view (a SearchView) of an options-menu item, by the item's id name.
+        View ActionView(string id) => CurrentActivity == null ? null : OptionsMenu(CurrentActivity).Items.FirstOrDefault(i => Resources.Name("Id", i.ItemId) == id)?.ActionView;
 
         static MenuBuilder OptionsMenu(Activity activity)
         {
