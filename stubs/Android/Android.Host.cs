@@ -77,6 +77,7 @@ namespace Android.Host
             var uri = new Uri(url);
             return Hosts.TryGetValue(uri.Host, out var address) ? "http://" + address + uri.PathAndQuery : url;
         }
+
         public Application Application { get; private set; }
         // How long the UI queue and the thread pool stay quiet before Idle returns, and the longest it waits.
         public int QuietMs { get; set; } = 300;
@@ -110,7 +111,7 @@ namespace Android.Host
         {
             if (name == null) return null;
             if (name.StartsWith(".")) name = PackageName + name;
-            return App.GetTypes().FirstOrDefault(t => t.GetCustomAttributesData().Any(a => a.NamedArguments.Any(n => n.MemberName == "Name" && (string)n.TypedValue.Value == name)))
+            return App.GetTypes().FirstOrDefault(t => t.GetCustomAttributesData().Any(a => a.NamedArguments.Any(n => n.MemberName == "Name" && n.TypedValue.Value as string == name)))
                 ?? App.GetTypes().FirstOrDefault(t => t.FullName == name);
         }
 
@@ -186,16 +187,16 @@ namespace Android.Host
         void Start(Context from, Intent intent, int requestCode, Action<int, Result, Intent> deliver)
         {
             var type = intent.Component ?? Match(intent, typeof(Activity)).FirstOrDefault();
-                        if (type == null)
+            if (type == null)
             {
                 Event($"(no activity for {intent.Action} {intent.DataString})");
                 if (deliver != null) deliver(requestCode, Result.Canceled, null);
                 return;
             }
             if ((intent.Flags & ActivityFlags.ClearTask) != 0)
-                foreach (var r in stack.ToList()) Finish(r.Activity);
+                foreach (var r in stack.ToList()) Finish(r.Activity, false);
             else if ((intent.Flags & ActivityFlags.ClearTop) != 0 && stack.Any(r => r.Activity.GetType() == type))
-                foreach (var r in stack.SkipWhile(r => r.Activity.GetType() != type).ToList()) Finish(r.Activity);
+                foreach (var r in stack.SkipWhile(r => r.Activity.GetType() != type).ToList()) Finish(r.Activity, false);
             var previous = stack.LastOrDefault(r => r.State == 3);
             if (previous != null) Move(previous, 2);
             var activity = (Activity)Activator.CreateInstance(type);
@@ -245,8 +246,8 @@ namespace Android.Host
 
         void Callbacks(Action<Application.IActivityLifecycleCallbacks> call) { foreach (var c in Application.LifecycleCallbacks.ToList()) call(c); }
 
-        // Finish: the activity leaves the stack; the one below it gets the result and comes back.
-        internal void Finish(Activity activity)
+        // Finish: the activity leaves the stack; the one below it gets the result and comes back (unless a new one is on its way).
+        internal void Finish(Activity activity, bool resumeBelow = true)
         {
             var record = stack.FirstOrDefault(r => r.Activity == activity);
             if (record == null) return;
@@ -255,7 +256,7 @@ namespace Android.Host
             stack.Remove(record);
             foreach (var dialog in Dialogs.Where(d => d.Context == activity).ToList()) Dialogs.Remove(dialog);
             if (record.Deliver != null && record.RequestCode >= 0) record.Deliver(record.RequestCode, activity.ResultCode, activity.ResultData);
-            if (top && stack.Count > 0) Move(stack.Last(), 3);
+            if (top && resumeBelow && stack.Count > 0) Move(stack.Last(), 3);
             Move(record, 0);
             if (Snackbar?.View?.Context == activity) Snackbar = null;
         }
