@@ -388,8 +388,9 @@ namespace Android.Host
             else
             {
                 var view = Require(idOrText);
-                if (view.Enabled) view.PerformClick();
-                else Event("(" + idOrText + " is disabled)");
+                // The tap goes to the view, else to the nearest of its parents that listens (a list item, a card).
+                if (!view.Enabled) Event("(" + idOrText + " is disabled)");
+                else for (var v = view; v != null && !v.PerformClick() && !(v is CompoundButton); v = v.Parent) { }
             }
             Idle();
         }
@@ -397,7 +398,8 @@ namespace Android.Host
         public void LongTap(string idOrText)
         {
             var view = Require(idOrText);
-            if (view.Enabled) view.PerformLongClick();
+            if (view.Enabled)
+                for (var v = view; v != null && !v.PerformLongClick(); v = v.Parent) { }
             Idle();
         }
 
