@@ -141,6 +141,7 @@ namespace Android.App
             if (!created) { created = true; OnCreate(null); }
             IsShowing = true;
             Android.Host.Device.Current?.Show(this);
+            showListener?.OnShow(this);
         }
 
         public virtual void Dismiss()
@@ -157,7 +158,8 @@ namespace Android.App
         public T FindViewById<T>(int id) where T : View => FindViewById(id) as T;
         public void SetCancelable(bool flag) { Cancelable = flag; }
         public void SetCanceledOnTouchOutside(bool cancel) { }
-        public void SetOnShowListener(IDialogInterfaceOnShowListener listener) { }
+        IDialogInterfaceOnShowListener showListener;
+        public void SetOnShowListener(IDialogInterfaceOnShowListener listener) { showListener = listener; }
     }
 
     public class ProgressDialog : Dialog
