@@ -261,7 +261,7 @@ namespace Android.Content.Res
 {
     public class AssetManager : Java.Lang.Object
     {
-        public Stream Open(string fileName) => File.OpenRead(Path.Combine(Android.Host.Device.Current?.AppDir ?? "", "Assets", fileName));
+        public Stream Open(string fileName) => File.OpenRead(Path.Combine(Android.Host.Device.Current?.AssetsDir ?? "Assets", fileName));
     }
 
     public class ColorStateList : Java.Lang.Object

@@ -50,6 +50,7 @@ namespace Android.Host
             App = app;
             AppDir = appDir ?? Path.GetDirectoryName(app.Location);
             DataDir = Path.GetFullPath(dataDir);
+            AssetsDir = Path.Combine(AppDir, "Assets");
             Directory.CreateDirectory(DataDir);
             uiThread = Thread.CurrentThread;
             Resources = new AppResources(app, Path.Combine(AppDir, "Resources"));
@@ -66,6 +67,8 @@ namespace Android.Host
         public Assembly App { get; }
         public string AppDir { get; }
         public string DataDir { get; }
+        // Where Assets.Open reads: the app's Assets/, or a copy with other settings (a test's server ports).
+        public string AssetsDir { get; set; }
         public AppResources Resources { get; }
         public string PackageName => (string)manifest.Attribute("package");
         public string VersionName => (string)manifest.Attribute(AndroidNs + "versionName");
