@@ -90,7 +90,14 @@ namespace Android.Host
         public IList<Activity> Activities => stack.Select(r => r.Activity).ToList();
         public IList<Dialog> Dialogs { get; } = new List<Dialog>();
         public Dialog CurrentDialog => Dialogs.LastOrDefault();
-        public Snackbar Snackbar { get; internal set; }
+        // The last snackbar shown, while its activity is the current one.
+        public Snackbar Snackbar
+        {
+            get => snackbar?.View?.Context == CurrentActivity ? snackbar : null;
+            internal set => snackbar = value;
+        }
+
+        Snackbar snackbar;
 
         // Creates the application class and starts the launcher activity, both named by the manifest.
         public void Launch()
@@ -202,6 +209,7 @@ namespace Android.Host
                 foreach (var r in stack.SkipWhile(r => r.Activity.GetType() != type).ToList()) Finish(r.Activity, false);
             var previous = stack.LastOrDefault(r => r.State == 3);
             if (previous != null) Move(previous, 2);
+            if (snackbar?.Duration != BaseTransientBottomBar.LengthIndefinite) snackbar = null;
             var activity = (Activity)Activator.CreateInstance(type);
             activity.Application = Application;
             activity.Intent = intent;
@@ -261,7 +269,6 @@ namespace Android.Host
             if (record.Deliver != null && record.RequestCode >= 0) record.Deliver(record.RequestCode, activity.ResultCode, activity.ResultData);
             if (top && resumeBelow && stack.Count > 0) Move(stack.Last(), 3);
             Move(record, 0);
-            if (Snackbar?.View?.Context == activity) Snackbar = null;
         }
 
         // The classes (activities or receivers) whose [IntentFilter] takes the intent's action, categories and data.
