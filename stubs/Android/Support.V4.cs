@@ -67,7 +67,7 @@ namespace Android.Support.V4.App
 
         internal virtual void CreateView()
         {
-            var container = Container ?? (FragmentManager?.Parent?.View ?? Activity?.Content)?.FindViewById(ContainerViewId) as ViewGroup;
+            var container = Container ?? (ContainerViewId == 0 ? null : (FragmentManager?.Parent?.View ?? Activity?.Content)?.FindViewById(ContainerViewId) as ViewGroup);
             View = OnCreateView(LayoutInflater, container, null);
             if (View == null) return;
             if (container != null && View.Parent == null) container.AddView(View);
@@ -160,6 +160,7 @@ namespace Android.Support.V4.App
             if (!Fragments.Remove(fragment)) return;
             fragment.MoveTo(0);
         }
+
         public virtual Fragment FindFragmentByTag(string tag)
         {
             foreach (var fragment in Fragments)
