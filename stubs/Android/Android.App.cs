@@ -99,8 +99,10 @@ namespace Android.App
 
     public class Application : ContextWrapper
     {
-        public Application() { }
-        public Application(IntPtr javaReference, JniHandleOwnership transfer) { }
+        public Application() { Context = this; }
+        public Application(IntPtr javaReference, JniHandleOwnership transfer) { Context = this; }
+
+        public static Context Context { get; private set; }
 
         public virtual void OnCreate() { }
         internal List<IActivityLifecycleCallbacks> LifecycleCallbacks { get; } = new List<IActivityLifecycleCallbacks>();
@@ -275,6 +277,7 @@ namespace Android.App
             Android.Host.Device.Current?.Event($"notification: {notification.Title}: {notification.Text}");
         }
         public void Cancel(int id) { Active.Remove(id); }
+        public void CancelAll() { Active.Clear(); }
         public void CreateNotificationChannels(IList<NotificationChannel> channels) { foreach (var c in channels) Channels.Add(c); }
     }
 
