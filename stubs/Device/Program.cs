@@ -1,9 +1,6 @@
 // Stands in for the device's user: runs the app on the Android stand-in and feeds it commands read from standard input, printing the screen after each.
 using System;
-using System.IO;
 using System.Linq;
-using System.Reflection;
-using Android.Host;
 
 namespace Bellanex.Device
 {
@@ -11,7 +8,7 @@ namespace Bellanex.Device
     {
         const string Usage = "commands: screen | tap ID|TEXT | longtap ID|TEXT | type ID TEXT | item LIST N | longitem LIST N | menu ID | back | open URL | broadcast ACTION [KEY=VALUE...] | quit";
 
-        // Device [-data DIR] [-app PATH_TO_APP_DLL] [-host NAME=ADDRESS:PORT]
+        // Device [-data DIR] [-host NAME=ADDRESS:PORT]
         public static int Main(string[] args)
         {
             string Option(string name, string otherwise)
@@ -19,9 +16,7 @@ namespace Bellanex.Device
                 var i = Array.IndexOf(args, name);
                 return i >= 0 && i + 1 < args.Length ? args[i + 1] : otherwise;
             }
-            var appPath = Option("-app", null);
-            var app = appPath == null ? Assembly.Load("Bellanex.Client.AndroidClient") : Assembly.LoadFrom(Path.GetFullPath(appPath));
-            var device = new Android.Host.Device(app, Option("-data", "device-data"));
+            var device = new Android.Host.Device(typeof(Bellanex.Client.AndroidClient.Main).Assembly, Option("-data", "device-data"));
             var host = Option("-host", "chat.updates.example=127.0.0.1:5080").Split('=', 2);
             device.Hosts[host[0]] = host[1];
             try
