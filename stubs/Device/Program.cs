@@ -22,13 +22,13 @@ namespace Bellanex.Device
             try
             {
                 device.Launch();
+                Console.Write(device.Screen());
             }
             catch (Exception e)
             {
                 Console.WriteLine("crash: " + e);
                 return 1;
             }
-            Console.Write(device.Screen());
             string line;
             while ((line = Console.ReadLine()) != null)
             {
@@ -58,6 +58,7 @@ namespace Bellanex.Device
                         case "broadcast": device.Broadcast(words[1], words.Skip(2).Select(w => w.Split('=', 2)).ToDictionary(p => p[0], p => p.Length > 1 ? p[1] : "")); break;
                         default: Console.WriteLine(Usage); continue;
                     }
+                    Console.Write(device.Screen());
                 }
                 catch (Exception e) when (e is ArgumentException || e is InvalidOperationException || e is IndexOutOfRangeException || e is FormatException)
                 {
@@ -69,7 +70,6 @@ namespace Bellanex.Device
                     Console.WriteLine("crash: " + e);
                     return 1;
                 }
-                Console.Write(device.Screen());
             }
             return 0;
         }
