@@ -8,7 +8,7 @@ namespace Bellanex.Device
     {
         const string Usage = "commands: screen | tap ID|TEXT | longtap ID|TEXT | type ID TEXT | item LIST N | longitem LIST N | menu ID | back | open URL | broadcast ACTION [KEY=VALUE...] | quit";
 
-        // Device [-data DIR] [-host NAME=ADDRESS:PORT]
+        // Device [-data DIR] [-host NAME=ADDRESS:PORT] [-files ADDRESS:PORT]
         public static int Main(string[] args)
         {
             string Option(string name, string otherwise)
@@ -19,6 +19,10 @@ namespace Bellanex.Device
             var device = new Android.Host.Device(typeof(Bellanex.Client.AndroidClient.Main).Assembly, Option("-data", "device-data"));
             var host = Option("-host", "chat.updates.example=127.0.0.1:5080").Split('=', 2);
             device.Hosts[host[0]] = host[1];
+            // the library's file and media links name chat.example: point them at the server stand-in
+            var files = Option("-files", "127.0.0.1:5080");
+            Bellanex.ChatClient.Helpers.UserFileStorage = $"http://{files}/api/file/";
+            Bellanex.ChatClient.Helpers.UserMediaFileStorage = $"http://{files}/api/media/";
             try
             {
                 device.Launch();

@@ -40,6 +40,7 @@ namespace Bellanex.Stubs.Server
             }
             catch (SocketException) { }
             catch (ObjectDisposedException) { }
+            catch (InvalidOperationException) { } // stopped before it listened
         }
 
         public void Dispose()
