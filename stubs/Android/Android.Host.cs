@@ -34,6 +34,8 @@ namespace Android.Host
         readonly Dictionary<string, SharedPreferences> preferences = new Dictionary<string, SharedPreferences>();
         readonly Dictionary<string, Java.Lang.Object> services = new Dictionary<string, Java.Lang.Object>();
         readonly Thread uiThread;
+        // Pool threads that the host keeps busy itself (a test runner's, while it waits for the test), not the app's background work.
+        int hostThreads;
         readonly XElement manifest;
 
         class Record
@@ -53,6 +55,7 @@ namespace Android.Host
             AssetsDir = Path.Combine(AppDir, "Assets");
             Directory.CreateDirectory(DataDir);
             uiThread = Thread.CurrentThread;
+            hostThreads = BusyThreads();
             Resources = new AppResources(app, Path.Combine(AppDir, "Resources"));
             var manifestFile = Path.Combine(AppDir, "AndroidManifest.xml");
             manifest = XDocument.Load(File.Exists(manifestFile) ? manifestFile : Path.Combine(AppDir, "Properties", "AndroidManifest.xml")).Root;
@@ -154,11 +157,18 @@ namespace Android.Host
             return work != null;
         }
 
-        static bool PoolBusy()
+        static int BusyThreads()
         {
             ThreadPool.GetMaxThreads(out var max, out _);
             ThreadPool.GetAvailableThreads(out var available, out _);
-            return max - available > (Thread.CurrentThread.IsThreadPoolThread ? 1 : 0) || ThreadPool.PendingWorkItemCount > 0;
+            return max - available - (Thread.CurrentThread.IsThreadPoolThread ? 1 : 0);
+        }
+
+        bool PoolBusy()
+        {
+            var busy = BusyThreads();
+            hostThreads = Math.Min(hostThreads, busy);
+            return busy > hostThreads || ThreadPool.PendingWorkItemCount > 0;
         }
 
         // Runs the UI queue until it and the background work have been quiet for QuietMs (delayed work due before TimeoutMs included).
