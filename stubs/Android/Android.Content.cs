@@ -109,6 +109,7 @@ namespace Android.Content
         public const string CategoryBrowsable = "android.intent.category.BROWSABLE";
         public const string CategoryDefault = "android.intent.category.DEFAULT";
         public const string CategoryLauncher = "android.intent.category.LAUNCHER";
+        public const string ExtraText = "android.intent.extra.TEXT";
 
         public Intent() { }
         public Intent(string action) { Action = action; }
@@ -203,7 +204,13 @@ namespace Android.Content
 
     public class ClipboardManager : Java.Lang.Object
     {
-        public ClipData PrimaryClip { get; set; }
+        ClipData primaryClip;
+
+        public ClipData PrimaryClip
+        {
+            get => primaryClip;
+            set { primaryClip = value; Android.Host.Device.Current?.Event("clipboard: " + value?.Text); }
+        }
     }
 
     public class ContentResolver : Java.Lang.Object

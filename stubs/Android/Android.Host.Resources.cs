@@ -215,6 +215,8 @@ namespace Android.Host
                     item.SetChecked((string)e.Attribute(AndroidNs + "checked") == "true");
                     var actionView = (string)e.Attribute(AppNs + "actionViewClass");
                     if (actionView != null && viewTypes.TryGetValue(actionView, out var type)) item.ActionView = (View)Activator.CreateInstance(type, into.Context);
+                    var provider = (string)e.Attribute(AppNs + "actionProviderClass");
+                    if (provider == "android.support.v7.widget.ShareActionProvider") item.ActionProvider = new Support.V7.Widget.ShareActionProvider();
                     foreach (var sub in e.Elements("menu")) Items(sub);
                 }
             }

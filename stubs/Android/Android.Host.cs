@@ -220,6 +220,7 @@ namespace Android.Host
             var previous = stack.LastOrDefault(r => r.State == 3);
             if (previous != null) Move(previous, 2);
             if (snackbar?.Duration != BaseTransientBottomBar.LengthIndefinite) snackbar = null;
+            Popup = null;
             var activity = (Activity)Activator.CreateInstance(type);
             activity.Application = Application;
             activity.Intent = intent;
@@ -456,11 +457,25 @@ namespace Android.Host
         public void TapItem(string list, int position) { Item(list, position).ItemView.PerformClick(); Idle(); }
         public void LongTapItem(string list, int position) { Item(list, position).ItemView.PerformLongClick(); Idle(); }
 
-        // Picks an options-menu item (or a bottom navigation item) by its id name or title; "home" is the action bar's up button.
+        // The popup menu on the screen (a MenuPopupHelper shown), until an item is picked or Back closes it.
+        public MenuBuilder Popup { get; internal set; }
+
+        // Picks an item of the popup menu, else an options-menu item (or a bottom navigation item), by its id name or title; "home" is the action bar's up button.
         public void Menu(string idOrTitle)
         {
             var activity = CurrentActivity ?? throw new InvalidOperationException("no activity");
             bool Is(IMenuItem i) => Resources.Name("Id", i.ItemId) == idOrTitle || (i as MenuItemImpl)?.Title == idOrTitle;
+            if (Popup != null)
+            {
+                var picked = Popup.Items.FirstOrDefault(i => i.IsVisible && Is(i)) ?? throw new ArgumentException("no popup item " + idOrTitle);
+                var popup = Popup;
+                Popup = null;
+                // A share item opens the system's chooser with the intent its provider holds.
+                if (picked.ActionProvider is ShareActionProvider share) Event($"chooser: {share.ShareIntent?.Action} {share.ShareIntent?.Type} \"{share.ShareIntent?.GetStringExtra(Intent.ExtraText)}\"");
+                else popup.Picked?.Invoke(picked);
+                Idle();
+                return;
+            }
             var item = OptionsMenu(activity)?.Items.FirstOrDefault(i => i.IsVisible && Is(i));
             if (item != null || idOrTitle == "home")
             {
@@ -490,9 +505,19 @@ namespace Android.Host
             return activity.OptionsMenu;
         }
 
+        // A pull-to-refresh on a list (or on its SwipeRefreshLayout).
+        public void Pull(string list)
+        {
+            var view = Require(list);
+            while (view != null && !(view is Support.V4.Widget.SwipeRefreshLayout)) view = view.Parent;
+            ((Support.V4.Widget.SwipeRefreshLayout)view ?? throw new ArgumentException(list + " has no pull-to-refresh")).Pull();
+            Idle();
+        }
+
         public void Back()
         {
-            if (CurrentDialog != null)
+            if (Popup != null) Popup = null;
+            else if (CurrentDialog != null)
             {
                 if (CurrentDialog.Cancelable) CurrentDialog.OnBackPressed();
             }
@@ -543,6 +568,7 @@ namespace Android.Host
                 text.AppendLine();
                 Render(dialog.ContentView, text, 1);
             }
+            if (Popup != null) text.AppendLine("-- popup: " + string.Join("  ", Popup.Items.Where(i => i.IsVisible).Select(i => $"[{Resources.Name("Id", i.ItemId)}] {i.Title}")));
             if (Snackbar != null) text.AppendLine("-- snackbar: " + Snackbar.Text + (Snackbar.ActionText == null ? "" : $"  [{Snackbar.ActionText}]"));
             lock (events)
             {

@@ -250,7 +250,7 @@ namespace Android.Support.V4.App
             IntentBuilder() { }
             public Intent Intent { get; } = new Intent(Intent.ActionSend);
             public static IntentBuilder From(Activity launchingActivity) => new IntentBuilder();
-            public IntentBuilder SetText(string text) { Intent.PutExtra("android.intent.extra.TEXT", text); return this; }
+            public IntentBuilder SetText(string text) { Intent.PutExtra(Intent.ExtraText, text); return this; }
             public IntentBuilder SetType(string mimeType) { Intent.SetType(mimeType); return this; }
         }
     }
@@ -368,5 +368,7 @@ namespace Android.Support.V4.Widget
         public bool Refreshing { get; set; }
         public event EventHandler Refresh;
         public void SetColorSchemeResources(params int[] colorResIds) { }
+        // The user's pull: the spinner shows and the listener is told.
+        internal void Pull() { Refreshing = true; Refresh?.Invoke(this, EventArgs.Empty); }
     }
 }

@@ -101,6 +101,8 @@ namespace Android.Support.V7.View.Menu
         public MenuBuilder(Context context) { Context = context; }
         public Context Context { get; }
         public IList<MenuItemImpl> Items { get; } = new List<MenuItemImpl>();
+        // What picking an item of a popup does (the popup menu's click event).
+        internal Action<IMenuItem> Picked { get; set; }
 
         public MenuItemImpl Add(int id, string title)
         {
@@ -150,9 +152,9 @@ namespace Android.Support.V7.View.Menu
     {
         public MenuPopupHelper(Context context, MenuBuilder menu, Views.View anchorView) { Menu = menu; }
         public MenuBuilder Menu { get; }
-        public bool IsShowing { get; private set; }
+        public bool IsShowing => Android.Host.Device.Current?.Popup == Menu;
         public void SetForceShowIcon(bool forceShow) { }
-        public void Show() { IsShowing = true; }
+        public void Show() { if (Android.Host.Device.Current != null) Android.Host.Device.Current.Popup = Menu; }
     }
 }
 
@@ -233,7 +235,7 @@ namespace Android.Support.V7.Widget
     {
         public PopupMenu(Context context, Views.View anchor)
         {
-            Menu = new View.Menu.MenuBuilder(context);
+            Menu = new View.Menu.MenuBuilder(context) { Picked = item => MenuItemClick?.Invoke(this, new MenuItemClickEventArgs(true, item)) };
             MenuInflater = new MenuInflater(context);
         }
 

@@ -92,7 +92,7 @@ namespace Bellanex.Tests
             return vm;
         }
 
-        static void WaitFor(Func<bool> condition)
+        internal static void WaitFor(Func<bool> condition)
         {
             for (int i = 0; i < 200 && !condition(); i++)
                 Thread.Sleep(50);
@@ -107,7 +107,7 @@ namespace Bellanex.Tests
             vm.GetMessageBySessionId(m.ClientTrackID) is SQLiteChatMessage x && x.Status != (int)MessageStatus.Sending;
 
         /// <summary>a asks b to be friends, b accepts the request it received</summary>
-        static void MakeFriends(ViewModelClient a, ViewModelClient b, string bMobile)
+        internal static void MakeFriends(ViewModelClient a, ViewModelClient b, string bMobile)
         {
             WebApis.RequestAddContact(bMobile, "hello", a.Uid, a.SessionKey);
             WaitFor(() => b.GetPendingFriendRequestsList().Any(r => r.Uid == a.Uid));
