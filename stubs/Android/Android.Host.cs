@@ -588,7 +588,7 @@ namespace Android.Host
             {
                 var i = 0;
                 foreach (var holder in list.Bind())
-                    text.Append(' ', inner * 2).AppendLine($"{i++}: " + string.Join(" | ", Tree(holder.ItemView).Select(Text).Where(t => !string.IsNullOrEmpty(t))));
+                    text.Append(' ', inner * 2).AppendLine($"{i++}: " + string.Join(" | ", Tree(holder.ItemView).Select(v => v is CompoundButton c ? (c.Checked ? "[x]" : "[ ]") + c.Text : Text(v)).Where(t => !string.IsNullOrEmpty(t))));
             }
             else if (view is ViewPager pager) Render(pager.GetChildAt(pager.CurrentItem), text, inner);
             else if (view is ViewGroup group && !(view is TextInputLayout))
@@ -619,6 +619,8 @@ namespace Android.Host
                 parts.Add(string.Join("  ", ((MenuBuilder)navigation.Menu).Items.Where(i => i.IsVisible).Select(i => $"[{Resources.Name("Id", i.ItemId)}] {i.Title}" + (i.ItemId == navigation.SelectedItemId ? " *" : ""))));
             else if (id == null) return null;
             else parts.Add(view.GetType().Name);
+            if (view is ImageView image && image.ImageBitmap != null) parts.Add($"{image.ImageBitmap.Width}×{image.ImageBitmap.Height} picture");
+            if (view is FendaVik.FlexibleAdapter.FastScroller.FastScroller scroller && scroller.Index.Count > 0) parts.Add("index: " + string.Join(" ", scroller.Index));
             if (!view.Enabled) parts.Add("(disabled)");
             return (id == null ? "" : "#" + id + " ") + string.Join("  ", parts);
         }
