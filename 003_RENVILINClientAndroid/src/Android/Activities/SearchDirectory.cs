@@ -34,7 +34,7 @@ namespace Bellanex.Client.AndroidClient.Activities
 
 		CancellationTokenSource cancelToken;
 		bool schoolMode;
-		long schoolId;
+		long schoolId = -1;
 
 		Binding.search_directory binding;
 		
