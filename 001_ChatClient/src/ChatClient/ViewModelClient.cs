@@ -3001,6 +3001,9 @@ namespace Bellanex.ChatClient
                         if (!(link is AppLink.AppLink_UserInfo_V2))
                             throw new ChatClientException("此星语二维码所对应的用户不存在。");
 
+                        // cached by the search, as for a V1 link, so the profile can show the user
+                        if (GetUserInfoFromLocalCache(obj.User_ID) == null)
+                            SearchForUsers(obj.UserName);
                         return UserInfo.FromAppLink(obj);
                     }
                 default:
