@@ -168,7 +168,7 @@ namespace Bellanex.Client.AndroidClient.Activities
 			// Set our view from the "chat" layout resource
 			SetContentView(Resource.Layout.chat);
 
-			UIHelpers.EnableNavigableActionBar(SupportActionBar, Resource.Color.color_primary_dark);
+			UIHelpers.EnableNavigableActionBar(SupportActionBar, Resource.String.app_name);
 
 			SentrySdk.AddBreadcrumb("Chat activity created.");
 

@@ -40,7 +40,8 @@ namespace Android.App
         public virtual bool DispatchKeyEvent(KeyEvent e) => false;
 
         // The content view (android.R.id.content) and the options menu that the host builds.
-        internal ViewGroup Content { get; private set; }
+        internal ViewGroup Content => content ??= new Widget.FrameLayout(this) { Id = Android.Resource.Id.Content };
+        ViewGroup content;
         internal Support.V7.View.Menu.MenuBuilder OptionsMenu { get; set; }
 
         internal void PerformCreate() { OnCreate(null); }
@@ -58,7 +59,7 @@ namespace Android.App
 
         public virtual void SetContentView(View view)
         {
-            Content = new Widget.FrameLayout(this) { Id = Android.Resource.Id.Content };
+            Content.RemoveAllViews();
             Content.AddView(view);
             Window.DecorView = Content;
         }

@@ -167,7 +167,8 @@ namespace Android.Host
         View Build(XElement xml, Context context)
         {
             var tag = xml.Name.LocalName == "view" ? (string)xml.Attribute("class") : xml.Name.LocalName;
-            var java = tag.Contains('.') ? tag.Replace("android.view.", "android.views.") : null;
+            // Java packages under the names of their .NET bindings
+            var java = tag.Contains('.') ? tag.Replace("android.view.", "android.views.").Replace("android.support.constraint.", "android.support.constraints.") : null;
             if (!viewTypes.TryGetValue(java ?? "android.widget." + tag, out var type) && !viewTypes.TryGetValue(java ?? "android.views." + tag, out type)
                 && !viewTypes.TryGetValue(java ?? "android.webkit." + tag, out type))
                 throw new InflateException("layout: no view class " + tag);

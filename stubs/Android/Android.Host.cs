@@ -389,6 +389,10 @@ namespace Android.Host
 
         static string Text(View view) => view is TextView t ? t.Text : null;
 
+        // What a list item shows: its texts, check boxes, a spinner (…), and the icons it takes taps on (by id name).
+        string ItemPart(View view) => view is CompoundButton c ? ((c.Checked ? "[x] " : "[ ] ") + c.Text).Trim() : view is ProgressBar ? "…"
+            : view is ImageView && view.ClickListener != null && view.Id != 0 ? "#" + IdName(view) : Text(view);
+
         View Require(string idOrText) => Find(idOrText) ?? throw new ArgumentException("no view " + idOrText + " on the screen");
 
         // Taps a view, a dialog's button or the snackbar's action.
@@ -424,7 +428,7 @@ namespace Android.Host
             Idle();
         }
 
-        // Types into a text field (a TextInputLayout's EditText, a SearchView's query): the text replaces what is there, and typing clears the field's error.
+        // Types into a text field (a TextInputLayout's EditText, a SearchView's query): text that begins with what is there is typed on, other text replaces it; typing clears the field's error.
         public void Type(string id, string text)
         {
             var view = Find(id) ?? ActionView(id) ?? Require(id);
@@ -434,7 +438,7 @@ namespace Android.Host
             else if (view is TextView field && view.Enabled)
             {
                 field.Error = null;
-                field.Text = text;
+                field.Typed(text);
             }
             else throw new ArgumentException(id + " takes no text");
             Idle();
@@ -588,7 +592,7 @@ namespace Android.Host
             {
                 var i = 0;
                 foreach (var holder in list.Bind())
-                    text.Append(' ', inner * 2).AppendLine($"{i++}: " + string.Join(" | ", Tree(holder.ItemView).Select(Text).Where(t => !string.IsNullOrEmpty(t))));
+                    text.Append(' ', inner * 2).AppendLine($"{i++}: " + string.Join(" | ", Tree(holder.ItemView).Select(ItemPart).Where(t => !string.IsNullOrEmpty(t))));
             }
             else if (view is ViewPager pager) Render(pager.GetChildAt(pager.CurrentItem), text, inner);
             else if (view is ViewGroup group && !(view is TextInputLayout))

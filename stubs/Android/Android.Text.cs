@@ -99,7 +99,9 @@ namespace Android.Text
             for (var i = 0; i < Spans.Count; i++)
             {
                 var s = Spans[i];
-                Spans[i] = (s.What, s.Start >= where ? s.Start + inserted.Length : s.Start, s.End >= where ? s.End + inserted.Length : s.End);
+                // the spans are exclusive: text put at a span's end is not in it
+                var start = s.Start >= where ? s.Start + inserted.Length : s.Start;
+                Spans[i] = (s.What, start, Math.Max(start, s.End > where ? s.End + inserted.Length : s.End));
             }
             Chars.Insert(where, inserted);
             if (text is SpannableBase other)
