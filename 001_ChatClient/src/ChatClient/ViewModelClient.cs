@@ -3059,6 +3059,8 @@ namespace Bellanex.ChatClient
                 if (!r.Success)
                     throw new ChatClientException("群聊不存在或无法加入。");
 
+                // cached, as CreateGeneralGroup caches the group it makes, so the chat opens it at once
+                FetchGroup(r.Result.GID, DateTime.UtcNow.ToFileTime());
                 return new ChatGroupInfo()
                 {
                     GID = r.Result.GID,
