@@ -1,5 +1,8 @@
+using System.Collections.Generic;
+using System.IO;
 using System.Linq;
 using System.Text.RegularExpressions;
+using AccessPoint.API.Models;
 using Android.Widget;
 using Bellanex.ChatClient;
 using Bellanex.Client.AndroidClient;
@@ -23,6 +26,34 @@ namespace Bellanex.Tests
             Launch();
             Register(mobile, "secret");
             LogIn(mobile, "secret");
+        }
+
+        [Fact]
+        public void ScanAndLinks_AScannedUserCodeOpensTheUser_AndAGroupLinkJoinsTheGroup()
+        {
+            LoggedIn("13800000031"); // the other user's phone shows her code
+            _device.Menu("DashboardNavMe");
+            _device.Tap("ContactCard");
+            var code = File.ReadAllBytes(Path.Combine(_device.DataDir, "cache", "barcode.png"));
+
+            Launch("my phone");
+            Register("13800000032", "secret");
+            LogIn("13800000032", "secret");
+            Directory.CreateDirectory(Path.Combine(_device.DataDir, "sdcard", "Download"));
+            File.WriteAllBytes(Path.Combine(_device.DataDir, "sdcard", "Download", "her code.png"), code);
+            _device.Menu("menuScan");
+            _device.Tap("Download/her code.png");
+            Assert.IsType<UserInfo>(_device.CurrentActivity);
+            Assert.Equal("User 13800000031", TextOf("ProfileUsername"));
+
+            var bob = OtherUser("13800000033");
+            var group = bob.CreateGeneralGroup("Tennis club", new List<APICreateGroupChatItem>());
+            _device.Open(bob.GenerateGroupBarcode(group.GID).Result.Item1);
+            Assert.Equal("Tennis club", TextOf("GroupName"));
+            _device.Tap("JoinGroup");
+            var chat = Assert.IsType<Client.AndroidClient.Activities.Chat>(_device.CurrentActivity);
+            Assert.Equal("Tennis club", chat.SupportActionBar.Title);
+            Assert.Contains(WebApis.GetChatGroupUsersInfo(group.GID, bob.Uid, bob.SessionKey), u => u.Uid == Main.Client.Uid);
         }
 
         [Fact]
