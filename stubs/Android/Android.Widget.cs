@@ -37,16 +37,18 @@ namespace Android.Widget
             set => TextFormatted = new Java.Lang.String(value);
         }
 
-        // The user's typing: text that begins with the field's text is typed on at its end (what is there keeps its spans), other text replaces it.
+        // The user's typing: text that begins with the field's text is typed on at its end a key at a time (what is there keeps its spans), other text replaces it.
         internal void Typed(string value)
         {
-            var before = Text;
-            if (!(text is SpannableStringBuilder editable) || !value.StartsWith(before)) { Text = value; return; }
-            var added = value.Substring(before.Length);
-            BeforeTextChanged?.Invoke(this, new TextChangedEventArgs(before, before.Length, 0, added.Length));
-            editable.Append(added);
-            TextChanged?.Invoke(this, new TextChangedEventArgs(Text, before.Length, 0, added.Length));
-            AfterTextChanged?.Invoke(this, new AfterTextChangedEventArgs(EditableText));
+            if (!(text is SpannableStringBuilder editable) || !value.StartsWith(Text)) { Text = value; return; }
+            foreach (var key in value.Substring(Text.Length))
+            {
+                var before = Text;
+                BeforeTextChanged?.Invoke(this, new TextChangedEventArgs(before, before.Length, 0, 1));
+                editable.Append(key);
+                TextChanged?.Invoke(this, new TextChangedEventArgs(Text, before.Length, 0, 1));
+                AfterTextChanged?.Invoke(this, new AfterTextChangedEventArgs(EditableText));
+            }
         }
 
         public IEditable EditableText => text as IEditable;
