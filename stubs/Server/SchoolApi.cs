@@ -50,7 +50,7 @@ namespace Bellanex.Stubs.Server
             });
             api.Post("api/v1/School/GetTeachers", c => SchoolOf(c, c.L("School_ID")).Roles
                 .Select(r => new APIUserInfoInSchool { Uid = r.Key, MobileNum = s.Accounts[r.Key].MobileNum, UserRoleInSchool = (UserRoleInSchool)r.Value }).ToArray());
-            api.Post("api/v1/School/AddTeacher", c => AddTeachers(c, c.L("SchoolID"), new[] { c.L("UserID") }));
+            api.Post("api/v1/School/AddTeacher", c => AddTeachers(c, c.L("SchoolID"), new[] { s.Invitee(c.L("UserID"), c.Str("RelationshipViaStr")) }));
             api.Post("api/v1/School/AddAdmin", c => SetAdmin(c, true));
             api.Post("api/v1/School/RemoveAdmin", c => SetAdmin(c, false));
 

@@ -33,7 +33,7 @@ namespace Bellanex.Client.AndroidClient.Activities
 			base.OnCreate(savedInstanceState);
 
 			SetContentView(Resource.Layout.create_institution);
-			SupportActionBar.EnableNavigableActionBar(Resource.Id.CreateToolbar);
+			SupportActionBar.EnableNavigableActionBar(Resource.String.create_institution);
 
 			SentrySdk.AddBreadcrumb("Create School/Class activity created.");
 
