@@ -216,7 +216,7 @@ namespace Android.Content
     public class ContentResolver : Java.Lang.Object
     {
         public Stream OpenInputStream(Net.Uri uri) => File.OpenRead(uri.Path);
-        public ICursor Query(Net.Uri uri, string[] projection, string selection, string[] selectionArgs, string sortOrder) => null;
+        public ICursor Query(Net.Uri uri, string[] projection, string selection, string[] selectionArgs, string sortOrder) => Host.ContactPicker.Query(uri);
     }
 
     public static class ContentUris

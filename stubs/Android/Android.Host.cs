@@ -206,7 +206,7 @@ namespace Android.Host
 
         void Start(Context from, Intent intent, int requestCode, Action<int, Result, Intent> deliver)
         {
-            var type = intent.Component ?? Match(intent, typeof(Activity)).FirstOrDefault();
+            var type = intent.Component ?? Match(intent, typeof(Activity)).FirstOrDefault() ?? (intent.Action == Intent.ActionPick ? typeof(ContactPicker) : null);
             if (type == null)
             {
                 Event($"(no activity for {intent.Action} {intent.DataString})");

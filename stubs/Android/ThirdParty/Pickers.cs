@@ -1,4 +1,5 @@
-// Stands in for BottomSheetPickers.Xamarin, NBSP.MaterialFilePicker and JaiselRahman.FilePicker: they keep their settings, nothing is picked.
+// Stands in for BottomSheetPickers.Xamarin, NBSP.MaterialFilePicker and JaiselRahman.FilePicker: they keep their settings, nothing is picked;
+// the grid time picker is a dialog whose time (HH:MM) the user types.
 using System;
 using System.Text.RegularExpressions;
 using Android.App;
@@ -30,6 +31,24 @@ namespace BottomSheetPickers.Xamarin.Time.Grids
 
         public static GridTimePickerDialog NewInstance(IOnTimeSetListener callback, int hourOfDay, int minute, bool is24HourMode) =>
             new GridTimePickerDialog { Listener = callback, Hour = hourOfDay, Minute = minute, Is24HourMode = is24HourMode };
+
+        // A field for the time and an OK button that hands it to the listener.
+        public override View OnCreateView(LayoutInflater inflater, ViewGroup container, Bundle savedInstanceState)
+        {
+            var layout = new Android.Widget.LinearLayout(Context);
+            var time = new Android.Widget.EditText(Context) { Hint = "HH:MM" };
+            var ok = new Android.Widget.Button(Context);
+            ok.Text = "OK";
+            ok.Click += (sender, e) =>
+            {
+                if (!TimeSpan.TryParseExact(time.Text, "h\\:mm", null, out var t)) { time.Error = "HH:MM"; return; }
+                Listener?.OnTimeSet(layout, t.Hours, t.Minutes);
+                Dismiss();
+            };
+            layout.AddView(time);
+            layout.AddView(ok);
+            return layout;
+        }
     }
 }
 

@@ -48,7 +48,7 @@ namespace Bellanex.Client.AndroidClient.Activities
             base.OnCreate(savedInstanceState);
 
             SetContentView(Resource.Layout.group_info);
-            UIHelpers.EnableNavigableActionBar(SupportActionBar, Resource.Drawable.ic_back);
+            UIHelpers.EnableNavigableActionBar(SupportActionBar, Resource.String.session_info);
 
             SentrySdk.AddBreadcrumb("Group Profile activity created.");
 

@@ -144,6 +144,7 @@ namespace Bellanex.Client.AndroidClient.Utilities
 					catch
 					{
 						imageView?.SetImageDrawable(TintVectorDrawable(imageView.Context, Resource.Drawable.icon_profile_circle, Resource.Color.evviriaWhite));
+						if (textView != null) SetProfileNickname(id, type, textView);
 					}
 					break;
 
