@@ -350,13 +350,15 @@ namespace Android.Host
 
         // ---- the user
 
-        // A shown view by its id name, else by its text or hint (the dialog's, when one shows).
+        // A shown view by its id name, else by its text or hint (the dialog's, when one shows); PARENT/ID is the view ID inside the view PARENT.
         public View Find(string idOrText)
         {
             var views = Shown().ToList();
+            var slash = idOrText.IndexOf('/');
             return views.FirstOrDefault(v => IdName(v) == idOrText) ?? views.FirstOrDefault(v => Text(v) == idOrText)
                 ?? views.FirstOrDefault(v => string.Equals(Text(v), idOrText, StringComparison.OrdinalIgnoreCase))
-                ?? views.FirstOrDefault(v => (v as TextView)?.Hint == idOrText || (v as TextInputLayout)?.Hint == idOrText);
+                ?? views.FirstOrDefault(v => (v as TextView)?.Hint == idOrText || (v as TextInputLayout)?.Hint == idOrText)
+                ?? (slash < 0 ? null : Tree(views.FirstOrDefault(v => IdName(v) == idOrText.Substring(0, slash))).FirstOrDefault(v => IdName(v) == idOrText.Substring(slash + 1)));
         }
 
         public string IdName(View view) => view.Id == 0 ? null : Resources.Name("Id", view.Id);
@@ -459,6 +461,13 @@ namespace Android.Host
             ?? throw new ArgumentException(list + " has no item " + position);
 
         public void TapItem(string list, int position) { Item(list, position).ItemView.PerformClick(); Idle(); }
+
+        // Taps a view of item N by its id name (a switch in a list item).
+        public void TapItem(string list, int position, string id)
+        {
+            (Tree(Item(list, position).ItemView).FirstOrDefault(v => IdName(v) == id) ?? throw new ArgumentException($"no view {id} in item {position} of {list}")).PerformClick();
+            Idle();
+        }
         public void LongTapItem(string list, int position) { Item(list, position).ItemView.PerformLongClick(); Idle(); }
 
         // The popup menu on the screen (a MenuPopupHelper shown), until an item is picked or Back closes it.

@@ -23,13 +23,13 @@ namespace Bellanex.Stubs.Server
                     SchoolId = c.L("SchoolID") > 0 ? s.School(c.L("SchoolID")).Id : null,
                 };
                 g.Members[c.Uid] = new Member { IsAdmin = true };
-                s.Groups[g.Gid] = g;
                 var members = (c["Members"] as JArray ?? new JArray()).OfType<JObject>().ToList();
                 foreach (var m in members.Where(m => (long?)m["UidType"] == Store.GroupType))
                     foreach (long uid in s.Group((long)m["Uid"]).Members.Keys)
                         g.Members.TryAdd(uid, new Member());
                 foreach (var m in members.Where(m => (long?)m["UidType"] != Store.GroupType && (long)m["Uid"] != c.Uid))
-                    g.Members[s.User((long)m["Uid"]).Uid] = new Member { IsAdmin = (bool?)m["IsAdmin"] == true };
+                    g.Members[s.User(s.Invitee((long)m["Uid"], (string)m["RelationshipViaStr"])).Uid] = new Member { IsAdmin = (bool?)m["IsAdmin"] == true };
+                s.Groups[g.Gid] = g;
                 s.GroupPrompt(g, c.Uid, APIGroupChatSysMsg.APIGroupChatSysSubType.CreateChatForGeneralGroup, null);
                 if (g.Members.Count > 1)
                     s.MemberChange(g, c.Uid, ChatGroupMemberChangeType.AddUser, g.Members.Keys.Where(u => u != c.Uid));
@@ -106,7 +106,7 @@ namespace Bellanex.Stubs.Server
         static object AddUser(Call c, bool asAdmin)
         {
             var g = c.S.Group(c.L("GroupID"));
-            long uid = c.L("UserID");
+            long uid = c.S.Invitee(c.L("UserID"), c.Str("RelationshipViaStr"));
             bool enrolsInClass = uid == c.Uid && g.SchoolId != null && c.S.School(g.SchoolId.Value).Roles.ContainsKey(c.Uid);
             if (!enrolsInClass)
             {

@@ -147,6 +147,9 @@ namespace Bellanex.Stubs.Server
 
         public Account User(long uid) => Accounts.TryGetValue(uid, out var a) ? a : throw new ApiException("用户不存在");
 
+        /// <summary>A member to add: by uid, else (a typed or picked number) the account of that mobile number</summary>
+        public long Invitee(long uid, string mobile) => uid != 0 ? uid : FindUser(mobile)?.Uid ?? throw new ApiException("该手机号尚未注册");
+
         public Group Group(long gid) => Groups.TryGetValue(gid, out var g) ? g : throw new ApiException("群聊不存在");
 
         public Group GroupOf(long gid, long member)

@@ -99,7 +99,7 @@ namespace Bellanex.Tests
 
             _device.Back();
             _device.Tap(_device.Resources.String(Resource.String.item_view_grouppreferences));
-            _device.Tap("SwitchWidget");
+            _device.Tap("GroupDNDOption/SwitchWidget");
             _device.Tap("GroupDNDSetTime");
             _device.Type("HH:MM", "22:00");
             _device.Tap("OK");
