@@ -3001,6 +3001,9 @@ namespace Bellanex.ChatClient
                         if (!(link is AppLink.AppLink_UserInfo_V2))
                             throw new ChatClientException("此星语二维码所对应的用户不存在。");
 
+                        // cached by the search, as for a V1 link, so the profile can show the user
+                        if (GetUserInfoFromLocalCache(obj.User_ID) == null)
+                            SearchForUsers(obj.UserName);
                         return UserInfo.FromAppLink(obj);
                     }
                 default:
@@ -3056,6 +3059,8 @@ namespace Bellanex.ChatClient
                 if (!r.Success)
                     throw new ChatClientException("群聊不存在或无法加入。");
 
+                // cached, as CreateGeneralGroup caches the group it makes, so the chat opens it at once
+                FetchGroup(r.Result.GID, DateTime.UtcNow.ToFileTime());
                 return new ChatGroupInfo()
                 {
                     GID = r.Result.GID,
