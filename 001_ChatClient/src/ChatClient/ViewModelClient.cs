@@ -1529,7 +1529,7 @@ namespace Bellanex.ChatClient
                     {
                         var ar = WebApis.GetMyUserInfo(Uid, SessionKey);
                         SaveUserInfo(ar, true);
-                        FireEvent(this, ViewModelEventType.MyProfileUpdated, ar);
+                        FireEvent(this, ViewModelEventType.MyProfileUpdated, GetUserInfoFromLocalCache(Uid));
                     }
                     break;
             }
@@ -1909,6 +1909,7 @@ namespace Bellanex.ChatClient
                     {
                         SaveUserInfo(res, true);
                         me = GetUserInfoFromLocalCache(Uid);
+                        FireEvent(this, ViewModelEventType.MyProfileUpdated, me);
                     }
                 }
             }

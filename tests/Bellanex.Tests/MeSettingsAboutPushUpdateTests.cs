@@ -1,0 +1,46 @@
+using Android.Widget;
+using Bellanex.ChatClient;
+using Bellanex.Client.AndroidClient;
+using Bellanex.Client.AndroidClient.Activities;
+using Xunit;
+
+namespace Bellanex.Tests
+{
+    /// <summary>
+    /// Jobs 25-27, 29 and 30 as a user does them: the Me tab, settings, about, notifications and push, the update check
+    /// </summary>
+    public class MeSettingsAboutPushUpdateTests : AppTestBase
+    {
+        void LoggedInOnMeTab(string mobile)
+        {
+            Launch();
+            Register(mobile, "secret");
+            LogIn(mobile, "secret");
+            _device.Menu("DashboardNavMe");
+        }
+
+        string Shown(string id) => ((TextView)_device.Find(id)).Text;
+
+        [Fact]
+        public void Me_ShowsTheCard_ChangesTheNickname_AndLogsOutToTheLoginScreen()
+        {
+            LoggedInOnMeTab("13800000251");
+            Assert.True(_device.WaitFor(() => Shown("ProfileNickname") == "User 13800000251"));
+            Assert.Equal("13800000251", Shown("ProfileMobile"));
+
+            _device.TapItem("OptionsList", 1);
+            _device.Type("Editor", "Amy");
+            _device.Tap("Confirm");
+            Assert.Equal("Amy", Shown("ProfileNickname"));
+            Assert.Equal("Amy", WebApis.GetMyUserInfo(Main.Client.Uid, Main.Client.SessionKey).DisplayName);
+
+            _device.TapItem("OptionsList", 3);
+            _device.Tap("OK");
+            Assert.True(_device.WaitFor(() => _device.Screen().Contains("You have been logged out.")));
+            _device.Tap("Confirm");
+            Assert.IsType<AccountLogin>(_device.CurrentActivity);
+            Launch(); // the same phone again
+            Assert.IsType<AccountLogin>(_device.CurrentActivity);
+        }
+    }
+}
