@@ -135,6 +135,8 @@ namespace Android.Host
             return XDocument.Load(file).Root;
         }
 
+        public XElement Xml(int id) => Load("xml", "Xml", id);
+
         public View Inflate(int layout, Context context, ViewGroup root, bool attach)
         {
             var xml = Load("layout", "Layout", layout);

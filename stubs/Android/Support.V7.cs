@@ -336,10 +336,14 @@ namespace Android.Support.V7.Preferences
         public Preference(string key) { Key = key; }
         public string Key { get; }
         public bool Visible { get; set; } = true;
+        internal string Title;
+        internal bool? Switch;      // a two-state preference's default, else null
+        internal Preference Parent; // its category
     }
 
     public abstract class PreferenceFragmentCompat : V4.App.Fragment
     {
+        static readonly System.Xml.Linq.XNamespace AndroidNs = "http://schemas.android.com/apk/res/android";
         readonly Dictionary<string, Preference> preferences = new Dictionary<string, Preference>();
 
         public int PreferencesResId { get; private set; }
@@ -347,22 +351,57 @@ namespace Android.Support.V7.Preferences
 
         public abstract void OnCreatePreferences(Bundle savedInstanceState, string rootKey);
 
-        // The preferences are made as the fragment is; their list is an empty view here.
+        // The preferences are made as the fragment is.
         public override void OnCreate(Bundle savedInstanceState)
         {
             base.OnCreate(savedInstanceState);
             OnCreatePreferences(savedInstanceState, null);
         }
 
-        public override Views.View OnCreateView(LayoutInflater inflater, ViewGroup container, Bundle savedInstanceState) => new LinearLayout(Context);
-        public void SetPreferencesFromResource(int preferencesResId, string key) { PreferencesResId = preferencesResId; }
-
-        public Preference FindPreference(string key)
+        // The visible preferences, in order: a category's title, a switch (or check box) that keeps its state in the default shared preferences.
+        public override Views.View OnCreateView(LayoutInflater inflater, ViewGroup container, Bundle savedInstanceState)
         {
-            if (!preferences.TryGetValue(key, out var preference))
-                preferences[key] = preference = new Preference(key);
-            return preference;
+            var list = new LinearLayout(Context);
+            var settings = PreferenceManager.GetDefaultSharedPreferences(Context);
+            foreach (var p in preferences.Values)
+            {
+                var shown = true;
+                for (var q = p; q != null; q = q.Parent) shown &= q.Visible;
+                if (!shown) continue;
+                if (p.Switch == null) { list.AddView(new TextView(Context) { Text = p.Title }); continue; }
+                var toggle = new Widget.SwitchCompat(Context) { Text = p.Title, Checked = settings.GetBoolean(p.Key, p.Switch.Value) };
+                toggle.CheckedChange += (s, e) => settings.Edit().PutBoolean(p.Key, e.IsChecked).Apply();
+                list.AddView(toggle);
+            }
+            return list;
         }
+
+        // Reads Resources/xml: every element with a key is a preference, the one it sits in its category.
+        public void SetPreferencesFromResource(int preferencesResId, string key)
+        {
+            PreferencesResId = preferencesResId;
+            void Add(System.Xml.Linq.XElement xml, Preference parent)
+            {
+                foreach (var e in xml.Elements())
+                {
+                    var preference = parent;
+                    if ((string)e.Attribute(AndroidNs + "key") != null)
+                    {
+                        var twoState = e.Name.LocalName.Contains("Switch") || e.Name.LocalName.Contains("CheckBox");
+                        preferences[(string)e.Attribute(AndroidNs + "key")] = preference = new Preference((string)e.Attribute(AndroidNs + "key"))
+                        {
+                            Title = Android.Host.Device.Current.Resources.Text((string)e.Attribute(AndroidNs + "title")),
+                            Switch = twoState ? (string)e.Attribute(AndroidNs + "defaultValue") == "true" : (bool?)null,
+                            Parent = parent
+                        };
+                    }
+                    Add(e, preference);
+                }
+            }
+            Add(Android.Host.Device.Current.Resources.Xml(preferencesResId), null);
+        }
+
+        public Preference FindPreference(string key) => preferences.TryGetValue(key, out var preference) ? preference : null;
     }
 
     public static class PreferenceManager

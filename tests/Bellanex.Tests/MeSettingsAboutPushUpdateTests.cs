@@ -2,6 +2,7 @@ using Android.Widget;
 using Bellanex.ChatClient;
 using Bellanex.Client.AndroidClient;
 using Bellanex.Client.AndroidClient.Activities;
+using JPush.Xamarin;
 using Xunit;
 
 namespace Bellanex.Tests
@@ -34,13 +35,31 @@ namespace Bellanex.Tests
             Assert.Equal("Amy", Shown("ProfileNickname"));
             Assert.Equal("Amy", WebApis.GetMyUserInfo(Main.Client.Uid, Main.Client.SessionKey).DisplayName);
 
-            _device.TapItem("OptionsList", 3);
+            _device.TapItem("OptionsList", 4);
             _device.Tap("OK");
             Assert.True(_device.WaitFor(() => _device.Screen().Contains("You have been logged out.")));
             _device.Tap("Confirm");
             Assert.IsType<AccountLogin>(_device.CurrentActivity);
             Launch(); // the same phone again
             Assert.IsType<AccountLogin>(_device.CurrentActivity);
+        }
+
+        [Fact]
+        public void Settings_PushSwitchedOffPausesPush_AndIsKeptAfterARestart()
+        {
+            LoggedInOnMeTab("13800000261");
+            _device.TapItem("OptionsList", 3);
+            Assert.IsType<Settings>(_device.CurrentActivity);
+            _device.Tap("Push notifications");
+            Assert.True(JPushInterface.IsStopped);
+
+            Launch(); // the same phone again
+            Assert.False(Main.Settings.GetBoolean("EnablePush", true));
+            _device.Menu("DashboardNavMe");
+            _device.TapItem("OptionsList", 3);
+            Assert.False(((CompoundButton)_device.Find("Push notifications")).Checked);
+            _device.Tap("Push notifications");
+            Assert.False(JPushInterface.IsStopped);
         }
     }
 }

@@ -20,8 +20,8 @@ namespace JPush.Xamarin
         public static void SetDebugMode(bool debug) { DebugMode = debug; }
         public static void Init(Context context) { }
         public static string GetRegistrationID(Context context) => null;
-        public static void StopPush(Context context) { IsStopped = true; }
-        public static void ResumePush(Context context) { IsStopped = false; }
+        public static void StopPush(Context context) { if (!IsStopped) Android.Host.Device.Current?.Event("push stopped"); IsStopped = true; }
+        public static void ResumePush(Context context) { if (IsStopped) Android.Host.Device.Current?.Event("push resumed"); IsStopped = false; }
     }
 }
 

@@ -72,6 +72,8 @@ namespace Bellanex.Client.AndroidClient.Fragments
                     GetString(Resource.String.me_options_change_nickname), EditProfileNicknameCallback),
                 new ExtraItem(Resource.Drawable.ic_qrcode, Resource.Color.accentColorPrimary,
                     GetString(Resource.String.me_options_connect_pc), 3),
+                new ExtraItem(Resource.Drawable.ic_notifications, Resource.Color.accentColorPrimary,
+                    GetString(Resource.String.title_settings), EditAppSettingsCallback),
                 new ExtraItem(Resource.Drawable.ic_exit, Resource.Color.accentColorPrimary,
                     GetString(Resource.String.me_options_logout), LogoutCallback)
             };
