@@ -61,5 +61,14 @@ namespace Bellanex.Tests
             _device.Tap("Push notifications");
             Assert.False(JPushInterface.IsStopped);
         }
+
+        [Fact]
+        public void About_ShowsTheAppNameEditionAndBuild()
+        {
+            LoggedInOnMeTab("13800000271");
+            _device.TapItem("OptionsList", 2);
+            Assert.Equal("Bellanex (Android, Student Version)", Assert.IsType<About>(_device.CurrentActivity).Title);
+            Assert.Equal("Built for Android SDK 28, running on Stand-in", Shown("AboutApp"));
+        }
     }
 }
