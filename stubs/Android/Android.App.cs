@@ -286,8 +286,17 @@ namespace Android.App
     {
         PendingIntent(Intent intent) { Intent = intent; }
         public Intent Intent { get; }
-        public static PendingIntent GetBroadcast(Context context, int requestCode, Intent intent, [GeneratedEnum] PendingIntentFlags flags) => new PendingIntent(intent);
+        bool broadcast;
+        public static PendingIntent GetBroadcast(Context context, int requestCode, Intent intent, [GeneratedEnum] PendingIntentFlags flags) => new PendingIntent(intent) { broadcast = true };
         internal static PendingIntent For(Intent intent) => new PendingIntent(intent);
+
+        // What the system does with it: sends the broadcast, or starts the activity in a task of its own.
+        internal void Send(Context context)
+        {
+            if (Intent == null) return;
+            if (broadcast) context.SendBroadcast(Intent);
+            else context.StartActivity(Intent.AddFlags(ActivityFlags.NewTask));
+        }
     }
 
     [Flags]

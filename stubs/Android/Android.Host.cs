@@ -544,6 +544,25 @@ namespace Android.Host
             Idle();
         }
 
+        // ---- the notification shade
+
+        // The notifications posted and not cancelled.
+        public IList<Notification> Notifications => ((NotificationManager)Service(Context.NotificationService)).Active.Values.ToList();
+
+        // Taps notification N: its content intent is sent (an auto-cancel one goes); swiping it away sends its delete intent.
+        public void TapNotification(int n) => Notify(n, false);
+        public void DismissNotification(int n) => Notify(n, true);
+
+        void Notify(int n, bool dismiss)
+        {
+            var manager = (NotificationManager)Service(Context.NotificationService);
+            var posted = manager.Active.ElementAtOrDefault(n);
+            if (posted.Value == null) throw new ArgumentException("no notification " + n);
+            if (dismiss || posted.Value.AutoCancel) manager.Cancel(posted.Key);
+            (dismiss ? posted.Value.DeleteIntent : posted.Value.ContentIntent)?.Send(Application);
+            Idle();
+        }
+
         // ---- the screen as text
 
         public string Screen()

@@ -6,7 +6,7 @@ namespace Bellanex.Device
 {
     public static class Program
     {
-        const string Usage = "commands: screen | tap ID|TEXT | longtap ID|TEXT | type ID TEXT | item LIST N | longitem LIST N | pull LIST | menu ID | back | open URL | broadcast ACTION [KEY=VALUE...] | quit";
+        const string Usage = "commands: screen | tap ID|TEXT | longtap ID|TEXT | type ID TEXT | item LIST N | longitem LIST N | pull LIST | menu ID | back | open URL | broadcast ACTION [KEY=VALUE...] | notifications | notification N [dismiss] | quit";
 
         // Device [-data DIR] [-host NAME=ADDRESS:PORT] [-files ADDRESS:PORT]
         public static int Main(string[] args)
@@ -40,7 +40,7 @@ namespace Bellanex.Device
                 if (words.Length == 0) continue;
                 var rest = words.Length > 1 ? line.Trim().Substring(words[0].Length).Trim() : null;
                 Console.WriteLine("> " + line.Trim());
-                if (rest == null && words[0] != "screen" && words[0] != "back" && words[0] != "quit")
+                if (rest == null && words[0] != "screen" && words[0] != "back" && words[0] != "notifications" && words[0] != "quit")
                 {
                     Console.WriteLine(Usage);
                     continue;
@@ -61,6 +61,16 @@ namespace Bellanex.Device
                         case "back": device.Back(); break;
                         case "open": device.Open(rest); break;
                         case "broadcast": device.Broadcast(words[1], words.Skip(2).Select(w => w.Split('=', 2)).ToDictionary(p => p[0], p => p.Length > 1 ? p[1] : "")); break;
+                        case "notifications":
+                            device.Idle();
+                            var shown = device.Notifications;
+                            for (var i = 0; i < shown.Count; i++) Console.WriteLine($"{i}: {shown[i].Title}: {shown[i].Text}");
+                            if (shown.Count == 0) Console.WriteLine("(no notifications)");
+                            continue;
+                        case "notification":
+                            if (words.Length > 2 && words[2] == "dismiss") device.DismissNotification(int.Parse(words[1]));
+                            else device.TapNotification(int.Parse(words[1]));
+                            break;
                         default: Console.WriteLine(Usage); continue;
                     }
                     Console.Write(device.Screen());

@@ -4,6 +4,7 @@ using Bellanex.Client.AndroidClient;
 using Bellanex.Client.AndroidClient.Activities;
 using JPush.Xamarin;
 using Xunit;
+using ChatActivity = Bellanex.Client.AndroidClient.Activities.Chat;
 
 namespace Bellanex.Tests
 {
@@ -69,6 +70,25 @@ namespace Bellanex.Tests
             _device.TapItem("OptionsList", 2);
             Assert.Equal("Bellanex (Android, Student Version)", Assert.IsType<About>(_device.CurrentActivity).Title);
             Assert.Equal("Built for Android SDK 28, running on Stand-in", Shown("AboutApp"));
+        }
+
+        [Fact]
+        public void Notifications_AMessageWhileTheAppIsAwayIsNotified_AndTappingItOpensTheChat()
+        {
+            Launch();
+            Register("13800000291", "secret");
+            LogIn("13800000291", "secret");
+            var bob = OtherUser("13800000292");
+            ChatTests.MakeFriends(bob, Main.Client, "13800000291");
+            _device.Idle();
+            _device.Back(); // the app leaves the screen
+
+            bob.PostMessageAsync(bob.PreparePostMessage("are you there?", Main.Client.Uid));
+            Assert.True(_device.WaitFor(() => _device.Notifications.Count == 1));
+            Assert.Equal("User 13800000292: are you there?", _device.Notifications[0].Title + ": " + _device.Notifications[0].Text);
+            _device.TapNotification(0);
+            Assert.Equal("User 13800000292", Assert.IsType<ChatActivity>(_device.CurrentActivity).SupportActionBar.Title);
+            Assert.Empty(_device.Notifications);
         }
     }
 }

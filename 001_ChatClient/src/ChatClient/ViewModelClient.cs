@@ -2399,7 +2399,8 @@ namespace Bellanex.ChatClient
                         WebApis.RemovePushInfo(null, device_token, Interfaces.Platform.MacOSX_Client, Uid, SessionKey);
                         break;
                     case Interfaces.Platform.iOS_Client:
-                        WebApis.RemovePushInfo(pushProvider, device_token, Interfaces.Platform.iOS_Client, Uid, SessionKey);
+                    case Interfaces.Platform.Android:
+                        WebApis.RemovePushInfo(pushProvider, device_token, platform, Uid, SessionKey);
                         break;
                     default:
                         break;

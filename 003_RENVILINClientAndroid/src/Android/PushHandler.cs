@@ -46,7 +46,7 @@ namespace Bellanex.Client.AndroidClient.Activities
 						Finish();
 						return;
 					}
-					if (!Enum.TryParse<UidType>(segments[2], true, out var sessionType) ||
+					if (!Enum.TryParse<UidType>(segments[2].Trim('/'), true, out var sessionType) ||
 						!long.TryParse(segments[3].Trim('/'), out var sessionId))
 					{
 						Finish();
