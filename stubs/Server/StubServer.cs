@@ -29,13 +29,13 @@ namespace Bellanex.Stubs.Server
         public int ChatPort => _chat.Port;
 
         /// <param name="appVersion">the latest app version the update manifest (chat.updates.example/AppDownload/Android.json) names; none if null</param>
-        public static StubServer Start(int apiPort, int chatPort, string appVersion = null, string appUrl = null)
+        public static StubServer Start(int apiPort, int chatPort, string appVersion = null, string appUrl = null, string appNotes = null)
         {
             global::Chat.Common.MsgPackInit.Init();
-            return new StubServer(apiPort, chatPort, appVersion, appUrl);
+            return new StubServer(apiPort, chatPort, appVersion, appUrl, appNotes);
         }
 
-        StubServer(int apiPort, int chatPort, string appVersion, string appUrl)
+        StubServer(int apiPort, int chatPort, string appVersion, string appUrl, string appNotes)
         {
             var builder = WebApplication.CreateBuilder();
             builder.Logging.ClearProviders();
@@ -46,7 +46,7 @@ namespace Bellanex.Stubs.Server
             GroupApi.Map(api);
             SchoolApi.Map(api);
             Web.MapGet("AppDownload/Android.json", () => appVersion == null ? Results.NotFound()
-                : Results.Content(JsonConvert.SerializeObject(new { latestVersion = appVersion, url = appUrl, releaseNotes = new string[0] }), "application/json"));
+                : Results.Content(JsonConvert.SerializeObject(new { latestVersion = appVersion, url = appUrl, releaseNotes = appNotes == null ? new string[0] : new[] { appNotes } }), "application/json"));
             Web.StartAsync().GetAwaiter().GetResult();
             _chat = new ChatSocket(Store, chatPort);
         }
@@ -170,7 +170,7 @@ namespace Bellanex.Stubs.Server
         public static void Main(string[] args)
         {
             int apiPort = 5080, chatPort = 5081;
-            string appVersion = null, appUrl = null;
+            string appVersion = null, appUrl = null, appNotes = null;
             for (int i = 0; i + 1 < args.Length; i++)
             {
                 if (args[i] == "--api-port")
@@ -181,8 +181,10 @@ namespace Bellanex.Stubs.Server
                     appVersion = args[i + 1];
                 else if (args[i] == "--app-url")
                     appUrl = args[i + 1];
+                else if (args[i] == "--app-notes")
+                    appNotes = args[i + 1];
             }
-            using (var server = StubServer.Start(apiPort, chatPort, appVersion, appUrl))
+            using (var server = StubServer.Start(apiPort, chatPort, appVersion, appUrl, appNotes))
             {
                 Console.WriteLine($"Server stand-in: web API on http://127.0.0.1:{server.ApiPort}, chat socket on 127.0.0.1:{server.ChatPort}. Ctrl+C stops it.");
                 server.Web.Lifetime.ApplicationStopping.WaitHandle.WaitOne();

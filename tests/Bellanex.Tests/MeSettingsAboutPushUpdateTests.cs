@@ -2,6 +2,7 @@ using Android.Widget;
 using Bellanex.ChatClient;
 using Bellanex.Client.AndroidClient;
 using Bellanex.Client.AndroidClient.Activities;
+using Bellanex.Stubs.Server;
 using JPush.Xamarin;
 using Xunit;
 using ChatActivity = Bellanex.Client.AndroidClient.Activities.Chat;
@@ -89,6 +90,29 @@ namespace Bellanex.Tests
             _device.TapNotification(0);
             Assert.Equal("User 13800000292", Assert.IsType<ChatActivity>(_device.CurrentActivity).SupportActionBar.Title);
             Assert.Empty(_device.Notifications);
+        }
+
+        [Fact]
+        public void UpdateCheck_OffersANewerVersionWithItsNotesAndLink_AndNothingForTheSame()
+        {
+            Launch();
+            Register("13800000301", "secret");
+            using (var same = StubServer.Start(0, 0, _device.VersionName, "http://example.com/old.apk"))
+            {
+                _device.Hosts["chat.updates.example"] = "127.0.0.1:" + same.ApiPort;
+                LogIn("13800000301", "secret");
+                Assert.IsType<Dashboard>(_device.CurrentActivity);
+                Assert.Null(_device.CurrentDialog);
+            }
+
+            Launch("other phone");
+            using (var newer = StubServer.Start(0, 0, "9.1", "http://example.com/new.apk", "Faster sync."))
+            {
+                _device.Hosts["chat.updates.example"] = "127.0.0.1:" + newer.ApiPort;
+                LogIn("13800000301", "secret");
+                Assert.True(_device.WaitFor(() => _device.CurrentDialog != null));
+                Assert.Contains("-- dialog \"Update available\": Version 9.1 is out. Faster sync. http://example.com/new.apk", _device.Screen());
+            }
         }
     }
 }

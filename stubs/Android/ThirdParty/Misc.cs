@@ -1,5 +1,6 @@
 // Stands in for AppUpdater (AppUpdate.Xamarin), MaterialProgressBar (ZhangHai.MaterialProgressBar) and Plugin.DeviceInfo.
 using System;
+using System.Linq;
 using Android.Content;
 
 namespace AppUpdate.Xamarin
@@ -20,7 +21,7 @@ namespace AppUpdate.Xamarin
         public AppUpdater ShowEvery(Java.Lang.Integer times) { Every = times.Value; return this; }
         public AppUpdater SetCancelable(Java.Lang.Boolean isCancelable) { Cancelable = isCancelable.Value; return this; }
         public AppUpdater SetIcon(int iconRes) => this;
-        // Reads the update JSON (latestVersion, url) and, when it names a newer version than the manifest's, offers it in a dialog.
+        // Reads the update JSON (latestVersion, releaseNotes, url) and, when it names a newer version than the manifest's, offers it in a dialog with its notes and link.
         public void Start()
         {
             Started = true;
@@ -34,8 +35,9 @@ namespace AppUpdate.Xamarin
                     var json = System.Text.Json.JsonDocument.Parse(await http.GetStringAsync(device.MapHost(UpdateJson)));
                     var latest = json.RootElement.GetProperty("latestVersion").GetString();
                     var url = json.RootElement.TryGetProperty("url", out var u) ? u.GetString() : null;
+                    var notes = json.RootElement.TryGetProperty("releaseNotes", out var n) ? n.EnumerateArray().Select(x => " " + x.GetString()) : new string[0];
                     if (!System.Version.TryParse(latest, out var version) || !System.Version.TryParse(device.VersionName, out var installed) || version <= installed) return;
-                    device.Post(() => new Android.Support.V7.App.AlertDialog.Builder(Context).SetTitle("Update available").SetMessage("Version " + latest + " is out.")
+                    device.Post(() => new Android.Support.V7.App.AlertDialog.Builder(Context).SetTitle("Update available").SetMessage("Version " + latest + " is out." + string.Concat(notes) + (url == null ? "" : " " + url))
                         .SetCancelable(Cancelable).SetPositiveButton("Update", (s, e) => Context.StartActivity(new Intent(Intent.ActionView, Android.Net.Uri.Parse(url))))
                         .SetNegativeButton("Dismiss", (s, e) => { }).Show());
                 }
