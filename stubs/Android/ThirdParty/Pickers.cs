@@ -1,7 +1,10 @@
-// Stands in for BottomSheetPickers.Xamarin, NBSP.MaterialFilePicker and JaiselRahman.FilePicker: they keep their settings, nothing is picked.
+// Stands in for BottomSheetPickers.Xamarin, NBSP.MaterialFilePicker and JaiselRahman.FilePicker: they keep their settings; MaterialFilePicker started from an activity lists the files under the external storage that its filter takes and returns the one tapped.
+// The grid time picker is a dialog whose time (HH:MM) the user types.
 using System;
+using System.IO;
 using System.Text.RegularExpressions;
 using Android.App;
+using Android.Content;
 using Android.OS;
 using Android.Runtime;
 using Android.Support.V4.App;
@@ -30,6 +33,24 @@ namespace BottomSheetPickers.Xamarin.Time.Grids
 
         public static GridTimePickerDialog NewInstance(IOnTimeSetListener callback, int hourOfDay, int minute, bool is24HourMode) =>
             new GridTimePickerDialog { Listener = callback, Hour = hourOfDay, Minute = minute, Is24HourMode = is24HourMode };
+
+        // A field for the time and an OK button that hands it to the listener.
+        public override View OnCreateView(LayoutInflater inflater, ViewGroup container, Bundle savedInstanceState)
+        {
+            var layout = new Android.Widget.LinearLayout(Context);
+            var time = new Android.Widget.EditText(Context) { Hint = "HH:MM" };
+            var ok = new Android.Widget.Button(Context);
+            ok.Text = "OK";
+            ok.Click += (sender, e) =>
+            {
+                if (!TimeSpan.TryParseExact(time.Text, "h\\:mm", null, out var t)) { time.Error = "HH:MM"; return; }
+                Listener?.OnTimeSet(layout, t.Hours, t.Minutes);
+                Dismiss();
+            };
+            layout.AddView(time);
+            layout.AddView(ok);
+            return layout;
+        }
     }
 }
 
@@ -85,7 +106,38 @@ namespace NBSP.MaterialFilePicker
         public MaterialFilePicker WithRootPath(string rootPath) { RootPath = rootPath; return this; }
         public MaterialFilePicker WithHiddenFiles(bool show) { ShowHidden = show; return this; }
         public MaterialFilePicker WithCloseMenu(bool closeable) { CloseMenu = closeable; return this; }
-        public void Start() { Started = true; }
+        public void Start()
+        {
+            Started = true;
+            Activity?.StartActivityForResult(new Intent(Activity, typeof(Ui.FilePickerActivity)).PutExtra("filter", Filter?.Regex), RequestCode);
+        }
+    }
+}
+
+namespace NBSP.MaterialFilePicker.Ui
+{
+    // The files under the external storage whose names the filter takes, one a line; a tap returns the file's path as "result_file_path".
+    public class FilePickerActivity : Android.Support.V7.App.AppCompatActivity
+    {
+        protected override void OnCreate(Bundle savedInstanceState)
+        {
+            base.OnCreate(savedInstanceState);
+            var root = Android.OS.Environment.ExternalStorageDirectory.AbsolutePath;
+            var filter = new Regex("^(?:" + (Intent.GetStringExtra("filter") ?? ".*") + ")$");
+            var list = new Android.Widget.LinearLayout(this);
+            foreach (var file in Directory.Exists(root) ? Directory.GetFiles(root, "*", SearchOption.AllDirectories) : new string[0])
+            {
+                if (!filter.IsMatch(Path.GetFileName(file))) continue;
+                var item = new Android.Widget.TextView(this) { Text = Path.GetRelativePath(root, file) };
+                item.Click += (sender, e) =>
+                {
+                    SetResult(Result.Ok, new Intent().PutExtra("result_file_path", file));
+                    Finish();
+                };
+                list.AddView(item);
+            }
+            SetContentView(list);
+        }
     }
 }
 
