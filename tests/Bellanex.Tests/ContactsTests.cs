@@ -44,7 +44,7 @@ namespace Bellanex.Tests
             _device.Menu("menuScan");
             _device.Tap("Download/her code.png");
             Assert.IsType<UserInfo>(_device.CurrentActivity);
-            Assert.Equal("User 13800000031", TextOf("ProfileUsername"));
+            Assert.Equal("13800000031", TextOf("ProfileUsername")); // the user name is the mobile number
 
             var bob = OtherUser("13800000033");
             var group = bob.CreateGeneralGroup("Tennis club", new List<APICreateGroupChatItem>());

@@ -1529,7 +1529,7 @@ namespace Bellanex.ChatClient
                     {
                         var ar = WebApis.GetMyUserInfo(Uid, SessionKey);
                         SaveUserInfo(ar, true);
-                        FireEvent(this, ViewModelEventType.MyProfileUpdated, ar);
+                        FireEvent(this, ViewModelEventType.MyProfileUpdated, GetUserInfoFromLocalCache(Uid));
                     }
                     break;
             }
@@ -1909,6 +1909,7 @@ namespace Bellanex.ChatClient
                     {
                         SaveUserInfo(res, true);
                         me = GetUserInfoFromLocalCache(Uid);
+                        FireEvent(this, ViewModelEventType.MyProfileUpdated, me);
                     }
                 }
             }
@@ -2398,7 +2399,8 @@ namespace Bellanex.ChatClient
                         WebApis.RemovePushInfo(null, device_token, Interfaces.Platform.MacOSX_Client, Uid, SessionKey);
                         break;
                     case Interfaces.Platform.iOS_Client:
-                        WebApis.RemovePushInfo(pushProvider, device_token, Interfaces.Platform.iOS_Client, Uid, SessionKey);
+                    case Interfaces.Platform.Android:
+                        WebApis.RemovePushInfo(pushProvider, device_token, platform, Uid, SessionKey);
                         break;
                     default:
                         break;
