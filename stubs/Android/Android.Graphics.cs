@@ -1,5 +1,7 @@
-// Stands in for Mono.Android's Android.Graphics and Android.Graphics.Drawables (no drawing: sizes only).
+// Stands in for Mono.Android's Android.Graphics and Android.Graphics.Drawables (no drawing: a bitmap keeps the pixels set on it, and picture files are decoded and encoded with SkiaSharp).
 using System.IO;
+using System.Runtime.InteropServices;
+using SkiaSharp;
 
 namespace Android.Graphics
 {
@@ -26,17 +28,43 @@ namespace Android.Graphics
 
     public sealed class Bitmap : Java.Lang.Object
     {
-        Bitmap(int width, int height) { Width = width; Height = height; }
+        Bitmap(int width, int height) { Width = width; Height = height; Pixels = new int[width * height]; }
 
         public int Width { get; }
         public int Height { get; }
+        // ARGB, row by row: what the app set, or what a decoded picture file holds
+        public int[] Pixels { get; }
 
         public static Bitmap CreateBitmap(int width, int height, Config config) => new Bitmap(width, height);
         public static Bitmap CreateBitmap(Bitmap source, int x, int y, int width, int height) => new Bitmap(width, height);
         public static Bitmap CreateScaledBitmap(Bitmap src, int dstWidth, int dstHeight, bool filter) => new Bitmap(dstWidth, dstHeight);
 
-        public bool Compress(CompressFormat format, int quality, Stream stream) => true;
-        public void SetPixels(int[] pixels, int offset, int stride, int x, int y, int width, int height) { }
+        public bool Compress(CompressFormat format, int quality, Stream stream)
+        {
+            // ARGB ints in memory are Skia's BGRA bytes
+            using var bitmap = new SKBitmap(new SKImageInfo(Width, Height, SKColorType.Bgra8888, SKAlphaType.Unpremul));
+            Marshal.Copy(Pixels, 0, bitmap.GetPixels(), Pixels.Length);
+            using var data = bitmap.Encode(format == CompressFormat.Png ? SKEncodedImageFormat.Png : SKEncodedImageFormat.Jpeg, quality);
+            data.SaveTo(stream);
+            return true;
+        }
+
+        public void SetPixels(int[] pixels, int offset, int stride, int x, int y, int width, int height)
+        {
+            for (var row = 0; row < height; row++)
+                System.Array.Copy(pixels, offset + row * stride, Pixels, (y + row) * Width + x, width);
+        }
+
+        // The picture in a PNG or JPEG file, or null
+        internal static Bitmap Decode(string path)
+        {
+            using var decoded = File.Exists(path) ? SKBitmap.Decode(path) : null;
+            using var bgra = decoded?.Copy(SKColorType.Bgra8888);
+            if (bgra == null) return null;
+            var bitmap = new Bitmap(bgra.Width, bgra.Height);
+            Marshal.Copy(bgra.GetPixels(), bitmap.Pixels, 0, bitmap.Pixels.Length);
+            return bitmap;
+        }
         public void Recycle() { }
 
         public sealed class CompressFormat : Java.Lang.Object
@@ -57,15 +85,17 @@ namespace Android.Graphics
         public static Bitmap DecodeFile(string pathName) => DecodeFile(pathName, null);
         public static Bitmap DecodeResource(Android.Content.Res.Resources res, int id) => Bitmap.CreateBitmap(1, 1, Bitmap.Config.Argb8888);
 
+        // A file that holds no picture gives a blank 1×1 bitmap
         public static Bitmap DecodeFile(string pathName, Options opts)
         {
+            var bitmap = Bitmap.Decode(pathName) ?? Bitmap.CreateBitmap(1, 1, Bitmap.Config.Argb8888);
             if (opts != null)
             {
-                opts.OutWidth = 1;
-                opts.OutHeight = 1;
+                opts.OutWidth = bitmap.Width;
+                opts.OutHeight = bitmap.Height;
                 if (opts.InJustDecodeBounds) return null;
             }
-            return Bitmap.CreateBitmap(1, 1, Bitmap.Config.Argb8888);
+            return bitmap;
         }
 
         public class Options : Java.Lang.Object

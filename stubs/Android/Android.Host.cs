@@ -623,6 +623,8 @@ namespace Android.Host
                 parts.Add(string.Join("  ", ((MenuBuilder)navigation.Menu).Items.Where(i => i.IsVisible).Select(i => $"[{Resources.Name("Id", i.ItemId)}] {i.Title}" + (i.ItemId == navigation.SelectedItemId ? " *" : ""))));
             else if (id == null) return null;
             else parts.Add(view.GetType().Name);
+            if (view is ImageView image && image.ImageBitmap != null) parts.Add($"{image.ImageBitmap.Width}×{image.ImageBitmap.Height} picture");
+            if (view is FendaVik.FlexibleAdapter.FastScroller.FastScroller scroller && scroller.Index.Count > 0) parts.Add("index: " + string.Join(" ", scroller.Index));
             if (!view.Enabled) parts.Add("(disabled)");
             return (id == null ? "" : "#" + id + " ") + string.Join("  ", parts);
         }

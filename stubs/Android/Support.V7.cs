@@ -283,16 +283,30 @@ namespace Android.Support.V7.Widget
 
         List<ViewHolder> holders = new List<ViewHolder>();
 
-        // Binds every item of the adapter into a holder, as the list would as it scrolls them on screen.
-        internal IList<ViewHolder> Bind() => holders = CurrentAdapter?.BindAll(this) ?? new List<ViewHolder>();
+        Adapter bound;
+
+        // Binds every item of the adapter into a holder, as the list would as it scrolls them on screen;
+        // the item views are kept (with what was done to them) until the adapter tells of a change.
+        internal IList<ViewHolder> Bind()
+        {
+            if (CurrentAdapter != null && (CurrentAdapter.Changed || bound != CurrentAdapter))
+            {
+                holders = CurrentAdapter.BindAll(this);
+                CurrentAdapter.Changed = false;
+            }
+            else if (CurrentAdapter == null) holders = new List<ViewHolder>();
+            bound = CurrentAdapter;
+            return holders;
+        }
 
         public abstract class Adapter : Java.Lang.Object
         {
             public abstract int ItemCount { get; }
             internal virtual List<ViewHolder> BindAll(RecyclerView parent) => new List<ViewHolder>();
-            public void NotifyItemChanged(int position) { }
-            public void NotifyItemRemoved(int position) { }
-            public void NotifyDataSetChanged() { }
+            internal bool Changed { get; set; } = true;
+            public void NotifyItemChanged(int position) { Changed = true; }
+            public void NotifyItemRemoved(int position) { Changed = true; }
+            public void NotifyDataSetChanged() { Changed = true; }
         }
 
         public abstract class ViewHolder : Java.Lang.Object

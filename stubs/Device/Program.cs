@@ -6,7 +6,7 @@ namespace Bellanex.Device
 {
     public static class Program
     {
-        const string Usage = "commands: screen | tap ID|TEXT | longtap ID|TEXT | type ID TEXT | item LIST N | longitem LIST N | pull LIST | menu ID | back | open URL | broadcast ACTION [KEY=VALUE...] | quit";
+        const string Usage = "commands: screen | tap ID|TEXT | longtap ID|TEXT | type ID TEXT | submit ID | item LIST N | longitem LIST N | pull LIST | menu ID | back | open URL | broadcast ACTION [KEY=VALUE...] | quit";
 
         // Device [-data DIR] [-host NAME=ADDRESS:PORT] [-files ADDRESS:PORT]
         public static int Main(string[] args)
@@ -54,6 +54,7 @@ namespace Bellanex.Device
                         case "tap": device.Tap(rest); break;
                         case "longtap": device.LongTap(rest); break;
                         case "type": device.Type(words[1], rest.Substring(words[1].Length).Trim()); break;
+                        case "submit": device.Submit(rest); break;
                         case "item": device.TapItem(words[1], int.Parse(words[2])); break;
                         case "longitem": device.LongTapItem(words[1], int.Parse(words[2])); break;
                         case "pull": device.Pull(rest); break;

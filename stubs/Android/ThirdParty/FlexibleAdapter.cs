@@ -99,6 +99,7 @@ namespace FendaVik.FlexibleAdapter
             var index = items.IndexOf(shown[position]);
             if (index >= 0) items[index] = item;
             shown[position] = item;
+            Changed = true;
         }
 
         public void UpdateItem(IFlexible item, Java.Lang.Object payload)
@@ -110,7 +111,11 @@ namespace FendaVik.FlexibleAdapter
         public void Clear() { items.Clear(); Show(); }
         public void OnLoadMoreComplete(IList newItems) { if (newItems != null) AddItems(items.Count, newItems); }
         public FlexibleAdapter SetAnimationOnForwardScrolling(bool enabled) => this;
-        public void SetFastScroller(FastScroller.FastScroller fastScroller) { FastScroller = fastScroller; }
+        public void SetFastScroller(FastScroller.FastScroller fastScroller)
+        {
+            FastScroller = fastScroller;
+            if (fastScroller != null) fastScroller.Adapter = this;
+        }
         public virtual string OnCreateBubbleText(int position) => position.ToString();
 
         public void SetFilter(Java.Lang.Object filter) { this.filter = filter; }
@@ -126,6 +131,7 @@ namespace FendaVik.FlexibleAdapter
 
         void Show()
         {
+            Changed = true;
             shown.Clear();
             var text = appliedFilter?.ToString();
             shown.AddRange(string.IsNullOrEmpty(text) ? items : items.Where(x => !(x is IFilterable f) || f.Filter(appliedFilter)));
@@ -246,5 +252,19 @@ namespace FendaVik.FlexibleAdapter.FastScroller
     public class FastScroller : Android.Widget.FrameLayout
     {
         public FastScroller(Context context) : base(context) { }
+
+        internal FlexibleAdapter Adapter { get; set; }
+
+        // The bubble texts that dragging the scroller down the list shows: one for each run of items that share it
+        public IList<string> Index
+        {
+            get
+            {
+                var index = new List<string>();
+                for (var i = 0; i < (Adapter?.ItemCount ?? 0); i++)
+                    if (index.Count == 0 || index[index.Count - 1] != Adapter.OnCreateBubbleText(i)) index.Add(Adapter.OnCreateBubbleText(i));
+                return index;
+            }
+        }
     }
 }

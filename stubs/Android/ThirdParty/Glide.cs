@@ -1,4 +1,4 @@
-// Stands in for Glide (BumpTech.GlideLib, Xamarin.Android.Glide): no image loading here; Into keeps the request's source on the target.
+// Stands in for Glide (BumpTech.GlideLib, Xamarin.Android.Glide): a picture file on the device is loaded into an image view; other sources (links) are not loaded, Into keeps the request's source on the target.
 using Android.Content;
 using Android.Graphics.Drawables;
 using Android.Widget;
@@ -33,6 +33,7 @@ namespace BumpTech.GlideLib
         public ImageView Into(ImageView view)
         {
             view?.SetImageDrawable(Options?.PlaceholderDrawable);
+            if (Model is string path && System.IO.File.Exists(path)) view?.SetImageBitmap(Android.Graphics.BitmapFactory.DecodeFile(path));
             return view;
         }
 

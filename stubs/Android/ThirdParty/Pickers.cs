@@ -1,7 +1,9 @@
-// Stands in for BottomSheetPickers.Xamarin, NBSP.MaterialFilePicker and JaiselRahman.FilePicker: they keep their settings, nothing is picked.
+// Stands in for BottomSheetPickers.Xamarin, NBSP.MaterialFilePicker and JaiselRahman.FilePicker: they keep their settings; MaterialFilePicker started from an activity lists the files under the external storage that its filter takes and returns the one tapped.
 using System;
+using System.IO;
 using System.Text.RegularExpressions;
 using Android.App;
+using Android.Content;
 using Android.OS;
 using Android.Runtime;
 using Android.Support.V4.App;
@@ -85,7 +87,38 @@ namespace NBSP.MaterialFilePicker
         public MaterialFilePicker WithRootPath(string rootPath) { RootPath = rootPath; return this; }
         public MaterialFilePicker WithHiddenFiles(bool show) { ShowHidden = show; return this; }
         public MaterialFilePicker WithCloseMenu(bool closeable) { CloseMenu = closeable; return this; }
-        public void Start() { Started = true; }
+        public void Start()
+        {
+            Started = true;
+            Activity?.StartActivityForResult(new Intent(Activity, typeof(Ui.FilePickerActivity)).PutExtra("filter", Filter?.Regex), RequestCode);
+        }
+    }
+}
+
+namespace NBSP.MaterialFilePicker.Ui
+{
+    // The files under the external storage whose names the filter takes, one a line; a tap returns the file's path as "result_file_path".
+    public class FilePickerActivity : Android.Support.V7.App.AppCompatActivity
+    {
+        protected override void OnCreate(Bundle savedInstanceState)
+        {
+            base.OnCreate(savedInstanceState);
+            var root = Android.OS.Environment.ExternalStorageDirectory.AbsolutePath;
+            var filter = new Regex("^(?:" + (Intent.GetStringExtra("filter") ?? ".*") + ")$");
+            var list = new Android.Widget.LinearLayout(this);
+            foreach (var file in Directory.Exists(root) ? Directory.GetFiles(root, "*", SearchOption.AllDirectories) : new string[0])
+            {
+                if (!filter.IsMatch(Path.GetFileName(file))) continue;
+                var item = new Android.Widget.TextView(this) { Text = Path.GetRelativePath(root, file) };
+                item.Click += (sender, e) =>
+                {
+                    SetResult(Result.Ok, new Intent().PutExtra("result_file_path", file));
+                    Finish();
+                };
+                list.AddView(item);
+            }
+            SetContentView(list);
+        }
     }
 }
 

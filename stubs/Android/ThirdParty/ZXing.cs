@@ -10,14 +10,22 @@ namespace ZXing
         public BarcodeReader() : base(bitmap => new BitmapLuminanceSource(bitmap)) { }
     }
 
-    // The stand-in Bitmap holds no pixels, so its luminance is blank.
+    // The luminance of the bitmap's pixels (a null bitmap is one blank pixel).
     public class BitmapLuminanceSource : RGBLuminanceSource
     {
         public BitmapLuminanceSource(Android.Graphics.Bitmap bitmap)
-            : base(new byte[WidthOf(bitmap) * HeightOf(bitmap)], WidthOf(bitmap), HeightOf(bitmap), BitmapFormat.Gray8) { }
+            : base(Bytes(bitmap), WidthOf(bitmap), HeightOf(bitmap), BitmapFormat.BGRA32) { }
 
         static int WidthOf(Android.Graphics.Bitmap bitmap) => bitmap?.Width ?? 1;
         static int HeightOf(Android.Graphics.Bitmap bitmap) => bitmap?.Height ?? 1;
+
+        // ARGB ints in memory are BGRA bytes
+        static byte[] Bytes(Android.Graphics.Bitmap bitmap)
+        {
+            var bytes = new byte[WidthOf(bitmap) * HeightOf(bitmap) * 4];
+            if (bitmap != null) System.Buffer.BlockCopy(bitmap.Pixels, 0, bytes, 0, bytes.Length);
+            return bytes;
+        }
     }
 }
 
