@@ -134,6 +134,8 @@ namespace Android.Graphics.Drawables
     {
         public virtual int IntrinsicWidth { get; set; } = 1;
         public virtual int IntrinsicHeight { get; set; } = 1;
+        // The picture file it was loaded from, if any
+        public string Source { get; set; }
         public int? Tint { get; set; }
 
         public virtual void Draw(Canvas canvas) { }

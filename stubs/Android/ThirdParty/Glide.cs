@@ -1,4 +1,4 @@
-// Stands in for Glide (BumpTech.GlideLib, Xamarin.Android.Glide): a picture file on the device is loaded into an image view; other sources (links) are not loaded, Into keeps the request's source on the target.
+// Stands in for Glide (BumpTech.GlideLib, Xamarin.Android.Glide): a picture file on the device is loaded into an image view; other sources (links) are not loaded there. A target gets the picture of a file or a link (downloaded into the cache first, as Glide's disk cache keeps it).
 using Android.Content;
 using Android.Graphics.Drawables;
 using Android.Widget;
@@ -40,7 +40,17 @@ namespace BumpTech.GlideLib
         public SimpleTarget Into(SimpleTarget target)
         {
             target.OnLoadStarted(Options?.PlaceholderDrawable);
-            target.OnResourceReady(new Drawable(), null);
+            try
+            {
+                var path = Android.Media.Mp4.Local(Model?.ToString(), System.IO.Path.Combine(Android.Host.Device.Current.DataDir, "cache", "image_manager_disk_cache"));
+                var bitmap = System.IO.File.Exists(path) ? Android.Graphics.Bitmap.Decode(path) : null;
+                if (bitmap == null) target.OnLoadFailed(Options?.FallbackDrawable);
+                else target.OnResourceReady(new Drawable { IntrinsicWidth = bitmap.Width, IntrinsicHeight = bitmap.Height, Source = path }, null);
+            }
+            catch (System.Net.Http.HttpRequestException)
+            {
+                target.OnLoadFailed(Options?.FallbackDrawable);
+            }
             return target;
         }
     }

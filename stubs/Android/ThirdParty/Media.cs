@@ -1,4 +1,4 @@
-// Stands in for ExoPlayer, CameraView (OtaliaStudios) and MediaTranscoder (YuyaTanaka): no camera, sound or video, they keep their state only.
+// Stands in for ExoPlayer, CameraView (OtaliaStudios) and MediaTranscoder (YuyaTanaka): no camera, sound or video; the player prints the video it plays and its length (a link is downloaded first), the camera writes a blank picture or a video file as long as it recorded, the transcoder writes its output file (H.265 made H.264).
 using System.Collections.Generic;
 using Android.Content;
 using Android.Runtime;
@@ -15,7 +15,14 @@ namespace Com.Google.Android.Exoplayer2
     {
         public bool PlayWhenReady { get; set; }
         public Source.IMediaSource MediaSource { get; private set; }
-        public void Prepare(Source.IMediaSource mediaSource) { MediaSource = mediaSource; }
+
+        public void Prepare(Source.IMediaSource mediaSource)
+        {
+            MediaSource = mediaSource;
+            var path = global::Android.Media.Mp4.Local((mediaSource as Source.ExtractorMediaSource)?.Uri?.ToString(), System.IO.Path.Combine(global::Android.Host.Device.Current.DataDir, "cache"));
+            global::Android.Host.Device.Current.Event($"video player: {System.IO.Path.GetFileName(path)} ({System.TimeSpan.FromMilliseconds(global::Android.Media.Mp4.Duration(path)):mm\\:ss})");
+        }
+
         public void Release() { PlayWhenReady = false; MediaSource = null; }
     }
 
@@ -125,9 +132,26 @@ namespace OtaliaStudios.CameraView
         public void SetLifecycleOwner(global::Android.Arch.Lifecycle.ILifecycleOwner owner) { IsStarted = true; }
         public void AddCameraListener(CameraListener listener) { listeners.Add(listener); }
         public void Start() { IsStarted = true; }
-        public void CapturePicture() { }
-        public void StartCapturingVideo(Java.IO.File file) { VideoFile = file; }
-        public void StopCapturingVideo() { VideoFile = null; }
+        System.DateTime started;
+
+        // A blank 640×480 JPEG, as the listeners get a picture taken
+        public void CapturePicture()
+        {
+            var stream = new System.IO.MemoryStream();
+            global::Android.Graphics.Bitmap.CreateBitmap(640, 480, global::Android.Graphics.Bitmap.Config.Argb8888).Compress(global::Android.Graphics.Bitmap.CompressFormat.Jpeg, 90, stream);
+            global::Android.Host.Device.Current.Post(() => listeners.ForEach(l => l.OnPictureTaken(stream.ToArray())));
+        }
+
+        public void StartCapturingVideo(Java.IO.File file) { VideoFile = file; started = System.DateTime.UtcNow; }
+
+        // The video file, as long as it recorded
+        public void StopCapturingVideo()
+        {
+            var file = VideoFile;
+            VideoFile = null;
+            global::Android.Media.Mp4.Write(file.AbsolutePath, (int)(System.DateTime.UtcNow - started).TotalMilliseconds, "avc1", "mp4a");
+            global::Android.Host.Device.Current.Post(() => listeners.ForEach(l => l.OnVideoTaken(file)));
+        }
     }
 }
 
@@ -139,7 +163,13 @@ namespace YuyaTanaka.Transcoder
 
         public IFuture TranscodeVideo(string inPath, string outPath, Format.IMediaFormatStrategy outFormatStrategy, IListener listener)
         {
-            listener?.OnTranscodeFailed(new Java.Lang.Exception("No video transcoder on this device."));
+            System.Threading.Tasks.Task.Run(() =>
+            {
+                global::Android.Media.Mp4.Transcode(inPath, outPath, "hvc1", "avc1");
+                global::Android.Media.Mp4.Transcode(outPath, outPath, "hev1", "avc1");
+                global::Android.Host.Device.Current.Event("transcoder: wrote " + System.IO.Path.GetFileName(outPath));
+                global::Android.Host.Device.Current.Post(() => { listener?.OnTranscodeProgress(1); listener?.OnTranscodeCompleted(); });
+            });
             return new Done();
         }
 

@@ -1,5 +1,6 @@
-// Stands in for BottomSheetPickers.Xamarin, NBSP.MaterialFilePicker and JaiselRahman.FilePicker: they keep their settings; MaterialFilePicker started from an activity lists the files under the external storage that its filter takes and returns the one tapped.
+// Stands in for BottomSheetPickers.Xamarin, NBSP.MaterialFilePicker and JaiselRahman.FilePicker: they keep their settings; MaterialFilePicker (started from an activity or a fragment) lists the files under the external storage that its filter takes, JaiselRahman's FilePickerActivity the pictures and videos under its root path, and they return the one tapped.
 using System;
+using System.Collections.Generic;
 using System.IO;
 using System.Text.RegularExpressions;
 using Android.App;
@@ -90,7 +91,9 @@ namespace NBSP.MaterialFilePicker
         public void Start()
         {
             Started = true;
-            Activity?.StartActivityForResult(new Intent(Activity, typeof(Ui.FilePickerActivity)).PutExtra("filter", Filter?.Regex), RequestCode);
+            var intent = new Intent(Activity ?? Fragment?.Activity, typeof(Ui.FilePickerActivity)).PutExtra("filter", Filter?.Regex);
+            if (Fragment != null) Fragment.StartActivityForResult(intent, RequestCode);
+            else Activity?.StartActivityForResult(intent, RequestCode);
         }
     }
 }
@@ -159,7 +162,32 @@ namespace JaiselRahman.FilePicker.Model
 
 namespace JaiselRahman.FilePicker.Activity
 {
+    // The pictures (and videos) under the root path of its "CONFIGS", one a line; a tap returns that file as "MEDIA_FILES".
     public class FilePickerActivity : Android.Support.V7.App.AppCompatActivity
     {
+        static readonly string[] Images = { ".jpg", ".jpeg", ".png", ".gif" };
+        static readonly string[] Videos = { ".mp4", ".3gp", ".mkv" };
+
+        protected override void OnCreate(Bundle savedInstanceState)
+        {
+            base.OnCreate(savedInstanceState);
+            var configs = Intent.Extras.Get("CONFIGS") as Config.Configurations;
+            var root = configs?.RootPath ?? Android.OS.Environment.ExternalStorageDirectory.AbsolutePath;
+            var list = new Android.Widget.LinearLayout(this);
+            foreach (var file in Directory.Exists(root) ? Directory.GetFiles(root, "*", SearchOption.AllDirectories) : new string[0])
+            {
+                var extension = Path.GetExtension(file).ToLowerInvariant();
+                if (!(configs?.ShowImages != false && Array.IndexOf(Images, extension) >= 0) && !(configs?.ShowVideos == true && Array.IndexOf(Videos, extension) >= 0)) continue;
+                var item = new Android.Widget.TextView(this) { Text = Path.GetRelativePath(root, file) };
+                item.Click += (sender, e) =>
+                {
+                    var media = new Model.MediaFile { Path = file, Name = Path.GetFileName(file), Size = new FileInfo(file).Length };
+                    SetResult(Result.Ok, new Intent().PutParcelableArrayListExtra("MEDIA_FILES", new List<IParcelable> { media }));
+                    Finish();
+                };
+                list.AddView(item);
+            }
+            SetContentView(list);
+        }
     }
 }
