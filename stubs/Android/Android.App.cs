@@ -156,7 +156,7 @@ namespace Android.App
         }
 
         public virtual void Cancel() { Dismiss(); }
-        public virtual void SetContentView(View view) { ContentView = view; }
+        public virtual void SetContentView(View view) { ContentView = view; Window.DecorView = view; }
         public virtual View FindViewById(int id) => ContentView?.FindViewById(id);
         public T FindViewById<T>(int id) where T : View => FindViewById(id) as T;
         public void SetCancelable(bool flag) { Cancelable = flag; }

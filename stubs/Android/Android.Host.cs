@@ -88,6 +88,8 @@ namespace Android.Host
         // How long the UI queue and the thread pool stay quiet before Idle returns, and the longest it waits.
         public int QuietMs { get; set; } = 300;
         public int TimeoutMs { get; set; } = 15000;
+        // A recorder is recording (Android.Media.MediaRecorder)
+        public bool Recording { get; internal set; }
 
         public Activity CurrentActivity => stack.LastOrDefault(r => !r.Activity.IsFinishing)?.Activity;
         public IList<Activity> Activities => stack.Select(r => r.Activity).ToList();
@@ -176,8 +178,11 @@ namespace Android.Host
         {
             var deadline = DateTime.UtcNow.AddMilliseconds(TimeoutMs);
             var quietSince = DateTime.UtcNow;
+            var start = quietSince;
             while (DateTime.UtcNow < deadline)
             {
+                // While the microphone records, the app is busy until the user stops it: no longer wait for it to go quiet
+                if (Recording && (DateTime.UtcNow - start).TotalMilliseconds >= QuietMs) return;
                 if (RunNext()) { quietSince = DateTime.UtcNow; continue; }
                 bool waiting;
                 lock (queue) waiting = queue.Any(q => q.Due < deadline);

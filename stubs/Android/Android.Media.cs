@@ -57,19 +57,19 @@ namespace Android.Media
         public void SetMaxDuration(int maxDurationMs) { }
         public void SetOutputFile(string path) { OutputFile = path; }
         public void Prepare() { }
-        public void Start() { IsRecording = true; started = DateTime.UtcNow; }
+        public void Start() { Host.Device.Current.Recording = IsRecording = true; started = DateTime.UtcNow; }
 
         public void Stop()
         {
-            IsRecording = false;
+            Host.Device.Current.Recording = IsRecording = false;
             var length = (int)(DateTime.UtcNow - started).TotalMilliseconds;
             Mp4.Write(OutputFile, length, "mp4a");
             Host.Device.Current.Event($"recorder: wrote {Path.GetFileName(OutputFile)} ({TimeSpan.FromMilliseconds(length):mm\\:ss})");
         }
 
         DateTime started;
-        public void Reset() { IsRecording = false; }
-        public void Release() { IsRecording = false; }
+        public void Reset() { Host.Device.Current.Recording = IsRecording = false; }
+        public void Release() { Host.Device.Current.Recording = IsRecording = false; }
 
         public class InfoEventArgs : EventArgs
         {
