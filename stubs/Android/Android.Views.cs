@@ -108,7 +108,11 @@ namespace Android.Views
             child.Parent?.RemoveView(child);
             Children.Add(child);
             child.Parent = this;
+            child.LayoutParameters ??= GenerateDefaultLayoutParams();
         }
+
+        // The layout parameters of a child added without any, of this group's kind
+        protected virtual LayoutParams GenerateDefaultLayoutParams() => new LayoutParams(LayoutParams.WrapContent, LayoutParams.WrapContent);
 
         public void RemoveView(View view)
         {
