@@ -3,6 +3,7 @@
 using System;
 using System.Collections.Generic;
 using System.Linq;
+using System.Threading.Tasks;
 using AccessPoint.API.Models;
 using AccessPoint.API.V1.Models;
 using Bellanex.AppLink;
@@ -75,8 +76,12 @@ namespace Bellanex.Stubs.Server
                         receivers.Add(s.User((long)r["Uid"]).Uid);
                 }
                 foreach (long u in receivers)
-                    n.Status[u] = (0, null);
+                    n.Status[u] = (0, n.Created);
                 s.Notices[n.Id] = n;
+                if (n.GroupId != 0)
+                    s.GroupStatus(s.Groups[n.GroupId], c.Uid, SystemNotificationSubTypes.UpdateStatus.ChatGroupInfoSnapshotVersionUpdated);
+                Remind(s, n, "SMS", c.L("ExpectingSMSPromtTime"));
+                Remind(s, n, "Phone call", c.L("ExpectingPhoneCallTime"));
                 return new APINotificationInfo { ID = n.Id };
             });
             api.Post("api/Notification/GetNotification", c =>
@@ -133,6 +138,20 @@ namespace Bellanex.Stubs.Server
         }
 
         /// <summary>The school, if the caller teaches there</summary>
+        // The SMS or phone-call reminder of an announcement, printed when it falls due to each receiver who has not yet answered it
+        // (confirmed it if it asks for that, else read it), as the phone would get it
+        static void Remind(Store s, Notice n, string kind, long time)
+        {
+            if (time <= 0)
+                return;
+            Task.Delay(TimeSpan.FromTicks(Math.Max(0, time - DateTime.UtcNow.ToFileTimeUtc()))).ContinueWith(_ =>
+            {
+                lock (s)
+                    foreach (var r in n.Status.Where(r => r.Key != n.Sender && r.Value.Status < (n.RequireConfirm == 1 ? 2 : 1)))
+                        s.Output.WriteLine($"{kind} reminder to {s.Accounts[r.Key].MobileNum}: announcement \"{n.Title}\"");
+            });
+        }
+
         static School SchoolOf(Call c, long id)
         {
             var school = c.S.School(id);

@@ -206,6 +206,7 @@ namespace Bellanex.Stubs.Server
         {
             GID = g.Gid, ChatGroupType = (ChatGroupType)g.Type, Name = g.Name, Avatar = g.Avatar,
             School_ID = g.SchoolId, School_Class_ID = g.ClassId, Owner_User_ID = g.Owner,
+            ZhiHui_ID = Notices.Values.LastOrDefault(n => n.GroupId == g.Gid)?.Id,
         };
 
         /// <summary>

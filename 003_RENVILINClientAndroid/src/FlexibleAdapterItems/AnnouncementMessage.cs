@@ -84,7 +84,7 @@ namespace Bellanex.Client.AndroidClient.FlexibleAdapterItems
             holder.MessageTitle.Text = Announcement.Title;
             holder.MessageBody.Text = Announcement.RequiresConfirmation
                                           && Main.Client.GetSelfResponse(Announcement.ZhihuiID) !=
-                                          ResponseType.Accepted
+                                          ResponseType.Acknowledged
                 ? holder.MessageBody.Context.GetString(Resource.String.message_info_zhihui_response_required)
                 : Announcement.Content;
             if (string.IsNullOrEmpty(holder.MessageTitle.Text))

@@ -51,7 +51,7 @@ namespace Bellanex.Client.AndroidClient.Fragments
 				if (info != null)
 				{
 					var unconfirmed = info.RequiresConfirmation &&
-					                  Main.Client.GetSelfResponse(info.ZhihuiID) != ResponseType.Accepted;
+					                  Main.Client.GetSelfResponse(info.ZhihuiID) != ResponseType.Acknowledged;
 					var sendername = Main.Client.GetUserDisplayName(info.SenderUid, info.ChatId);
 					var dt = DateTime.FromFileTimeUtc(info.Timestamp);
 					dt = dt.ToLocalTime();
@@ -105,7 +105,7 @@ namespace Bellanex.Client.AndroidClient.Fragments
 							var responsetype = responses.Find(x => x.UserId == Main.Client.Uid)?.ResponseType;
 							if (responsetype.HasValue)
 							{
-								unconfirmed = info.RequiresConfirmation && responsetype != ResponseType.Accepted;
+								unconfirmed = info.RequiresConfirmation && responsetype != ResponseType.Acknowledged;
 								if (responsetype == ResponseType.None) //清除这条布告的蓝点
 								{
 									Main.Client.MarkAnnouncementRead(info.ZhihuiID);

@@ -89,7 +89,7 @@ namespace Bellanex.Client.AndroidClient.Activities
 				string status;
 				switch(x.ResponseType)
 				{
-					case ResponseType.Accepted:
+					case ResponseType.Acknowledged:
 						status = GetString(Resource.String.agree_to_attend);
 						break;
 					case ResponseType.Declined:
