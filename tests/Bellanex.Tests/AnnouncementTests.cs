@@ -104,10 +104,10 @@ namespace Bellanex.Tests
             _device.Tap("ViewResponses");
             Assert.IsType<AnnouncementResponses>(_device.CurrentActivity);
             Assert.True(_device.WaitFor(() => _device.Screen().Contains("User 13800000232 | Confirmed")));
-            Assert.Contains("0: #ProfileIcon | User 13800000233 | No answer yet", _device.Screen());
+            Assert.Contains("User 13800000233 | No answer yet", _device.Screen());
 
-            _device.TapItem("ReloadableTable", 0);
-            Assert.IsType<UserInfo>(_device.CurrentActivity);
+            _device.Tap("User 13800000233");
+            Assert.IsType<Bellanex.Client.AndroidClient.Activities.UserInfo>(_device.CurrentActivity);
             Assert.Contains("User 13800000233", _device.Screen());
         }
     }
