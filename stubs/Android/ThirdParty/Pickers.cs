@@ -1,5 +1,5 @@
 // Stands in for BottomSheetPickers.Xamarin, NBSP.MaterialFilePicker and JaiselRahman.FilePicker: they keep their settings; MaterialFilePicker started from an activity lists the files under the external storage that its filter takes and returns the one tapped.
-// The grid time picker is a dialog whose time (HH:MM) the user types.
+// The time pickers (grid and number pad) are a dialog whose time (HH:MM) the user types.
 using System;
 using System.IO;
 using System.Text.RegularExpressions;
@@ -21,18 +21,6 @@ namespace BottomSheetPickers.Xamarin.Time
         {
             void OnTimeSet(ViewGroup viewGroup, int hourOfDay, int minute);
         }
-    }
-}
-
-namespace BottomSheetPickers.Xamarin.Time.Grids
-{
-    public class GridTimePickerDialog : BottomSheetTimePickerDialog
-    {
-        public int Hour { get; private set; }
-        public int Minute { get; private set; }
-
-        public static GridTimePickerDialog NewInstance(IOnTimeSetListener callback, int hourOfDay, int minute, bool is24HourMode) =>
-            new GridTimePickerDialog { Listener = callback, Hour = hourOfDay, Minute = minute, Is24HourMode = is24HourMode };
 
         // A field for the time and an OK button that hands it to the listener.
         public override View OnCreateView(LayoutInflater inflater, ViewGroup container, Bundle savedInstanceState)
@@ -51,6 +39,18 @@ namespace BottomSheetPickers.Xamarin.Time.Grids
             layout.AddView(ok);
             return layout;
         }
+    }
+}
+
+namespace BottomSheetPickers.Xamarin.Time.Grids
+{
+    public class GridTimePickerDialog : BottomSheetTimePickerDialog
+    {
+        public int Hour { get; private set; }
+        public int Minute { get; private set; }
+
+        public static GridTimePickerDialog NewInstance(IOnTimeSetListener callback, int hourOfDay, int minute, bool is24HourMode) =>
+            new GridTimePickerDialog { Listener = callback, Hour = hourOfDay, Minute = minute, Is24HourMode = is24HourMode };
     }
 }
 
