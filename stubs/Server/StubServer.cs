@@ -184,6 +184,8 @@ namespace Bellanex.Stubs.Server
                 else if (args[i] == "--app-notes")
                     appNotes = args[i + 1];
             }
+            // the file links it hands out (avatars) name this server, where it serves the files
+            Bellanex.ChatClient.Helpers.UserFileStorage = $"http://127.0.0.1:{apiPort}/api/file/";
             using (var server = StubServer.Start(apiPort, chatPort, appVersion, appUrl, appNotes))
             {
                 Console.WriteLine($"Server stand-in: web API on http://127.0.0.1:{server.ApiPort}, chat socket on 127.0.0.1:{server.ChatPort}. Ctrl+C stops it.");
