@@ -20,9 +20,7 @@ namespace Bellanex.Tests
         /// <summary>The app's user logged in, in a group that a friend of theirs (the first other user) made through the library with the others</summary>
         ViewModelClient[] InGroup(string mobile, out long group, params string[] otherMobiles)
         {
-            Launch();
-            Register(mobile, "secret");
-            LogIn(mobile, "secret");
+            LoggedIn(mobile);
             var others = otherMobiles.Select(OtherUser).ToArray();
             ChatTests.MakeFriends(others[0], Main.Client, mobile);
             var members = others.Skip(1).Select(x => x.Uid).Append(Main.Client.Uid).Select(uid => new APICreateGroupChatItem { Uid = uid }).ToList();

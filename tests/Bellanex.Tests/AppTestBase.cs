@@ -73,6 +73,14 @@ namespace Bellanex.Tests
             return client;
         }
 
+        /// <summary>The app started, an account registered, and the user logged in on the dashboard</summary>
+        protected void LoggedIn(string mobile)
+        {
+            Launch();
+            Register(mobile, "secret");
+            LogIn(mobile, "secret");
+        }
+
         protected void LogIn(string mobile, string password)
         {
             _device.Type("LoginUsername", mobile);

@@ -20,9 +20,7 @@ namespace Bellanex.Tests
         /// <summary>The app's user logged in on the dashboard, and a friend of theirs through the library</summary>
         ViewModelClient LoggedInWithFriend(string mobile, string friendMobile)
         {
-            Launch();
-            Register(mobile, "secret");
-            LogIn(mobile, "secret");
+            LoggedIn(mobile);
             var friend = OtherUser(friendMobile);
             ChatTests.MakeFriends(friend, Main.Client, mobile);
             return friend;

@@ -21,13 +21,6 @@ namespace Bellanex.Tests
 
         string TextOf(string id) => ((TextView)_device.Find(id)).Text;
 
-        void LoggedIn(string mobile)
-        {
-            Launch();
-            Register(mobile, "secret");
-            LogIn(mobile, "secret");
-        }
-
         [Fact]
         public void ScanAndLinks_AScannedUserCodeOpensTheUser_AndAGroupLinkJoinsTheGroup()
         {

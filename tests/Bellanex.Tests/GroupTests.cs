@@ -19,9 +19,7 @@ namespace Bellanex.Tests
         /// <summary>The app's user logged in on the dashboard, with two friends through the library</summary>
         (ViewModelClient, ViewModelClient) LoggedInWithFriends(string mobile, string bobMobile, string carolMobile)
         {
-            Launch();
-            Register(mobile, "secret");
-            LogIn(mobile, "secret");
+            LoggedIn(mobile);
             var bob = OtherUser(bobMobile);
             ChatTests.MakeFriends(bob, Main.Client, mobile);
             var carol = OtherUser(carolMobile);

@@ -16,9 +16,7 @@ namespace Bellanex.Tests
     {
         void LoggedInOnMeTab(string mobile)
         {
-            Launch();
-            Register(mobile, "secret");
-            LogIn(mobile, "secret");
+            LoggedIn(mobile);
             _device.Menu("DashboardNavMe");
         }
 

@@ -14,13 +14,6 @@ namespace Bellanex.Tests
     /// </summary>
     public class SchoolTests : AppTestBase
     {
-        void LoggedIn(string mobile)
-        {
-            Launch();
-            Register(mobile, "secret");
-            LogIn(mobile, "secret");
-        }
-
         /// <summary>Contacts → My schools, pulled from the server, then the school named</summary>
         void OpenSchool(string name)
         {
