@@ -29,10 +29,7 @@ namespace Bellanex.Stubs.Server
                         g.Members.TryAdd(uid, new Member());
                 foreach (var m in members.Where(m => (long?)m["UidType"] != Store.GroupType && (long)m["Uid"] != c.Uid))
                     g.Members[s.User(s.Invitee((long)m["Uid"], (string)m["RelationshipViaStr"])).Uid] = new Member { IsAdmin = (bool?)m["IsAdmin"] == true };
-                s.Groups[g.Gid] = g;
-                s.GroupPrompt(g, c.Uid, APIGroupChatSysMsg.APIGroupChatSysSubType.CreateChatForGeneralGroup, null);
-                if (g.Members.Count > 1)
-                    s.MemberChange(g, c.Uid, ChatGroupMemberChangeType.AddUser, g.Members.Keys.Where(u => u != c.Uid));
+                s.NewGroup(g, c.Uid);
                 return g.Gid;
             });
             api.Post("api/GroupChat/GetInfo", c => s.GroupInfo(s.GroupOf(c.Num, c.Uid)));

@@ -60,14 +60,14 @@ namespace Bellanex.Stubs.Server
             {
                 var n = new Notice
                 {
-                    Id = s.NewNoticeId(), GroupId = c.L("ChatGroup_ID"), Sender = c.Uid, Created = DateTime.UtcNow.ToFileTimeUtc(),
+                    Id = s.NewNoticeId(), Sender = c.Uid, Created = DateTime.UtcNow.ToFileTimeUtc(),
                     Title = c.Str("Title"), Content = c.Str("Content") ?? "", ContentType = (int)c.L("ContentType"), RequireConfirm = (int)c.L("RequireConfirm"),
                 };
                 if (string.IsNullOrWhiteSpace(n.Title))
                     throw new ApiException("标题不能为空");
                 var receivers = new HashSet<long> { c.Uid };
-                if (n.GroupId != 0)
-                    receivers.UnionWith(s.GroupOf(n.GroupId, c.Uid).Members.Keys);
+                if (c.L("ChatGroup_ID") != 0)
+                    receivers.UnionWith(s.GroupOf(c.L("ChatGroup_ID"), c.Uid).Members.Keys);
                 foreach (var r in (c["Receivers"] as JArray ?? new JArray()).OfType<JObject>())
                 {
                     if ((long?)r["UidType"] == Store.GroupType)
@@ -75,11 +75,16 @@ namespace Bellanex.Stubs.Server
                     else
                         receivers.Add(s.User((long)r["Uid"]).Uid);
                 }
+                // The announcement's own group chat, named by its title: the sender (admin) and the receivers
+                var g = new Group { Gid = s.NewGid(), Name = n.Title, Owner = c.Uid };
                 foreach (long u in receivers)
+                {
                     n.Status[u] = (0, n.Created);
+                    g.Members[u] = new Member { IsAdmin = u == c.Uid };
+                }
+                n.GroupId = g.Gid;
                 s.Notices[n.Id] = n;
-                if (n.GroupId != 0)
-                    s.GroupStatus(s.Groups[n.GroupId], c.Uid, SystemNotificationSubTypes.UpdateStatus.ChatGroupInfoSnapshotVersionUpdated);
+                s.NewGroup(g, c.Uid);
                 Remind(s, n, "SMS", c.L("ExpectingSMSPromtTime"));
                 Remind(s, n, "Phone call", c.L("ExpectingPhoneCallTime"));
                 return new APINotificationInfo { ID = n.Id };

@@ -312,6 +312,15 @@ namespace Bellanex.Stubs.Server
             StatusUpdate(a.Uid, UserType, SystemNotificationSubTypes.UpdateStatus.SomeoneJoinedMyFriendsList, null, a.Friends);
         }
 
+        /// <summary>Keeps a new group and tells its members: it was made, and who was added to it</summary>
+        public void NewGroup(Group g, long by)
+        {
+            Groups[g.Gid] = g;
+            GroupPrompt(g, by, APIGroupChatSysMsg.APIGroupChatSysSubType.CreateChatForGeneralGroup, null);
+            if (g.Members.Count > 1)
+                MemberChange(g, by, ChatGroupMemberChangeType.AddUser, g.Members.Keys.Where(u => u != by));
+        }
+
         /// <summary>Adds users to a group and tells its members</summary>
         public void AddMembers(Group g, long by, IEnumerable<long> uids, bool asAdmin = false)
         {

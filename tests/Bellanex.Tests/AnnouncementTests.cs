@@ -30,16 +30,18 @@ namespace Bellanex.Tests
             return others;
         }
 
-        /// <summary>An announcement asking for confirmation posted to the group's members, as the chat screen posts it</summary>
-        static ZhihuiInfo Announce(ViewModelClient sender, long group, params long[] receivers)
+        /// <summary>An announcement asking for confirmation posted to the chat's other members, as the chat screen posts it</summary>
+        static ZhihuiInfo Announce(ViewModelClient sender, long group, params long[] receivers) => Announce(sender, group, UidType.ChatGroup, receivers);
+
+        static ZhihuiInfo Announce(ViewModelClient sender, long session, UidType type, params long[] receivers)
         {
             var z = sender.PostAnnouncement(new APISendNotification
             {
-                Title = "Trip", Content = "Bring your books", RequireConfirm = 1, ChatGroup_ID = group, ExpectingSMSPromtTime = -1, ExpectingPhoneCallTime = -1,
+                Title = "Trip", Content = "Bring your books", RequireConfirm = 1, ChatGroup_ID = type == UidType.ChatGroup ? session : 0, ExpectingSMSPromtTime = -1, ExpectingPhoneCallTime = -1,
                 Receivers = receivers.Select(uid => new APICreateGroupChatItem { Uid = uid }).ToList(),
             });
             sender.PostMessageAsync(sender.PreparePostMessage(JsonConvert.SerializeObject(new MessageZhihui { Title = z.Title, Content = z.Content, ZhihuiId = z.ZhihuiID, GroupChatID = z.ChatId }),
-                group, UidType.ChatGroup, CompositedMessageType.Announcement));
+                session, type, CompositedMessageType.Announcement));
             return z;
         }
 
@@ -61,9 +63,14 @@ namespace Bellanex.Tests
             _device.Type("AnnouncementTitle", "Trip");
             _device.Tap("ConfirmationCheckbox");
             _device.Menu("action_send");
-            ChatTests.WaitFor(() => bob.GetAnnouncementByChatId(group)?.Title == "Trip");
-            Assert.True(bob.GetAnnouncementByChatId(group).RequiresConfirmation);
-            ChatTests.WaitFor(() => bob.GetSessionMessages(group, UidType.ChatGroup).Any(m => m.CompositedContent == (byte)CompositedMessageType.Announcement));
+            MessageZhihui posted = null;
+            ChatTests.WaitFor(() => (posted = bob.GetSessionMessages(group, UidType.ChatGroup).Where(m => m.CompositedContent == (byte)CompositedMessageType.Announcement)
+                .Select(m => JsonConvert.DeserializeObject<MessageZhihui>(m.Content)).FirstOrDefault()) != null);
+            // The announcement has a group of its own, which the member files under the announcements folder
+            Assert.NotEqual(group, posted.GroupChatID);
+            ChatTests.WaitFor(() => bob.MyHomePage.GetNestedItems(HomeItemType.FolderAnnouncements).Any(x => x.TypedID == posted.GroupChatID));
+            Assert.Equal("Trip", bob.GetAnnouncementByChatId(posted.GroupChatID).Title);
+            Assert.True(bob.GetAnnouncementByChatId(posted.GroupChatID).RequiresConfirmation);
             Assert.IsType<ChatActivity>(_device.CurrentActivity);
             Assert.Contains("Trip | Bring your books", _device.Screen());
         }
@@ -74,7 +81,8 @@ namespace Bellanex.Tests
             var bob = InGroup("13800000221", out long group, "13800000222")[0];
             var z = Announce(bob, group, Main.Client.Uid);
             Assert.True(_device.WaitFor(() => _device.Screen().Contains("| Trip |")));
-            _device.TapItem("ReloadableTable", 0);
+            Assert.Contains("Team | [知会]Trip", _device.Screen());
+            _device.Tap("知会");
             Assert.IsType<Announcements>(_device.CurrentActivity);
             _device.TapItem("ReloadableTable", 0);
             Assert.IsType<ChatActivity>(_device.CurrentActivity);
@@ -89,6 +97,21 @@ namespace Bellanex.Tests
         }
 
         [Fact]
+        public void AnnouncementInAOneToOneChat_OpensFromTheChat()
+        {
+            LoggedIn("13800000241");
+            var bob = OtherUser("13800000242");
+            ChatTests.MakeFriends(bob, Main.Client, "13800000241");
+            Announce(bob, Main.Client.Uid, UidType.User, Main.Client.Uid);
+            Assert.True(_device.WaitFor(() => _device.Screen().Contains("User 13800000242 | [知会]Trip")));
+            _device.Tap("User 13800000242");
+            _device.Tap("Trip");
+            Assert.IsType<ChatActivity>(_device.CurrentActivity);
+            Assert.Equal("Trip", ((Android.Widget.TextView)_device.Find("AnnouncementTitle")).Text);
+            Assert.NotNull(_device.Find("ReplyButton"));
+        }
+
+        [Fact]
         public void Responses_ShowWhoConfirmed_AndWhoDidNot()
         {
             var others = InGroup("13800000231", out long group, "13800000232", "13800000233");
@@ -97,7 +120,7 @@ namespace Bellanex.Tests
             ChatTests.WaitFor(() => bob.GetAnnouncementById(z.ZhihuiID) != null);
             bob.AcknowledgeAnnouncement(z.ZhihuiID);
             Assert.True(_device.WaitFor(() => _device.Screen().Contains("| Trip |")));
-            _device.TapItem("ReloadableTable", 0);
+            _device.Tap("知会");
             _device.TapItem("ReloadableTable", 0);
             _device.Tap("ViewResponses");
             Assert.IsType<AnnouncementResponses>(_device.CurrentActivity);
