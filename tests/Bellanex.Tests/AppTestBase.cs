@@ -47,6 +47,9 @@ namespace Bellanex.Tests
             Main.Client?.Dispose();
             _device = new Device(typeof(Main).Assembly, Path.Combine(_root, phone)) { AssetsDir = Path.Combine(_root, "Assets") };
             _device.Hosts["chat.updates.example"] = "127.0.0.1:" + _server.ApiPort;
+            // the library's file links at this test's server, as the device's -files does
+            Helpers.UserFileStorage = $"http://127.0.0.1:{_server.ApiPort}/api/file/";
+            Helpers.UserMediaFileStorage = $"http://127.0.0.1:{_server.ApiPort}/api/media/";
             _device.Launch();
         }
 
@@ -79,6 +82,16 @@ namespace Bellanex.Tests
             Launch();
             Register(mobile, "secret");
             LogIn(mobile, "secret");
+        }
+
+        /// <summary>A blank PNG picture of the size given, put on the phone's storage (e.g. "DCIM/beach.png")</summary>
+        protected static string PictureOnThePhone(string name, int width, int height)
+        {
+            var path = Path.Combine(Android.OS.Environment.Root, name);
+            Directory.CreateDirectory(Path.GetDirectoryName(path));
+            using (var stream = File.Create(path))
+                Android.Graphics.Bitmap.CreateBitmap(width, height, Android.Graphics.Bitmap.Config.Argb8888).Compress(Android.Graphics.Bitmap.CompressFormat.Png, 100, stream);
+            return path;
         }
 
         protected void LogIn(string mobile, string password)

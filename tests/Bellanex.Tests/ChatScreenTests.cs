@@ -71,20 +71,25 @@ namespace Bellanex.Tests
         public void GroupChat_MentionsAMember_AndAMutedGroupBlocksPosting()
         {
             var bob = LoggedInWithFriend("13800000071", "13800000072");
-            var group = bob.CreateGeneralGroup("Team", new List<APICreateGroupChatItem> { new APICreateGroupChatItem { Uid = Main.Client.Uid } });
+            var carol = OtherUser("13800000073");
+            var group = bob.CreateGeneralGroup("Team", new List<APICreateGroupChatItem> { new APICreateGroupChatItem { Uid = Main.Client.Uid }, new APICreateGroupChatItem { Uid = carol.Uid } });
             bob.PostMessageAsync(bob.PreparePostMessage("welcome", group.GID, UidType.ChatGroup));
             Assert.True(_device.WaitFor(() => _device.Screen().Contains("welcome")));
             _device.TapItem("ReloadableTable", 0);
 
-            _device.Type("ReplyEditor", "@");
+            // Two members mentioned side by side keep their order, in the sender's chat and for the others
+            _device.Type("ReplyEditor", "Read this @");
             Assert.IsType<SelectGroupMember>(_device.CurrentActivity);
-            _device.TapItem("table_recycler", 0);
+            _device.Tap("User 13800000072");
+            _device.Tap("User 13800000073");
             _device.Menu("SelectionConfirm");
-            Assert.Equal("@User 13800000072 ", ((TextView)_device.Find("ReplyEditor")).Text);
+            const string text = "Read this @User 13800000072 @User 13800000073 ";
+            Assert.Equal(text, ((TextView)_device.Find("ReplyEditor")).Text);
             _device.Tap("ReplySend");
-            ChatTests.WaitFor(() => bob.GetSessionMessages(group.GID, UidType.ChatGroup).Any(m => m.CompositedContent == (byte)CompositedMessageType.MessagePlainTextWithAt));
-            var mention = bob.GetSessionMessages(group.GID, UidType.ChatGroup).First(m => m.CompositedContent == (byte)CompositedMessageType.MessagePlainTextWithAt);
-            Assert.Equal("@User 13800000072 ", bob.MyHomePage.ExpandAtMessage(Newtonsoft.Json.JsonConvert.DeserializeObject<MessagePlainTextWithAt>(mention.Content)));
+            ChatTests.WaitFor(() => carol.GetSessionMessages(group.GID, UidType.ChatGroup).Any(m => m.CompositedContent == (byte)CompositedMessageType.MessagePlainTextWithAt));
+            var mention = carol.GetSessionMessages(group.GID, UidType.ChatGroup).First(m => m.CompositedContent == (byte)CompositedMessageType.MessagePlainTextWithAt);
+            Assert.Equal(text, carol.MyHomePage.ExpandAtMessage(Newtonsoft.Json.JsonConvert.DeserializeObject<MessagePlainTextWithAt>(mention.Content)));
+            Assert.Contains(text, _device.Screen());
 
             WebApis.ChatGroupSetReject(group.GID, true, bob.Uid, bob.SessionKey);
             _device.Back();

@@ -79,7 +79,7 @@ namespace Bellanex.Tests
         }
 
         [Fact]
-        public void ManageGroup_RemoveAndPromoteMembers_AndTheMuteScheduleIsSaved()
+        public void ManageGroup_RemoveAndPromoteMembers_TheMuteScheduleIsSaved_AndThePictureShows()
         {
             var (bob, carol) = LoggedInWithFriends("13800000201", "13800000202", "13800000203");
             var group = Main.Client.CreateGeneralGroup("Crew", new List<APICreateGroupChatItem> { new APICreateGroupChatItem { Uid = bob.Uid }, new APICreateGroupChatItem { Uid = carol.Uid } });
@@ -108,6 +108,13 @@ namespace Bellanex.Tests
             Assert.Equal(Helpers.TimeSpanToUtc(new TimeSpan(22, 0, 0), new TimeSpan(7, 30, 0)).Select(t => (t.Item1, t.Item2)),
                 setting.MuteUtcTime.Select(t => (t.FromMillisecond, t.ToMillisecond)));
             Assert.Contains("(22:00–07:30)", _device.Screen());
+
+            // The group's picture: uploaded, then shown from its link
+            PictureOnThePhone("Download/crest.png", 64, 48);
+            _device.Tap("ChangeGroupIconButton");
+            _device.Tap("Download/crest.png");
+            _device.Menu("MI_Confirm");
+            Assert.True(_device.WaitFor(() => _device.Screen().Contains("#GroupIconImage AppCompatImageView  64×48 picture")));
         }
     }
 }

@@ -19,9 +19,6 @@ namespace Bellanex.Tests
         ViewModelClient InChatWithFriend(string mobile, string friendMobile)
         {
             Launch();
-            // the library's file links at this test's server, as the device's -files does
-            Helpers.UserFileStorage = $"http://127.0.0.1:{_server.ApiPort}/api/file/";
-            Helpers.UserMediaFileStorage = $"http://127.0.0.1:{_server.ApiPort}/api/media/";
             Register(mobile, "secret");
             LogIn(mobile, "secret");
             var friend = OtherUser(friendMobile);
@@ -82,6 +79,24 @@ namespace Bellanex.Tests
             Assert.Matches(@"image viewer: \w+\.jpg 64×48", shown);
             Assert.Single(Directory.GetFiles(Path.Combine(_device.DataDir, "cache", "image_manager_disk_cache")));
             File.Delete(picture);
+        }
+
+        [Fact]
+        public void SendPicture_APickedPictureArrives_AndStaysOnThePhone()
+        {
+            var bob = InChatWithFriend("13800000131", "13800000132");
+            var picture = PictureOnThePhone("DCIM/beach.png", 64, 48);
+            _device.Tap("ReplyAttachment");
+            _device.Menu("AttachmentGallery");
+            _device.Tap("beach.png");
+            _device.Menu("MI_Confirm");
+
+            var image = JsonConvert.DeserializeObject<MessageImage>(Received(bob, CompositedMessageType.MessageImage).Content);
+            var received = Path.Combine(_device.DataDir, "received.png");
+            File.WriteAllBytes(received, Download(image.MediaUrl));
+            Assert.Equal(64, Android.Graphics.BitmapFactory.DecodeFile(received).Width);
+            _device.Idle();
+            Assert.True(File.Exists(picture));
         }
 
         [Fact]

@@ -323,7 +323,8 @@ namespace Bellanex.ChatClient
         public string ExpandAtMessage(Interfaces.MessagePlainTextWithAt m)
         {
             var text = new StringBuilder(m.PlainText ?? string.Empty);
-            foreach (var at in (m.Uids ?? new List<Interfaces.MentionAtLocation>()).OrderByDescending(x => x.Position))
+            // 相邻的@共用一个位置：后面的先插入
+            foreach (var at in Enumerable.Reverse(m.Uids ?? new List<Interfaces.MentionAtLocation>()).OrderByDescending(x => x.Position))
                 text.Insert(at.Position, "@" + at.DispName + " ");
             return text.ToString();
         }

@@ -1,4 +1,4 @@
-// Stands in for Glide (BumpTech.GlideLib, Xamarin.Android.Glide): a picture file on the device is loaded into an image view; other sources (links) are not loaded there. A target gets the picture of a file or a link (downloaded into the cache first, as Glide's disk cache keeps it).
+// Stands in for Glide (BumpTech.GlideLib, Xamarin.Android.Glide): an image view or a target gets the picture of a file on the device or of a link (downloaded into the cache first, as Glide's disk cache keeps it).
 using Android.Content;
 using Android.Graphics.Drawables;
 using Android.Widget;
@@ -33,25 +33,33 @@ namespace BumpTech.GlideLib
         public ImageView Into(ImageView view)
         {
             view?.SetImageDrawable(Options?.PlaceholderDrawable);
-            if (Model is string path && System.IO.File.Exists(path)) view?.SetImageBitmap(Android.Graphics.BitmapFactory.DecodeFile(path));
+            var path = LocalFile();
+            if (path != null) view?.SetImageBitmap(Android.Graphics.BitmapFactory.DecodeFile(path));
             return view;
         }
 
         public SimpleTarget Into(SimpleTarget target)
         {
             target.OnLoadStarted(Options?.PlaceholderDrawable);
+            var path = LocalFile();
+            var bitmap = path != null ? Android.Graphics.Bitmap.Decode(path) : null;
+            if (bitmap == null) target.OnLoadFailed(Options?.FallbackDrawable);
+            else target.OnResourceReady(new Drawable { IntrinsicWidth = bitmap.Width, IntrinsicHeight = bitmap.Height, Source = path }, null);
+            return target;
+        }
+
+        // The picture's file on the device, a link downloaded into the cache first; null if there is none
+        string LocalFile()
+        {
             try
             {
                 var path = Android.Media.Mp4.Local(Model?.ToString(), System.IO.Path.Combine(Android.Host.Device.Current.DataDir, "cache", "image_manager_disk_cache"));
-                var bitmap = System.IO.File.Exists(path) ? Android.Graphics.Bitmap.Decode(path) : null;
-                if (bitmap == null) target.OnLoadFailed(Options?.FallbackDrawable);
-                else target.OnResourceReady(new Drawable { IntrinsicWidth = bitmap.Width, IntrinsicHeight = bitmap.Height, Source = path }, null);
+                return System.IO.File.Exists(path) ? path : null;
             }
-            catch (System.Net.Http.HttpRequestException)
+            catch (System.Exception e) when (e is System.Net.Http.HttpRequestException || e.InnerException is System.Net.Http.HttpRequestException)
             {
-                target.OnLoadFailed(Options?.FallbackDrawable);
+                return null;
             }
-            return target;
         }
     }
 }

@@ -50,7 +50,10 @@ namespace Bellanex.Client.AndroidClient.Activities
 					OnBackPressed();
 					return true;
 				case Resource.Id.MI_Confirm:
-					SetResult(Result.Ok, new Intent().PutExtra(ExtraFilePath, path));
+					// A copy in the cache: the chat deletes a picture once it is uploaded, and the picked file stays the user's
+					var copy = System.IO.Path.Combine(CacheDir.AbsolutePath, System.Guid.NewGuid().ToString("N") + System.IO.Path.GetExtension(path));
+					System.IO.File.Copy(path, copy);
+					SetResult(Result.Ok, new Intent().PutExtra(ExtraFilePath, copy));
 					Finish();
 					return true;
 				default:

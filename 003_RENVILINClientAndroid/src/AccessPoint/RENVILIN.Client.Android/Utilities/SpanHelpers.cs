@@ -43,7 +43,8 @@ namespace Bellanex.Client.AndroidClient.Utilities
 		{
 			count = 0;
 			var spannable = new SpannableStringBuilder(message.PlainText);
-			foreach (var u in message.Uids.OrderByDescending(x => x.Position))
+			// Mentions side by side share a position: of those, the later goes in first
+			foreach (var u in Enumerable.Reverse(message.Uids).OrderByDescending(x => x.Position))
 			{
 				var mention = "@" + AndroidClient.Main.Client.GetUserDisplayName(u.Uid, sessionId, false);
 				var sm = new SpannableString(mention);
