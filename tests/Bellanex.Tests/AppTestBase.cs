@@ -35,6 +35,7 @@ namespace Bellanex.Tests
         public virtual void Dispose()
         {
             Main.Client?.Dispose();
+            NLog.LogManager.Configuration = null; // the app's log file goes with its phone
             _otherClients.ForEach(c => c.Dispose());
             _server.Dispose();
             foreach (var root in _others.Select(d => d.Root).Append(_root))

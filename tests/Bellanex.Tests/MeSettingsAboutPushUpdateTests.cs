@@ -10,7 +10,7 @@ using ChatActivity = Bellanex.Client.AndroidClient.Activities.Chat;
 namespace Bellanex.Tests
 {
     /// <summary>
-    /// Jobs 25-27, 29 and 30 as a user does them: the Me tab, settings, about, notifications and push, the update check
+    /// Jobs 25-27 and 29-31 as a user does them: the Me tab, settings, about, notifications and push, the update check, the scratch pad (the app's log)
     /// </summary>
     public class MeSettingsAboutPushUpdateTests : AppTestBase
     {
@@ -88,6 +88,23 @@ namespace Bellanex.Tests
             _device.TapNotification(0);
             Assert.Equal("User 13800000292", Assert.IsType<ChatActivity>(_device.CurrentActivity).SupportActionBar.Title);
             Assert.Empty(_device.Notifications);
+        }
+
+        [Fact]
+        public void ScratchPad_ShowsTheLinesTheLibraryLogged_AndSaysWhenThereAreNone()
+        {
+            LoggedInOnMeTab("13800000311");
+            _device.Menu("menuDebugLog");
+            Assert.Equal(_device.Resources.String(Resource.String.scratchPad_emptyLog), Shown("LogsText"));
+            _device.Back();
+
+            _server.Dispose(); // the server unreachable
+            _device.TapItem("OptionsList", 1);
+            _device.Type("Editor", "Amy");
+            _device.Tap("Confirm");
+            _device.Menu("menuDebugLog");
+            Assert.IsType<ScratchPad>(_device.CurrentActivity);
+            Assert.Contains("|ERROR|Bellanex.ChatClient.WebApis|Error sending JSON object: {\"Uid\":" + Main.Client.Uid + ",\"DisplayName\":\"Amy\"}", Shown("LogsText"));
         }
 
         [Fact]

@@ -20,6 +20,9 @@ namespace Bellanex.Client.AndroidClient {
 
         public static ISharedPreferences Settings { get; private set; }
 
+        /// <summary>The file the library's log (NLog) is written to, which the scratch pad shows</summary>
+        public static string LogPath { get; private set; }
+
         public bool IsInForeground { get; set; }
 
         private ViewModelClient listenedClient;
@@ -29,6 +32,10 @@ namespace Bellanex.Client.AndroidClient {
 
         public override void OnCreate() {
             base.OnCreate();
+            LogPath = System.IO.Path.Combine(FilesDir.AbsolutePath, "log.txt");
+            var logging = new NLog.Config.LoggingConfiguration();
+            logging.AddRuleForAllLevels(new NLog.Targets.FileTarget("log") { FileName = LogPath });
+            NLog.LogManager.Configuration = logging;
             Settings = PreferenceManager.GetDefaultSharedPreferences(this);
             ConfigHelpers.InitClient(this);
             NotificationHelpers.CreateChannels(this);

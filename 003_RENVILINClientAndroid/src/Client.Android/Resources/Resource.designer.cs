@@ -2387,6 +2387,9 @@ namespace Bellanex.Client.AndroidClient {
 			// aapt resource value: 0x7f0b03a2
 			public const int scratchPad_failed = 2131428258;
 			
+			// aapt resource value: 0x7f0b03d7
+			public const int scratchPad_emptyLog = 2131428311;
+			
 			// aapt resource value: 0x7f0b0113
 			public const int search = 2131427603;
 			

@@ -476,6 +476,9 @@ namespace Bellanex.Client.AndroidClient
 			// aapt resource value: 0x7f04007c
 			public const int loading = 2130968700;
 			
+			// aapt resource value: 0x7f0400c1
+			public const int logs_scratch_pad = 2130968769;
+			
 			// aapt resource value: 0x7f04007d
 			public const int me = 2130968701;
 			

@@ -249,6 +249,8 @@ namespace Bellanex.Client.AndroidClient {
 
 			public const int LoginUsername = 2131362045;
 
+			public const int LogsText = 2131362521;
+
 			public const int META = 2131361900;
 
 			public const int MI_Confirm = 2131362506;

@@ -109,6 +109,9 @@ namespace Bellanex.Client.AndroidClient.Activities
                 case ScanMode:
                     EnterScannerMode();
                     return true;
+                case (int)ScratchPadMode.LogsMode:
+                    EnterLogsMode();
+                    return true;
             }
             
             return false;
@@ -147,6 +150,13 @@ namespace Bellanex.Client.AndroidClient.Activities
 
                 await ProcessBarcode(_link);
             });
+        }
+
+        public void EnterLogsMode()
+        {
+            SetContentView(Resource.Layout.logs_scratch_pad);
+            var log = File.Exists(Main.LogPath) ? File.ReadAllText(Main.LogPath) : string.Empty;
+            FindViewById<Android.Support.V7.Widget.AppCompatTextView>(Resource.Id.LogsText).Text = log.Length > 0 ? log : GetString(Resource.String.scratchPad_emptyLog);
         }
 
         public void EnterCameraMode()
