@@ -31,8 +31,6 @@ namespace Bellanex.Tests
         }
 
         /// <summary>An announcement asking for confirmation posted to the chat's other members, as the chat screen posts it</summary>
-        static ZhihuiInfo Announce(ViewModelClient sender, long group, params long[] receivers) => Announce(sender, group, UidType.ChatGroup, receivers);
-
         static ZhihuiInfo Announce(ViewModelClient sender, long session, UidType type, params long[] receivers)
         {
             var z = sender.PostAnnouncement(new APISendNotification
@@ -79,7 +77,7 @@ namespace Bellanex.Tests
         public void ReceivedAnnouncement_IsReadAndConfirmed_ThenHidden()
         {
             var bob = InGroup("13800000221", out long group, "13800000222")[0];
-            var z = Announce(bob, group, Main.Client.Uid);
+            var z = Announce(bob, group, UidType.ChatGroup, Main.Client.Uid);
             Assert.True(_device.WaitFor(() => _device.Screen().Contains("| Trip |")));
             Assert.Contains("Team | [知会]Trip", _device.Screen());
             _device.Tap("知会");
@@ -116,7 +114,7 @@ namespace Bellanex.Tests
         {
             var others = InGroup("13800000231", out long group, "13800000232", "13800000233");
             var (bob, carol) = (others[0], others[1]);
-            var z = Announce(Main.Client, group, bob.Uid, carol.Uid);
+            var z = Announce(Main.Client, group, UidType.ChatGroup, bob.Uid, carol.Uid);
             ChatTests.WaitFor(() => bob.GetAnnouncementById(z.ZhihuiID) != null);
             bob.AcknowledgeAnnouncement(z.ZhihuiID);
             Assert.True(_device.WaitFor(() => _device.Screen().Contains("| Trip |")));
