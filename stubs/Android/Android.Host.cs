@@ -577,6 +577,17 @@ namespace Android.Host
             Idle();
         }
 
+        // ---- the sensors
+
+        // The phone brought to the ear (near) or taken away: the proximity sensor reports 0, else its maximum range, to the listeners registered for it.
+        public void Proximity(bool near)
+        {
+            var sensors = (Hardware.SensorManager)Service(Context.SensorService);
+            foreach (var (listener, sensor) in sensors.Listeners.Where(l => l.Sensor.Type == Hardware.SensorType.Proximity).ToList())
+                Post(() => listener.OnSensorChanged(new Hardware.SensorEvent(sensor, new[] { near ? 0f : sensor.MaximumRange })));
+            Idle();
+        }
+
         // ---- the screen as text
 
         public string Screen()

@@ -77,9 +77,18 @@ namespace Android.Hardware
 
     public class SensorManager : Java.Lang.Object
     {
+        // The listeners registered for a sensor, until they unregister; the device host tells them what the sensor reports.
+        internal List<(ISensorEventListener Listener, Sensor Sensor)> Listeners { get; } = new List<(ISensorEventListener, Sensor)>();
+
         public Sensor GetDefaultSensor(SensorType type) => new Sensor(type, 5f);
-        public bool RegisterListener(ISensorEventListener listener, Sensor sensor, SensorDelay samplingPeriodUs) => true;
-        public void UnregisterListener(ISensorEventListener listener) { }
+
+        public bool RegisterListener(ISensorEventListener listener, Sensor sensor, SensorDelay samplingPeriodUs)
+        {
+            if (sensor != null) Listeners.Add((listener, sensor));
+            return sensor != null;
+        }
+
+        public void UnregisterListener(ISensorEventListener listener) { Listeners.RemoveAll(l => l.Listener == listener); }
     }
 
     public enum SensorDelay

@@ -6,7 +6,7 @@ namespace Bellanex.Device
 {
     public static class Program
     {
-        const string Usage = "commands: screen | tap ID|TEXT | longtap ID|TEXT | type ID TEXT | submit ID | item LIST N [ID] | longitem LIST N | pull LIST | menu ID | back | open URL | broadcast ACTION [KEY=VALUE...] | notifications | notification N [dismiss] | quit";
+        const string Usage = "commands: screen | tap ID|TEXT | longtap ID|TEXT | type ID TEXT | submit ID | item LIST N [ID] | longitem LIST N | pull LIST | menu ID | back | open URL | broadcast ACTION [KEY=VALUE...] | notifications | notification N [dismiss] | proximity near|far | quit";
 
         // Device [-data DIR] [-host NAME=ADDRESS:PORT] [-files ADDRESS:PORT]
         public static int Main(string[] args)
@@ -73,6 +73,7 @@ namespace Bellanex.Device
                             if (words.Length > 2 && words[2] == "dismiss") device.DismissNotification(int.Parse(words[1]));
                             else device.TapNotification(int.Parse(words[1]));
                             break;
+                        case "proximity" when rest == "near" || rest == "far": device.Proximity(rest == "near"); break;
                         default: Console.WriteLine(Usage); continue;
                     }
                     Console.Write(device.Screen());

@@ -103,12 +103,24 @@ namespace Bellanex.Tests
         public void VoiceMessage_RecordedSentAndPlayedBack()
         {
             var bob = InChatWithFriend("13800000111", "13800000112");
+            // held to the ear: the phone brought near records, taken away stops
+            _device.Tap("ReplyVoice");
+            _device.Proximity(true);
+            System.Threading.Thread.Sleep(1200);
+            _device.Proximity(false);
+            _device.Tap("Send");
+            Assert.InRange(JsonConvert.DeserializeObject<MessageVoice>(Received(bob, CompositedMessageType.MessageVoice).Content).Seconds, 1, 3);
+
+            // a tapped recording unticks "Record when held to the ear": the phone near then records nothing
             _device.Tap("ReplyVoice");
             _device.Tap("Record");
             System.Threading.Thread.Sleep(1200);
             _device.Tap("Record");
+            _device.Proximity(true);
+            Assert.False(_device.Recording);
             _device.Tap("Send");
 
+            ChatTests.WaitFor(() => bob.GetSessionMessages(Main.Client.Uid, UidType.User).Count(m => m.CompositedContent == (byte)CompositedMessageType.MessageVoice) == 2);
             var voice = JsonConvert.DeserializeObject<MessageVoice>(Received(bob, CompositedMessageType.MessageVoice).Content);
             Assert.InRange(voice.Seconds, 1, 3);
             Assert.NotEmpty(Download(voice.Url));
