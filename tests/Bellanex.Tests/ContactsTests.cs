@@ -58,7 +58,8 @@ namespace Bellanex.Tests
 
             Assert.IsType<Transponder>(_device.CurrentActivity);
             Assert.StartsWith("Valid until ", TextOf("Tip"));
-            var link = new ZXing.BarcodeReader().Decode(((ImageView)_device.Find("Barcode")).ImageBitmap).Text;
+            // read as the plain, upright code the screen shows: ZXing's finder misses about one code in a hundred of them
+            var link = new ZXing.BarcodeReader { Options = { PureBarcode = true } }.Decode(((ImageView)_device.Find("Barcode")).ImageBitmap).Text;
             var data = Main.Client.DecodeLink(new System.Uri(link)).Result;
             Assert.Equal(Main.Client.Uid, Main.Client.BarcodeLinkToUserInfo(data.Item2).Uid);
         }
