@@ -81,13 +81,7 @@ namespace Android.Hardware
         internal List<(ISensorEventListener Listener, Sensor Sensor)> Listeners { get; } = new List<(ISensorEventListener, Sensor)>();
 
         public Sensor GetDefaultSensor(SensorType type) => new Sensor(type, 5f);
-
-        public bool RegisterListener(ISensorEventListener listener, Sensor sensor, SensorDelay samplingPeriodUs)
-        {
-            if (sensor != null) Listeners.Add((listener, sensor));
-            return sensor != null;
-        }
-
+        public bool RegisterListener(ISensorEventListener listener, Sensor sensor, SensorDelay samplingPeriodUs) { Listeners.Add((listener, sensor)); return true; }
         public void UnregisterListener(ISensorEventListener listener) { Listeners.RemoveAll(l => l.Listener == listener); }
     }
 
