@@ -77,7 +77,11 @@ namespace Bellanex.ChatClient
 						throw new Exception("服务器开小差了，请稍后再试");
 					}
 					rs = response.GetResponseStream();
-					return new BinaryReader(rs).ReadBytes((int)response.ContentLength);
+					using (var ms = new MemoryStream())
+					{
+						rs.CopyTo(ms);
+						return ms.ToArray();
+					}
 				}
 				catch (Exception ex1)
 				{
@@ -152,6 +156,8 @@ namespace Bellanex.ChatClient
 					continue;
 				}
 			}
+			if (firstexception != null)
+				Logger.Error(firstexception, "Error calling " + api);
 			return new APICommonResponse()
 			{
 				ErrorCode = -1,
@@ -201,7 +207,14 @@ namespace Bellanex.ChatClient
 
 				try
 				{
-					response = (HttpWebResponse)request.GetResponse();
+					try
+					{
+						response = (HttpWebResponse)request.GetResponse();
+					}
+					catch (WebException wex) when (wex.Response is HttpWebResponse)
+					{
+						response = (HttpWebResponse)wex.Response;
+					}
 					if (!WebApis.IsSuccessStatusCode(response.StatusCode))
 					{
 						if (response.StatusCode == HttpStatusCode.Unauthorized)
@@ -334,7 +347,16 @@ namespace Bellanex.ChatClient
                 requestStream.Write(trailer, 0, trailer.Length);
 			}
 
-			using (HttpWebResponse response = (HttpWebResponse)request.GetResponse())
+			HttpWebResponse response;
+			try
+			{
+				response = (HttpWebResponse)request.GetResponse();
+			}
+			catch (WebException wex) when (wex.Response is HttpWebResponse)
+			{
+				response = (HttpWebResponse)wex.Response;
+			}
+			using (response)
 			{
 				if (!WebApis.IsSuccessStatusCode(response.StatusCode))
 				{
