@@ -278,7 +278,8 @@ namespace Bellanex.ChatClient.SQLite
 
                 for (var i = currentVersion; i < LatestVersion; ++i)
                 {
-                    AvailableMigrations[i].Invoke();
+                    if (!AvailableMigrations[i].Invoke())
+                        return false;
                 }
 
                 return true;
