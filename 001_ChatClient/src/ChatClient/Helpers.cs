@@ -98,6 +98,8 @@ namespace Bellanex.ChatClient
             int endUtc = (int)(end - offset).TotalMilliseconds;
             if (startUtc < 0) startUtc += daysMillisecond;
             if (endUtc < 0) endUtc += daysMillisecond;
+            if (startUtc >= daysMillisecond) startUtc -= daysMillisecond;
+            if (endUtc > daysMillisecond) endUtc -= daysMillisecond;
             if (startUtc > endUtc)
             {
                 return new()
@@ -126,6 +128,8 @@ namespace Bellanex.ChatClient
 
             if (start < TimeSpan.Zero) start = start + TimeSpan.FromDays(1);
             if (end < TimeSpan.Zero) end = end + TimeSpan.FromDays(1);
+            if (start >= TimeSpan.FromDays(1)) start = start - TimeSpan.FromDays(1);
+            if (end > TimeSpan.FromDays(1)) end = end - TimeSpan.FromDays(1);
 
             isNextDay = startUtc > endUtc;
         }
