@@ -147,7 +147,8 @@ namespace Bellanex.ChatClient
         {
             try
             {
-                Dispose();
+                _sqliteConnection?.Dispose();
+                _sqliteConnection = null;
             }
             catch { }
 
@@ -1250,6 +1251,10 @@ namespace Bellanex.ChatClient
 
                     foreach (var imgmsg in fm.Files)
                     {
+                        //Check if file exist first
+                        if (!File.Exists(imgmsg.Url))
+                            throw new ChatClientException("上传失败：媒体文件已不存在");
+
                         using (FileStream src = new FileStream(imgmsg.Url, FileMode.Open, FileAccess.Read, FileShare.Read))
                         {
                             global::AccessPoint.API.Models.APIFileInfo info = await AccessPointClient.File.UploadUserFileAsync(src, "temp." + imgmsg.Ext, (sender,e)=> {
@@ -1619,7 +1624,8 @@ namespace Bellanex.ChatClient
             }
             catch (Exception ex)
             {
-
+                Logger.Error(ex, "Error updating contacts list.");
+                throw;
             }
         }
 
@@ -2008,7 +2014,7 @@ namespace Bellanex.ChatClient
                             return;
                     }
                     _chatClient.Disconnect();
-                    Connect(true);
+                    Connect(resumesending);
                 }
             }
             catch (Exception ex)
@@ -3355,7 +3361,10 @@ namespace Bellanex.ChatClient
                 }
             }
             catch (Exception ex)
-            { }
+            {
+                Logger.Error(ex, "Error saving group member list.");
+                throw;
+            }
         }
 
         public async Task AddGroupMembers(long groupId, List<global::AccessPoint.API.V1.Models.APIAddUserToChatGroup> members)
