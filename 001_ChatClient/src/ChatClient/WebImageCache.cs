@@ -275,7 +275,8 @@ namespace Bellanex.ChatClient
                     try
                     {
                         //读aio
-                        using (var strm = await _client.GetStreamAsync(req.Url))
+                        using (var resp = await _client.GetAsync(req.Url, HttpCompletionOption.ResponseHeadersRead))
+                        using (var strm = await resp.EnsureSuccessStatusCode().Content.ReadAsStreamAsync())
                         {
                             byte[] buf = new byte[1024];
                             while (strm.CanRead)
@@ -290,7 +291,7 @@ namespace Bellanex.ChatClient
 
                                 try
                                 {
-                                    req.ProgressCallBack?.Invoke(fileStream.Position, strm.Length);
+                                    req.ProgressCallBack?.Invoke(fileStream.Position, resp.Content.Headers.ContentLength ?? -1);
                                 }
                                 catch(Exception)
                                 {
@@ -331,11 +332,17 @@ namespace Bellanex.ChatClient
                             catch { }
                             return;
                         }
-                        catch (Exception)
+                        catch (Exception mex)
                         {
+                            ex = mex;
                             await Task.Delay(300);
                         }
                     }
+                    try
+                    {
+                        req.ErrorCallBack?.Invoke(ex, req.Tag);
+                    }
+                    catch { }
                 }
                 else
                 {
@@ -350,8 +357,13 @@ namespace Bellanex.ChatClient
                     return;
                 }
             }
-            catch(Exception)
+            catch(Exception pex)
             {
+                try
+                {
+                    req.ErrorCallBack?.Invoke(pex, req.Tag);
+                }
+                catch { }
 
             }
         }
@@ -374,7 +386,8 @@ namespace Bellanex.ChatClient
                 try
                 {
                     //读aio
-                    using (var strm = await _client.GetStreamAsync(url))
+                    using (var resp = await _client.GetAsync(url, HttpCompletionOption.ResponseHeadersRead))
+                    using (var strm = await resp.EnsureSuccessStatusCode().Content.ReadAsStreamAsync())
                     {
                         byte[] buf = new byte[1024];
                         while (strm.CanRead)
@@ -388,7 +401,7 @@ namespace Bellanex.ChatClient
                             await fileStream.WriteAsync(buf, 0, rret);
                             try
                             {
-                                ProgressAction?.Invoke(fileStream.Position, strm.Length);
+                                ProgressAction?.Invoke(fileStream.Position, resp.Content.Headers.ContentLength ?? -1);
                             }
                             catch(Exception)
                             {
