@@ -16,7 +16,7 @@ namespace Bellanex.Client.AndroidClient.Spannables
 			foreach (var user in users)
 			{
 				var ss = new SpannableString($"“{AndroidClient.Main.Client.GetUserDisplayName(user, -1, false)}”");
-				ss.SetSpan(new ClickableUserSpan(user), 1, ss.Length() - 2, SpanTypes.ExclusiveExclusive);
+				ss.SetSpan(new ClickableUserSpan(user), 1, ss.Length() - 1, SpanTypes.ExclusiveExclusive);
 				spannable.Append(ss);
 			}
 			return spannable;
@@ -42,7 +42,7 @@ namespace Bellanex.Client.AndroidClient.Spannables
 						ss = new SpannableString(string.Empty); // error occurred.
 						break;
 				}
-				ss.SetSpan(new ClickableUserSpan(c.Id), 1, ss.Length() - 2, SpanTypes.ExclusiveExclusive);
+				ss.SetSpan(new ClickableUserSpan(c.Id), 1, ss.Length() - 1, SpanTypes.ExclusiveExclusive);
 				spannable.Insert(c.Position, ss);
 			}
 			return spannable;
