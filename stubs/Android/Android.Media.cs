@@ -117,6 +117,7 @@ namespace Android.Media
         public int TrackCount => tracks.Count;
         public void SetDataSource(string path) { tracks = Mp4.Codecs(path).Select(c => Mp4.Mimes[c]).ToList(); }
         public void SetDataSource(Java.IO.FileDescriptor fd) { }
+        public void Release() { tracks.Clear(); }
 
         public MediaFormat GetTrackFormat(int index)
         {
@@ -130,6 +131,7 @@ namespace Android.Media
     {
         public void SetDataSource(string path) { }
         public Bitmap GetFrameAtTime(long timeUs) => Bitmap.CreateBitmap(1, 1, Bitmap.Config.Argb8888);
+        public void Release() { }
     }
 
     public class ExifInterface : Java.Lang.Object

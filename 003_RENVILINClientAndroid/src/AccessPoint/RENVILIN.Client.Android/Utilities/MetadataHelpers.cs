@@ -15,8 +15,15 @@ namespace Bellanex.Client.AndroidClient.Utilities
 			if ((int)Build.VERSION.SdkInt < 21)
 				return false;
 			var extractor = new MediaExtractor();
-			extractor.SetDataSource(path);
-			return HasH265(extractor);
+			try
+			{
+				extractor.SetDataSource(path);
+				return HasH265(extractor);
+			}
+			finally
+			{
+				extractor.Release();
+			}
 		}
 
 		public static bool HasH265(FileDescriptor fd)
@@ -24,8 +31,15 @@ namespace Bellanex.Client.AndroidClient.Utilities
 			if ((int)Build.VERSION.SdkInt < 21)
 				return false;
 			var extractor = new MediaExtractor();
-			extractor.SetDataSource(fd);
-			return HasH265(extractor);
+			try
+			{
+				extractor.SetDataSource(fd);
+				return HasH265(extractor);
+			}
+			finally
+			{
+				extractor.Release();
+			}
 		}
 
 		private static bool HasH265(MediaExtractor extractor)
@@ -42,8 +56,16 @@ namespace Bellanex.Client.AndroidClient.Utilities
 		public static string ExtractThumbnail(Context context, string path, out int width, out int height)
 		{
 			var retriever = new MediaMetadataRetriever();
-			retriever.SetDataSource(path);
-			var bitmap = retriever.GetFrameAtTime(1000000);
+			Android.Graphics.Bitmap bitmap;
+			try
+			{
+				retriever.SetDataSource(path);
+				bitmap = retriever.GetFrameAtTime(1000000);
+			}
+			finally
+			{
+				retriever.Release();
+			}
 			var thumbnailPath = System.IO.Path.Combine(context.CacheDir.AbsolutePath, DateTime.Now.ToString("yyyyMMdd HHmmss") + ".jpg");
 			using (var stream = System.IO.File.OpenWrite(thumbnailPath))
 				bitmap.Compress(Android.Graphics.Bitmap.CompressFormat.Jpeg, 72, stream);
@@ -56,8 +78,8 @@ namespace Bellanex.Client.AndroidClient.Utilities
 		public static void ExtractImageMetadata(string path, out int width, out int height, out int rotation)
 		{
 			var exifInterface = new ExifInterface(path);
-			width = exifInterface.GetAttributeInt(ExifInterface.TagImageLength, 0);
-			height = exifInterface.GetAttributeInt(ExifInterface.TagImageWidth, 0);
+			width = exifInterface.GetAttributeInt(ExifInterface.TagImageWidth, 0);
+			height = exifInterface.GetAttributeInt(ExifInterface.TagImageLength, 0);
 			rotation = exifInterface.GetAttributeInt(ExifInterface.TagOrientation, 0);
 		}
 	}
