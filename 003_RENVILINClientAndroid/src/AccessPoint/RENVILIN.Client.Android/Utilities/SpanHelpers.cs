@@ -33,7 +33,7 @@ namespace Bellanex.Client.AndroidClient.Utilities
 					Uid = s.UserId
 				});
 				// Android integrates '@name' as one word
-				spannable.Delete(start, end + 1);
+				spannable.Delete(start, System.Math.Min(end + 1, spannable.Length()));
 			}
 			message.PlainText = spannable.ToString();
 			return message;
