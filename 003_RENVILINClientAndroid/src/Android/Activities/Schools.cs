@@ -154,6 +154,10 @@ namespace Bellanex.Client.AndroidClient.Activities
 			catch (Exception e)
 			{
 				SentrySdk.CaptureException(e);
+				RunOnUiThread(() =>
+				{
+					R.ReloadableRefresher.Refreshing = false;
+				});
 			}
 		}
 
