@@ -120,6 +120,7 @@ namespace Bellanex.Client.AndroidClient.Activities
 			}
 
 			cancelToken = new CancellationTokenSource();
+			var token = cancelToken.Token;
 			
 			Task.Run(() =>
 			{
@@ -127,6 +128,8 @@ namespace Bellanex.Client.AndroidClient.Activities
 
 				RunOnUiThread(() =>
 				{
+					if (token.IsCancellationRequested)
+						return;
 					_adapter.UpdateDataSet(results, true);
 					SearchResultHeader.Text = GetString(Resource.String.ctx_search_result, results.Count);
 				});
