@@ -138,7 +138,7 @@ namespace Bellanex.Client.AndroidClient.Activities
 					searchView.QueryHint = GetString(Resource.String.ctx_search);
 					searchView.SetSearchableInfo(searchManager.GetSearchableInfo(ComponentName));
 
-					if (R.RecipientsNavigation.SelectedItemId == Resource.Id.RecipientsNavContacts)
+					if (contactsOnly || R.RecipientsNavigation.SelectedItemId == Resource.Id.RecipientsNavContacts)
 					{
 						searchView.SetOnQueryTextListener(contacts);
 					}
