@@ -162,6 +162,7 @@ namespace Android.Content
         ClearTask = 0x8000,
         SingleTop = 0x20000000,
         NoHistory = 0x40000000,
+        ForwardResult = 0x2000000,
         GrantReadUriPermission = 0x1
     }
 

@@ -232,6 +232,12 @@ namespace Android.Host
             var label = type.GetCustomAttribute<ActivityAttribute>()?.Label;
             activity.Title = label == null ? null : Resources.Text(label);
             var record = new Record { Activity = activity, RequestCode = requestCode, Deliver = deliver };
+            // FLAG_ACTIVITY_FORWARD_RESULT: the starter's reply target passes to the new activity
+            if ((intent.Flags & ActivityFlags.ForwardResult) != 0 && stack.FirstOrDefault(r => r.Activity == from) is Record source)
+            {
+                (record.RequestCode, record.Deliver) = (source.RequestCode, source.Deliver);
+                (source.RequestCode, source.Deliver) = (-1, null);
+            }
             stack.Add(record);
             Move(record, 3);
             if (activity.IsFinishing) Finish(activity);

@@ -119,7 +119,7 @@ namespace Bellanex.Client.AndroidClient.Activities
 
         void GoToRegistration(object sender, EventArgs e)
         {
-            StartActivityForResult(new Intent(this, typeof(AccountRegister)), 0);
+            StartActivity(new Intent(this, typeof(AccountRegister)).AddFlags(ActivityFlags.ForwardResult));
         }
 
         protected override void OnActivityResult(int requestCode, Result resultCode, Intent data)
