@@ -16,7 +16,7 @@ using Binding;
 
 namespace Bellanex.Client.AndroidClient.Activities
 {
-    [Activity(Label = "@string/app_name", ScreenOrientation = ScreenOrientation.Portrait, Theme = "@style/RENVILIN.App.NoActionBar", NoHistory = true, Name = "com.bellanex.android.RegistrationActivity", LaunchMode = LaunchMode.SingleTop)]
+    [Activity(Label = "@string/app_name", ScreenOrientation = ScreenOrientation.Portrait, Theme = "@style/RENVILIN.App.NoActionBar", NoHistory = false, Name = "com.bellanex.android.RegistrationActivity", LaunchMode = LaunchMode.SingleTop)]
     public partial class AccountRegister : AppCompatActivity
     {
         public const string ExtraUsername = "Username";
