@@ -74,7 +74,8 @@ namespace Bellanex.Client.AndroidClient.Fragments
 			delayPicker = NumberPadTimePickerDialog.NewInstance(this, true);
 			delayPicker.SetHint(Resource.String.announcement_dialog_push_time);
 			datePicker = DatePickerDialog.NewInstance(this, DateTime.Now.Year, DateTime.Now.Month - 1, DateTime.Now.Day);
-			timePicker = GridTimePickerDialog.NewInstance(this, (DateTime.Now.Hour + 1), DateTime.Now.Minute + 20, true);
+			var initialTime = DateTime.Now.AddHours(1).AddMinutes(20);
+			timePicker = GridTimePickerDialog.NewInstance(this, initialTime.Hour, initialTime.Minute, true);
 			timePicker.Cancelable = false;
 
 			pushTime = DateTime.Now.AddMinutes(3);
@@ -194,11 +195,11 @@ namespace Bellanex.Client.AndroidClient.Fragments
 					timePicker.Show(Activity.SupportFragmentManager, "Push.Date.Time");
 					return;
 				case SmsDateCallback:
-					smsTime = new DateTime(year, month + 1, day);
+					smsTime = new DateTime(year, month + 1, day, 0, 0, 0, DateTimeKind.Local);
 					timePicker.Show(Activity.SupportFragmentManager, "SMS.Date.Time");
 					return;
 				case VoiceDateCallback:
-					voiceTime = new DateTime(year, month + 1, day);
+					voiceTime = new DateTime(year, month + 1, day, 0, 0, 0, DateTimeKind.Local);
 					timePicker.Show(Activity.SupportFragmentManager, "Voice.Date.Time");
 					return;
 			}
