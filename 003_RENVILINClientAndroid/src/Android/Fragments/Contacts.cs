@@ -158,6 +158,8 @@ namespace Bellanex.Client.AndroidClient.Fragments
             catch (Exception e)
             {
                 SentrySdk.CaptureException(e);
+
+                Activity.RunOnUiThread(() => R.ReloadableRefresher.Refreshing = false);
             }
         }
 
@@ -278,7 +280,17 @@ namespace Bellanex.Client.AndroidClient.Fragments
 
         public bool OnQueryTextChange(string newText)
         {
-            if (string.IsNullOrEmpty(newText)) return true;
+            if (string.IsNullOrEmpty(newText))
+            {
+                var emptyFilter = new Java.Lang.String(string.Empty);
+                if (adapter.HasNewFilter(emptyFilter))
+                {
+                    adapter.SetFilter(emptyFilter);
+                    adapter.FilterItems(300);
+                }
+                R.ReloadableRefresher.Enabled = true;
+                return true;
+            }
             
             var newFilter = new Java.Lang.String(newText);
             var hasNewFilter = adapter.HasNewFilter(newFilter);
