@@ -88,8 +88,11 @@ namespace Bellanex.Client.AndroidClient.Fragments
                 {
                     SentrySdk.CaptureException(exception);
                 }
+                finally
+                {
+                    Activity.RunOnUiThread(() => R.ReloadableRefresher.Refreshing = false);
+                }
             });
-            R.ReloadableRefresher.Refreshing = false;
         }
 
         public override void OnDestroyView()
@@ -130,7 +133,7 @@ namespace Bellanex.Client.AndroidClient.Fragments
             try
             {
                 var items = (from x in Main.Client.MyHomePage.GetHomePageItems()
-                    select x.Type < 256 ? (IFlexible) new HomeItem(x) : x.Type == 1010 ? new HomeFolder(x) : null).ToList();
+                    select x.Type < 256 ? (IFlexible) new HomeItem(x) : x.Type == 1010 ? new HomeFolder(x) : null).Where(i => i != null).ToList();
                 Activity.RunOnUiThread(() =>
                 {
                     adapter.UpdateDataSet(items, true);
