@@ -64,6 +64,7 @@ namespace Bellanex.Client.AndroidClient.Activities
 					RunOnUiThread(() =>
 					{
 						StartActivity(new Intent(this, typeof(Chat)).PutExtra("ID", sessionId).PutExtra("Type", (int)sessionType));
+						Finish();
 					});
 				});
 			}
