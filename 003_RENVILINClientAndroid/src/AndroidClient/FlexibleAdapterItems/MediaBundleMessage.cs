@@ -91,6 +91,7 @@ namespace Bellanex.Client.AndroidClient.FlexibleAdapterItems
             if (!(viewHolder is MediaMessageHolder holder))
                 return;
             view = holder;
+            holder.ItemView.Tag = this;
             holder.PlayButton.Visibility = Type == MediaType.Video ? ViewStates.Visible : ViewStates.Gone;
             var url = Path.StartsWith("/", StringComparison.Ordinal) ? Path : Path + "?type=thumb";
             var placeholder = UIHelpers.TintVectorDrawable(holder.MessageBubble.Context,
@@ -116,13 +117,15 @@ namespace Bellanex.Client.AndroidClient.FlexibleAdapterItems
 
         public void UpdateProgress(int percentage, AppCompatActivity activity)
         {
-            if (view is null) return;
+            var holder = view;
+            if (holder is null) return;
             activity.RunOnUiThread(() =>
             {
-                view.Indicator.Indeterminate = false;
-                view.Indicator.Progress = percentage;
+                if (!ReferenceEquals(holder.ItemView.Tag, this)) return;
+                holder.Indicator.Indeterminate = false;
+                holder.Indicator.Progress = percentage;
                 if (percentage >= 99)
-                    view.Indicator.Indeterminate = true;
+                    holder.Indicator.Indeterminate = true;
             });
         }
     }
