@@ -43,6 +43,7 @@ namespace Bellanex.Client.AndroidClient.FlexibleAdapterItems
             }
             else
             {
+                holder.R.SwitchTitle.Visibility = ViewStates.Visible;
                 holder.R.SwitchTitle.SetText(TitleResource);
             }
 
@@ -52,6 +53,7 @@ namespace Bellanex.Client.AndroidClient.FlexibleAdapterItems
             }
             else
             {
+                holder.R.SwitchDescription.Visibility = ViewStates.Visible;
                 holder.R.SwitchDescription.SetText(DescriptionResource);
             }
 
