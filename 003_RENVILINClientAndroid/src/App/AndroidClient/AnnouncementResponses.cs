@@ -62,7 +62,12 @@ namespace Bellanex.Client.AndroidClient.Activities
 			R.ReloadableRefresher.SetColorSchemeResources(Resource.Color.colorPrimary);
 			R.ReloadableRefresher.Enabled = false;
 
-			Task.Run(Load);
+			Task.Run(Load).ContinueWith(t => {
+				SentrySdk.CaptureException(t.Exception);
+				RunOnUiThread(() => {
+					Toast.MakeText(this, t.Exception.GetBaseException().Message, ToastLength.Long).Show();
+				});
+			}, TaskContinuationOptions.OnlyOnFaulted);
 		}
 
 		protected override void OnDestroy()
