@@ -167,10 +167,11 @@ namespace Bellanex.Client.AndroidClient.Activities
 
                     ICursor mobileCursor = cr.Query(details, null, null, null, null);
 
-                    if (mobileCursor == null || !mobileCursor.MoveToFirst()) return;
+                    if (mobileCursor == null || !mobileCursor.MoveToFirst()) { mobileCursor?.Close(); return; }
 
                     var name = mobileCursor.GetString(mobileCursor.GetColumnIndex(ContactsContract.Contacts.InterfaceConsts.DisplayName));
                     var number = mobileCursor.GetString(mobileCursor.GetColumnIndex(ContactsContract.CommonDataKinds.Phone.NormalizedNumber));
+                    mobileCursor.Close();
 
                     string s = SanitizeNumber(number);
 
@@ -242,7 +243,7 @@ namespace Bellanex.Client.AndroidClient.Activities
                 new AlertDialog.Builder(this).SetCancelable(false).SetIcon(Resource.Mipmap.icon_launcher)
                     .SetTitle(Resource.String.create_group_remove_invite_title)
                     .SetMessage(GetString(Resource.String.create_group_remove_invite_content, importedUser.Name))
-                    .SetPositiveButton(Resource.String.confirm, (delegate { invitesAdapter.RemoveItem(position); }))
+                    .SetPositiveButton(Resource.String.confirm, (delegate { invitesAdapter.RemoveItem(position); Refresh(); }))
                     .SetNegativeButton(Resource.String.cancel, (delegate { })).Show();
             }
             else if (o is Client.AndroidClient.FlexibleAdapterItems.Recipient recipient)
@@ -250,7 +251,7 @@ namespace Bellanex.Client.AndroidClient.Activities
                 new AlertDialog.Builder(this).SetCancelable(false).SetIcon(Resource.Mipmap.icon_launcher)
                     .SetTitle(Resource.String.create_group_remove_invite_title)
                     .SetMessage(GetString(Resource.String.create_group_remove_member_content, recipient.Name))
-                    .SetPositiveButton(Resource.String.confirm, (delegate { invitesAdapter.RemoveItem(position); }))
+                    .SetPositiveButton(Resource.String.confirm, (delegate { invitesAdapter.RemoveItem(position); Refresh(); }))
                     .SetNegativeButton(Resource.String.cancel, (delegate { })).Show();
             }
         }
