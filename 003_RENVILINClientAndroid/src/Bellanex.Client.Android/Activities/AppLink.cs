@@ -42,6 +42,7 @@ namespace Bellanex.Client.AndroidClient.Activities
                             AppLinkNotes.SetText(Resource.String.add_friend_note);
                             break;
                         default:
+                            Finish();
                             return;
                     }
                 }
