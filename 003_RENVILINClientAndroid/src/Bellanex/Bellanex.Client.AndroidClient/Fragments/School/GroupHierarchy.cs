@@ -257,7 +257,7 @@ namespace Bellanex.Client.AndroidClient.Fragments {
 				// Get data from server
 				var result = await Main.Client.GetSchoolTeachers(schoolId).ConfigureAwait(true);
 				var users = result.Where(x => x.Uid > 99999).OrderByDescending(x => ((int)x.UserRoleInSchool & 8) == 8).Select(x => new MemberResponseItem(x, GetString(Resource.String.Permission_Teacher), GetString(Resource.String.Anonymous))).ToList();
-				isAdmin = ((int)result.First(x => x.Uid == Main.Client.Uid).UserRoleInSchool & 8) == 8;
+				isAdmin = result.Any(x => x.Uid == Main.Client.Uid && ((int)x.UserRoleInSchool & 8) == 8);
 				// Update UI
 				Activity.RunOnUiThread(() => {
 					adapter.UpdateDataSet(users, true);
