@@ -100,7 +100,7 @@ namespace Bellanex.Client.AndroidClient.FlexibleAdapterItems
 
         public override bool Equals(Java.Lang.Object obj)
         {
-            return obj is HomeItem e && Title == e.Title && Preview == e.Preview && Score == e.Score && Time == e.Time;
+            return obj is HomeItem e && Id == e.Id && Title == e.Title && Preview == e.Preview && Score == e.Score && Time == e.Time;
         }
 
         public override int GetHashCode()
