@@ -157,7 +157,7 @@ namespace Bellanex.Client.AndroidClient.Activities
                     try
                     {
                         await Main.Client.AddGroupMembers(group.GID,
-                            members.Select(Recipient.ToAddMemberRequest).ToList());
+                            SnapshotMembers().Select(Recipient.ToAddMemberRequest).ToList());
 
                         RunOnUiThread(() =>
                         {
@@ -229,7 +229,7 @@ namespace Bellanex.Client.AndroidClient.Activities
                     try
                     {
                         group = Main.Client.CreateGeneralGroup(groupName,
-                            members.Select(Recipient.ToCreateGroupRequest).ToList());
+                            SnapshotMembers().Select(Recipient.ToCreateGroupRequest).ToList());
                         RunOnUiThread(() =>
                         {
                             progress.Dismiss();
@@ -293,9 +293,10 @@ namespace Bellanex.Client.AndroidClient.Activities
                             var li = JsonConvert.DeserializeObject<List<Recipient>>(data.GetStringExtra("Recipients"));
                             if (li != null)
                             {
-                                foreach (var r in li)
-                                    if (!members.Contains(r))
-                                        members.Add(r);
+                                lock (members)
+                                    foreach (var r in li)
+                                        if (!members.Contains(r))
+                                            members.Add(r);
                                 Refresh();
                             }
                             else
@@ -338,8 +339,9 @@ namespace Bellanex.Client.AndroidClient.Activities
                                 IsAdmin = false
                             };
 
-                            if (!members.Contains(recipient))
-                                members.Add(recipient);
+                            lock (members)
+                                if (!members.Contains(recipient))
+                                    members.Add(recipient);
 
                             Refresh();
                         });
@@ -350,12 +352,17 @@ namespace Bellanex.Client.AndroidClient.Activities
                     if (resultCode != Result.Ok || (contactData = data?.Data) == null) return;
 
                     var contact = ContentResolver.Query(contactData, null, null, null, null);
-                    if (contact == null || !contact.MoveToFirst()) return;
+                    if (contact == null || !contact.MoveToFirst())
+                    {
+                        contact?.Close();
+                        return;
+                    }
 
                     contact.GetString(contact.GetColumnIndex(ContactsContract.Contacts.InterfaceConsts.DisplayName));
                     var mNumber = SanitizeNumber(contact.GetString(
                         contact.GetColumnIndex(
                             ContactsContract.CommonDataKinds.Phone.InterfaceConsts.Data4)));
+                    contact.Close();
 
                     if (mNumber == null || mNumber.Length != 11 || !mNumber.StartsWith("1", StringComparison.OrdinalIgnoreCase))
                     {
@@ -365,6 +372,7 @@ namespace Bellanex.Client.AndroidClient.Activities
                         return;
                     }
 
+                    lock (members)
                     members.Add(new Recipient
                     {
                         Name = mNumber,
@@ -382,6 +390,7 @@ namespace Bellanex.Client.AndroidClient.Activities
                         Task.Run(() =>
                         {
                             var numbersAdded = 0;
+                            lock (members)
                             foreach (var input in Helpers.PhoneNumbersFromText(data.GetStringExtra("Contacts")))
                             {
                                 var r = new Recipient
@@ -418,7 +427,7 @@ namespace Bellanex.Client.AndroidClient.Activities
 
         private void Refresh()
         {
-            var items = members.Select(x =>
+            var items = SnapshotMembers().Select(x =>
                     x.VoucherType == APIRelationshipVia.Unknown
                         ? new ImportedUser(x.Name, null, null)
                         : new User(Main.Client.GetUserInfoFromLocalCache(x.Id), false) as IFlexible)
@@ -441,6 +450,12 @@ namespace Bellanex.Client.AndroidClient.Activities
                 .Replace("-", string.Empty, StringComparison.Ordinal)
                 .Replace("+86", string.Empty, StringComparison.Ordinal)
                 .Replace(" ", string.Empty, StringComparison.Ordinal);
+        }
+
+        private List<Recipient> SnapshotMembers()
+        {
+            lock (members)
+                return members.ToList();
         }
 
         // FlexibleAdapter.IOnItemClickListener
@@ -471,7 +486,9 @@ namespace Bellanex.Client.AndroidClient.Activities
 
         public void OnItemLongClick(int position)
         {
-            var recipient = members[position];
+            Recipient recipient;
+            lock (members)
+                recipient = members[position];
             if (recipient == null) return;
 
             string text;
@@ -500,7 +517,8 @@ namespace Bellanex.Client.AndroidClient.Activities
                 .SetMessage(text)
                 .SetPositiveButton(Resource.String.OK, (e, i) =>
                 {
-                    members.RemoveAt(position);
+                    lock (members)
+                        members.RemoveAt(position);
                     Refresh();
                 })
                 .SetNegativeButton(Resource.String.Cancel, (e, i) =>
