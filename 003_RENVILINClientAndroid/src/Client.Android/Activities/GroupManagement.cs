@@ -347,6 +347,7 @@ namespace Bellanex.Client.AndroidClient.Activities
                     return;
                 }
 
+                this.ChangeGroupIconButton.Enabled = true;
                 UIHelpers.ShowStorageAccessWarning(this);
             }
         }
@@ -382,21 +383,23 @@ namespace Bellanex.Client.AndroidClient.Activities
                                 try
                                 {
                                     var name = Path.GetFileName(path);
-                                    var stream = File.OpenRead(path);
-                                    var url = WebApis.UploadChatGroupAvatarImage(
-                                        stream,
-                                        name,
-                                        this.group.GID,
-                                        Main.Client.Uid,
-                                        Main.Client.SessionKey);
-
-                                    this.RunOnUiThread(() =>
+                                    using (var stream = File.OpenRead(path))
                                     {
-                                        Snackbar.Make(this.ChangeGroupIconButton, Resource.String.upload_file_completed, Snackbar.LengthShort).Show();
-                                        this.group.Avatar = url.AvatarUri;
-                                        Main.Client.SaveChatGroupInfoToLocalCache(this.group);
-                                        this.LoadGroupIcon();
-                                    });
+                                        var url = WebApis.UploadChatGroupAvatarImage(
+                                            stream,
+                                            name,
+                                            this.group.GID,
+                                            Main.Client.Uid,
+                                            Main.Client.SessionKey);
+
+                                        this.RunOnUiThread(() =>
+                                        {
+                                            Snackbar.Make(this.ChangeGroupIconButton, Resource.String.upload_file_completed, Snackbar.LengthShort).Show();
+                                            this.group.Avatar = url.AvatarUri;
+                                            Main.Client.SaveChatGroupInfoToLocalCache(this.group);
+                                            this.LoadGroupIcon();
+                                        });
+                                    }
                                 }
                                 catch (ChatClientException ex)
                                 {
