@@ -130,7 +130,7 @@ namespace Bellanex.Client.AndroidClient.Activities
         {
             if (requestCode == CorePermissionCallback)
             {
-                permissionsGranted = grantResults.All(x => x == Permission.Granted);
+                permissionsGranted = grantResults.Length > 0 && grantResults.All(x => x == Permission.Granted);
             }
         }
 
