@@ -28,6 +28,8 @@ namespace Bellanex.Client.AndroidClient.Fragments
 
         WebClient downloader;
 
+        bool resumeAfterSeek;
+
         MediaPlayer player;
         Timer playerLooper;
 
@@ -99,7 +101,8 @@ namespace Bellanex.Client.AndroidClient.Fragments
 
             try
             {
-                player?.Start();
+                if (player != null && !player.IsPlaying)
+                    OnPlayClicked(this, EventArgs.Empty);
             }
             catch (Java.Lang.IllegalStateException)
             {
@@ -119,6 +122,8 @@ namespace Bellanex.Client.AndroidClient.Fragments
             {
                 // ignored
             }
+
+            StopLooper();
         }
 
         void OnDownloadCompleted(object sender, AsyncCompletedEventArgs e)
@@ -128,6 +133,7 @@ namespace Bellanex.Client.AndroidClient.Fragments
             
             if (e.Error != null)
             {
+                File.Delete(filePath);
                 new AlertDialog.Builder(Activity)
                     .SetIcon(Resource.Drawable.icon)
                     .SetTitle(Resource.String.errorTranscode)
@@ -164,12 +170,15 @@ namespace Bellanex.Client.AndroidClient.Fragments
 
                 try
                 {
-                    player.SetDataSource(AudioPath);
+                    player.SetDataSource(filePath);
                     player.Prepare();
                 }
                 catch (Java.IO.IOException exception)
                 {
                     SentrySdk.CaptureException(exception);
+
+                    player.Release();
+                    player = null;
 
                     new AlertDialog.Builder(Activity)
                         .SetIcon(Resource.Drawable.icon)
@@ -216,11 +225,11 @@ namespace Bellanex.Client.AndroidClient.Fragments
 
         void PlayerLoop(object state)
         {
-            if (player == null || !player.IsPlaying)
-                return;
-
             try
             {
+                if (player == null || !player.IsPlaying)
+                    return;
+
                 var currentPosition = player.CurrentPosition;
 
                 if (R.AudioProgress.Progress > currentPosition)
@@ -250,6 +259,7 @@ namespace Bellanex.Client.AndroidClient.Fragments
             StopLooper();
 
             player?.Release();
+            player = null;
 
             try
             {
@@ -281,6 +291,8 @@ namespace Bellanex.Client.AndroidClient.Fragments
 
         public void OnStartTrackingTouch(SeekBar seekBar)
         {
+            resumeAfterSeek = player?.IsPlaying == true;
+
             player?.Pause();
 
             playerLooper?.Change(Timeout.InfiniteTimeSpan, Timeout.InfiniteTimeSpan);
@@ -306,9 +318,12 @@ namespace Bellanex.Client.AndroidClient.Fragments
 
         public void OnStopTrackingTouch(SeekBar seekBar)
         {
-            player?.Start();
+            if (resumeAfterSeek)
+            {
+                player?.Start();
 
-            playerLooper?.Change(TimeSpan.Zero, TimeSpan.FromMilliseconds(100));
+                playerLooper?.Change(TimeSpan.Zero, TimeSpan.FromMilliseconds(100));
+            }
 
             R.AudioPlay.Enabled = true;
             R.AudioPlay.SetBackgroundColor(UIHelpers.ColorFromResource(Context, Resource.Color.primary));
