@@ -220,7 +220,14 @@ namespace Bellanex.Client.AndroidClient.Fragments
 
         void StopRecording()
         {
-            recorder?.Stop();
+            try
+            {
+                recorder?.Stop();
+            }
+            catch (Java.Lang.RuntimeException ex)
+            {
+                SentrySdk.CaptureException(ex);
+            }
             recorderLooper?.Change(Timeout.Infinite, Timeout.Infinite);
             if (proximityLock?.IsHeld ?? false)
                 proximityLock?.Release();
@@ -272,7 +279,7 @@ namespace Bellanex.Client.AndroidClient.Fragments
                 player.SetDataSource(audioPath);
                 player.Prepare();
             }
-            catch (IOException ex)
+            catch (Java.IO.IOException ex)
             {
                 SentrySdk.CaptureException(ex);
                 new AlertDialog.Builder(Activity)
@@ -353,6 +360,10 @@ namespace Bellanex.Client.AndroidClient.Fragments
                 player?.Stop();
                 OnPlaybackFinished(this, EventArgs.Empty);
             }
+            recorderLooper?.Dispose();
+            playerLooper?.Dispose();
+            if (proximityLock?.IsHeld ?? false)
+                proximityLock?.Release();
             recorder?.Release();
             player?.Release();
             base.OnDestroy();
