@@ -52,7 +52,7 @@ namespace Bellanex.Client.AndroidClient.Utilities
                 string extension = Path.GetExtension(path);
                 if (extension == null || string.IsNullOrEmpty(extension))
                     throw new InvalidOperationException();
-                return MimeTypeMap.Singleton.GetMimeTypeFromExtension(extension);
+                return MimeTypeMap.Singleton.GetMimeTypeFromExtension(extension.Substring(1));
             }
             catch
             {
@@ -123,13 +123,14 @@ namespace Bellanex.Client.AndroidClient.Utilities
                                 {
                                     return Path.Combine(Android.OS.Environment.ExternalStorageDirectory.AbsolutePath, split[1]);
                                 }
-                                return "/storage/emulated/" + split[0] + "/" + split[1];
+                                return "/storage/" + split[0] + "/" + split[1];
                             }
                             return null;
                         }
                         else if (IsFromDownloadProvider(uri))
                         {
-                            var id = long.Parse(docId, CultureInfo.InvariantCulture);
+                            if (!long.TryParse(docId, NumberStyles.Integer, CultureInfo.InvariantCulture, out var id))
+                                return null;
                             string result = QueryDatabase(context,
                                 ContentUris.WithAppendedId(Uri.Parse(Android.OS.Environment.DirectoryDownloads), id), null, null) ??
                             QueryDatabase(context,
