@@ -21,19 +21,19 @@ namespace Bellanex.Client.AndroidClient.Utilities
             BitmapFactory.DecodeFile(path, options);
             imageWidth = options.OutWidth;
             imageHeight = options.OutHeight;
+            int sourceWidth = imageWidth, sourceHeight = imageHeight;
             Bitmap tempBitmap = null;
 
             /*limit too wide or too high*/
             if (imageWidth > 3 * imageHeight)
             {
-                tempBitmap = Bitmap.CreateBitmap(BitmapFactory.DecodeFile(path), 0, 0, 3 * imageHeight, imageHeight);
                 imageWidth = 3 * imageHeight;
             }
             else if (imageHeight > 3 * imageWidth)
             {
-                tempBitmap = Bitmap.CreateBitmap(BitmapFactory.DecodeFile(path), 0, 0, imageWidth, 3 * imageWidth);
                 imageHeight = 3 * imageWidth;
             }
+            int cropWidth = imageWidth, cropHeight = imageHeight;
             float scaleX = (float)imageWidth / maxWidth;
             float scaleY = (float)imageHeight / maxHeight;
             int targetImageWidth, targetImageHeight;
@@ -56,6 +56,12 @@ namespace Bellanex.Client.AndroidClient.Utilities
             if (tempBitmap == null)
             {
                 tempBitmap = BitmapFactory.DecodeFile(path, options);
+            }
+            if (cropWidth < sourceWidth || cropHeight < sourceHeight)
+            {
+                tempBitmap = Bitmap.CreateBitmap(tempBitmap, 0, 0,
+                    (int)((long)tempBitmap.Width * cropWidth / sourceWidth),
+                    (int)((long)tempBitmap.Height * cropHeight / sourceHeight));
             }
             return Bitmap.CreateScaledBitmap(tempBitmap, targetImageWidth, targetImageHeight, true);
         }
