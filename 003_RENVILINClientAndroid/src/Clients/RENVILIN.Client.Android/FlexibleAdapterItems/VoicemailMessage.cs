@@ -19,6 +19,7 @@ namespace Bellanex.Client.AndroidClient.FlexibleAdapterItems
         public AppCompatImageView MessageBubble { get; }
         public AppCompatTextView AudioLength { get; }
         public MaterialProgressBar UploadIndicator { get; }
+        public object BoundItem { get; set; }
         public VoicemailHolder(View view, FlexibleAdapter adapter)
             : base(view, adapter)
         {
@@ -51,6 +52,8 @@ namespace Bellanex.Client.AndroidClient.FlexibleAdapterItems
     public abstract class VoicemailMessage : AbstractMessageItem
     {
         protected MaterialProgressBar Indicator { get; private set; }
+        private VoicemailHolder boundHolder;
+        protected bool IsIndicatorCurrent => boundHolder != null && ReferenceEquals(boundHolder.BoundItem, this);
         public double Length { get; }
         public string URL { get; }
         public VoicemailMessage(SQLiteChatMessage message, bool showSender) : base(message, showSender)
@@ -68,6 +71,8 @@ namespace Bellanex.Client.AndroidClient.FlexibleAdapterItems
                 return;
 
             Indicator = holder.UploadIndicator;
+            boundHolder = holder;
+            holder.BoundItem = this;
             holder.AudioLength.Text = TimeSpan.FromSeconds(Length).ToString(@"mm\:ss");
             if (holder.Status == null)
                 return;
@@ -107,6 +112,8 @@ namespace Bellanex.Client.AndroidClient.FlexibleAdapterItems
                 return;
             activity.RunOnUiThread(() =>
             {
+                if (!IsIndicatorCurrent)
+                    return;
                 Indicator.Indeterminate = false;
                 Indicator.Progress = percentage;
                 if (percentage >= 99)
