@@ -227,7 +227,7 @@ namespace Bellanex.Client.AndroidClient.Activities
                         optionsAdapter.GetItem(position) is PreferenceSwitch switchItem)
                     {
                         switchItem.Status = !@switch.Checked;
-                        optionsAdapter.UpdateItem(position, switchItem, null);
+                        RunOnUiThread(() => optionsAdapter.UpdateItem(position, switchItem, null));
                     }
                 });
             }
@@ -289,12 +289,14 @@ namespace Bellanex.Client.AndroidClient.Activities
                         {
                             RunOnUiThread(() =>
                                 Snackbar.Make(SessionOptionsList, exception.Message, Snackbar.LengthLong).Show());
+                            return;
                         }
                         catch (Exception exception)
                         {
                             SentrySdk.CaptureException(exception);
                             RunOnUiThread(() =>
                                 Snackbar.Make(SessionOptionsList, "发生未知内部错误。", Snackbar.LengthLong).Show());
+                            return;
                         }
 
                         user.IsthereRemarkName = true;
