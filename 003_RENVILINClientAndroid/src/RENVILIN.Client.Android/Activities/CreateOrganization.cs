@@ -148,11 +148,11 @@ namespace Bellanex.Client.AndroidClient.Activities
 		
 		void CreateHelper(bool inProgress)
 		{
-			if (schoolId == -1)
+			if (Intent.GetLongExtra(ExtraSchoolId, -1) == -1)
 			{
 				CreateInstitutionNewSchoolChoice.Enabled = !inProgress;
 				CreateInstitutionMySchoolChoice.Enabled = !inProgress;
-				CreateInstitutionSchoolName.Enabled = !inProgress;
+				CreateInstitutionSchoolName.Enabled = !inProgress && schoolId == -1;
 			}
 
 			CreateInstitutionNewClassChoice.Enabled = !inProgress;
@@ -176,6 +176,11 @@ namespace Bellanex.Client.AndroidClient.Activities
 							if (CreateInstitutionNewSchoolChoice.Checked)
 							{
 								schoolId = Main.Client.CreateSchool(CreateInstitutionSchoolName.EditText.Text.Trim()).SchooldID;
+								RunOnUiThread(() =>
+								{
+									CreateInstitutionNewSchoolChoice.Checked = false;
+									CreateInstitutionMySchoolChoice.Checked = true;
+								});
 							}
 
 							if (CreateInstitutionNewClassChoice.Checked)
