@@ -154,8 +154,31 @@ namespace Bellanex.Client.AndroidClient.Activities
                 if (R.ReloadableRefresher.Refreshing == false)
                     R.ReloadableRefresher.Refreshing = true;
             });
-            System.Collections.Generic.List<MemberResponseItem> members =  Main.Client.GetGroupMembersInfo(group.GID)
-                .OrderByDescending(x => x.IsAdmin).Select(x => new MemberResponseItem(x, GetString(Resource.String.admin))).ToList();
+            System.Collections.Generic.List<MemberResponseItem> members;
+            try
+            {
+                members = Main.Client.GetGroupMembersInfo(group.GID)
+                    .OrderByDescending(x => x.IsAdmin).Select(x => new MemberResponseItem(x, GetString(Resource.String.admin))).ToList();
+            }
+            catch (ChatClientException exception)
+            {
+                RunOnUiThread(() =>
+                {
+                    R.ReloadableRefresher.Refreshing = false;
+                    Snackbar.Make(R.ReloadableTable, exception.Message, Snackbar.LengthLong).Show();
+                });
+                return;
+            }
+            catch (Exception exception)
+            {
+                Sentry.SentrySdk.CaptureException(exception);
+                RunOnUiThread(() =>
+                {
+                    R.ReloadableRefresher.Refreshing = false;
+                    Snackbar.Make(R.ReloadableTable, Resource.String.err_general_error, Snackbar.LengthLong).Show();
+                });
+                return;
+            }
             RunOnUiThread(() =>
             {
                 adapter.UpdateDataSet(members, true);
@@ -236,13 +259,13 @@ namespace Bellanex.Client.AndroidClient.Activities
                     if (status)
                     {
                         await Main.Client.PromoteGroupMember(group.GID, id);
-                        Snackbar.Make(R.ReloadableRefresher, GetString(Resource.String.prompt_group_admin_promoted,
-                            Main.Client.GetUserDisplayName(id, group.GID, false)), Snackbar.LengthLong).Show();
+                        RunOnUiThread(() => { Snackbar.Make(R.ReloadableRefresher, GetString(Resource.String.prompt_group_admin_promoted,
+                            Main.Client.GetUserDisplayName(id, group.GID, false)), Snackbar.LengthLong).Show(); });
                     }
                     else
                     {
                         await Main.Client.DemoteGroupMember(group.GID, id);
-                        Snackbar.Make(R.ReloadableRefresher, Resource.String.prompt_group_admin_demoted, Snackbar.LengthLong).Show();
+                        RunOnUiThread(() => { Snackbar.Make(R.ReloadableRefresher, Resource.String.prompt_group_admin_demoted, Snackbar.LengthLong).Show(); });
                         if (id == Main.Client.Uid)
                             isAdmin = false;
                     }
