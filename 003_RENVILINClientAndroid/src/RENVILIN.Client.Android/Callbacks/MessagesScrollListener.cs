@@ -1,3 +1,4 @@
+using System.Collections.Generic;
 using System.Threading.Tasks;
 using Android.Support.V7.Widget;
 using FendaVik.FlexibleAdapter;
@@ -13,12 +14,16 @@ namespace Bellanex.Client.AndroidClient.Callbacks {
         }
 
         public static void MarkAllMessagesRead(RecyclerView recycler) {
+            var adapter = (FlexibleAdapter)recycler.GetAdapter();
+            var first = adapter.FlexibleLayoutManager.FindFirstCompletelyVisibleItemPosition();
+            var last = adapter.FlexibleLayoutManager.FindLastCompletelyVisibleItemPosition();
+            var delivered = new List<AbstractMessageItem>();
+            for (var i = first; i <= last; i++) {
+                if (adapter.GetItem(i) is AbstractMessageItem visible && visible.Status == MessageStatus.Delivered) delivered.Add(visible);
+            }
             Task.Run(() => {
-                var adapter = (FlexibleAdapter)recycler.GetAdapter();
-                var first = adapter.FlexibleLayoutManager.FindFirstCompletelyVisibleItemPosition();
-                var last = adapter.FlexibleLayoutManager.FindLastCompletelyVisibleItemPosition();
-                for (var i = first; i <= last; i++) {
-                    if (adapter.GetItem(i) is AbstractMessageItem item && item.Status == MessageStatus.Delivered) {
+                foreach (var item in delivered) {
+                    {
                         Main.Client.MessageRead(item.ServerId);
                         if (item is AnnouncementMessage message) {
                             var info = Main.Client.GetAnnouncementById(message.Announcement.ZhihuiID);
