@@ -35,12 +35,14 @@ namespace Bellanex.Client.AndroidClient.Dialogs {
 
         public override Dialog OnCreateDialog(Bundle savedInstanceState) {
             Cancelable = false;
-            return new AlertDialog.Builder(Activity)
+            var builder = new AlertDialog.Builder(Activity)
                 .SetCancelable(false)
                 .SetTitle(Resource.String.permissions_title)
                 .SetMessage(_explanation)
-                .SetPositiveButton(Resource.String.ok_response, OnPositiveResponse)
-                .Create();
+                .SetPositiveButton(Resource.String.ok_response, OnPositiveResponse);
+            if (_onPermissionDenied != null)
+                builder.SetNegativeButton(Resource.String.cancel, OnNegativeResponse);
+            return builder.Create();
         }
 
         private void OnNegativeResponse(object sender, DialogClickEventArgs e) {
