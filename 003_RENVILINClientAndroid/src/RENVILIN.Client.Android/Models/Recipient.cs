@@ -56,7 +56,7 @@ namespace Bellanex.Client.AndroidClient.Models {
         }
 
         public override bool Equals(object obj) {
-            return obj is Recipient recipient && ((Id != 0 && Id == recipient.Id) || (Name == recipient.Name && Type == recipient.Type));
+            return obj is Recipient recipient && ((Id != 0 || recipient.Id != 0) ? Id == recipient.Id : (Name == recipient.Name && Type == recipient.Type));
         }
 
         public override int GetHashCode() => Id.GetHashCode();
