@@ -66,9 +66,17 @@ namespace Bellanex.Client.AndroidClient.Notifications {
             });
         }
 
+        private static int _lastNotificationId;
+        private static readonly object NotificationIdLock = new object();
+
         private static int GenerateNotificationId() {
             var time = System.DateTime.Now;
-            return int.Parse($"{time.DayOfYear}{time.Hour}{time.Minute}{time.Second}", System.Globalization.CultureInfo.InvariantCulture);
+            int id = time.DayOfYear * 86400 + (int)time.TimeOfDay.TotalSeconds;
+            lock (NotificationIdLock) {
+                if (id <= _lastNotificationId) id = _lastNotificationId + 1;
+                _lastNotificationId = id;
+            }
+            return id;
         }
 
         #endregion
@@ -124,10 +132,11 @@ namespace Bellanex.Client.AndroidClient.Notifications {
                     clickIntent = null;
                     break;
             }
+            int notificationId = GenerateNotificationId();
             var stackBuilder = TaskStackBuilder.Create(context);
             if (clickIntent != null) stackBuilder = stackBuilder.AddNextIntentWithParentStack(clickIntent);
-            if (stackBuilder != null) {
-                builder.SetContentIntent(stackBuilder.GetPendingIntent(NotificationCallback, PendingIntentFlags.UpdateCurrent))
+            if (clickIntent != null) {
+                builder.SetContentIntent(stackBuilder.GetPendingIntent(notificationId, PendingIntentFlags.UpdateCurrent))
                     .SetAutoCancel(true);
             }
             if (channel != null && (int)Build.VERSION.SdkInt >= 26) builder.SetChannelId(channel);
@@ -148,10 +157,10 @@ namespace Bellanex.Client.AndroidClient.Notifications {
                         builder.SetSmallIcon(Resource.Drawable.notification_material).SetColor(new Color(0, 150, 136));
                         break;
                 }
-            int notificationId = GenerateNotificationId();
             #region Cache notification info
             try {
-                GetNotificationDatabase(context).InsertOrReplace(new MessageNotification() {
+                using (var db = GetNotificationDatabase(context))
+                    db.InsertOrReplace(new MessageNotification() {
                     Id = notificationId,
                     MessageId = info.InstanceReceiveTime,
                     SessionId = sessionId,
@@ -178,23 +187,25 @@ namespace Bellanex.Client.AndroidClient.Notifications {
 
         public static void CancelNotification(Context context, long messageId) {
             try {
-                var db = GetNotificationDatabase(context);
+                using (var db = GetNotificationDatabase(context)) {
                 var record = db.Get<MessageNotification>(messageId);
                 var nm = (NotificationManager)context.GetSystemService(Context.NotificationService);
                 nm.Cancel(record.Id);
                 db.Delete<MessageNotification>(messageId);
+                }
             } catch {
             }
         }
 
         public static void CancelNotification(Context context, long sessionId, UidType sessionType) {
             try {
-                var db = GetNotificationDatabase(context);
+                using (var db = GetNotificationDatabase(context)) {
                 var records = db.Table<MessageNotification>().Where(x => sessionId == x.SessionId && sessionType == x.SessionType);
                 foreach (var record in records.ToList()) {
                     var nm = (NotificationManager)context.GetSystemService(Context.NotificationService);
                     nm.Cancel(record.Id);
                     db.Delete<MessageNotification>(record.MessageId);
+                }
                 }
             } catch {
             }
