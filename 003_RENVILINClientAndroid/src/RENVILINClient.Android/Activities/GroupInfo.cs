@@ -210,8 +210,11 @@ namespace Bellanex.Client.AndroidClient.Activities
                             {
                                 if (!activity.ToggleDoNotDisturb(doNotDisturbSwitch.Checked) && activity.optionsAdapter.GetItem(position) is PreferenceSwitch doNotDisturbItem)
                                 {
-                                    doNotDisturbItem.Status = !doNotDisturbSwitch.Checked;
-                                    activity.optionsAdapter.UpdateItem(position, doNotDisturbItem);
+                                    activity.RunOnUiThread(() =>
+                                    {
+                                        doNotDisturbItem.Status = !doNotDisturbSwitch.Checked;
+                                        activity.optionsAdapter.UpdateItem(position, doNotDisturbItem);
+                                    });
                                 }
                             });
 
@@ -221,8 +224,11 @@ namespace Bellanex.Client.AndroidClient.Activities
                             {
                                 if (!activity.ToggleSenderNames(showSenderSwitch.Checked) && activity.optionsAdapter.GetItem(position) is PreferenceSwitch showSenderItem)
                                 {
-                                    showSenderItem.Status = !showSenderSwitch.Checked;
-                                    activity.optionsAdapter.UpdateItem(position, showSenderItem);
+                                    activity.RunOnUiThread(() =>
+                                    {
+                                        showSenderItem.Status = !showSenderSwitch.Checked;
+                                        activity.optionsAdapter.UpdateItem(position, showSenderItem);
+                                    });
                                 }
                             });
 
