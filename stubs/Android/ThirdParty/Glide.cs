@@ -19,6 +19,7 @@ namespace BumpTech.GlideLib
         public RequestBuilder Load(string model) => new RequestBuilder(model);
         public RequestBuilder Load(Android.Net.Uri model) => new RequestBuilder(model);
         public RequestBuilder Load(byte[] model) => new RequestBuilder(model);
+        public void Clear(Android.Views.View view) { }
     }
 
     public class RequestBuilder : Java.Lang.Object

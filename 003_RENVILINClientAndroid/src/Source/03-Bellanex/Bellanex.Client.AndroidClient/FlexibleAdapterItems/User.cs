@@ -54,6 +54,11 @@ namespace Bellanex.Client.AndroidClient.FlexibleAdapterItems
                     .Apply(new RequestOptions().Transform(new MultiTransformation(new CenterCrop(), new RoundedCorners(10))).Placeholder(accountCircle))
                     .Into(holder.Icon);
             }
+            else
+            {
+                Glide.With(holder.Icon.Context).Clear(holder.Icon);
+                holder.Icon.SetImageDrawable(UIHelpers.TintVectorDrawable(holder.Icon.Context, Resource.Drawable.ic_account_circle_24dp, Resource.Color.colorAccent));
+            }
 
             holder.Name.Text = Name;
 
