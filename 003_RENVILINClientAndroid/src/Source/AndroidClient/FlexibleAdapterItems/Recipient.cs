@@ -82,7 +82,7 @@ namespace Bellanex.Client.AndroidClient.FlexibleAdapterItems
         {
             if (viewHolder is GenericItemHolder holder)
             {
-                UIHelpers.SetProfileInfo(Id, UidType.User, holder.Icon);
+                UIHelpers.SetProfileInfo(Id, Type, holder.Icon);
                 holder.Name.Text = Name;
                 holder.Checkbox.Visibility = Selectable ? ViewStates.Visible : ViewStates.Gone;
                 holder.Checkbox.Checked = IsSelected;
@@ -130,7 +130,7 @@ namespace Bellanex.Client.AndroidClient.FlexibleAdapterItems
                 {
                     IsAdmin = recipient.IsAdmin,
                     Relationship = APIRelationshipVia.Mobile,
-                    RelationshipViaStr = recipient.Name
+                    RelationshipViaStr = string.IsNullOrEmpty(recipient.Mobile) ? recipient.Name : recipient.Mobile
                 };
             }
             return new APICreateGroupChatItem
