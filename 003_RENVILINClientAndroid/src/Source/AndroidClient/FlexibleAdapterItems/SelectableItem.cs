@@ -14,7 +14,7 @@ namespace Bellanex.Client.AndroidClient.FlexibleAdapterItems
         public int IconResource { get; }
         public int ColorResource { get; }
         public string Name { get; }
-        public bool IsSelected { get; }
+        public bool IsSelected { get; set; }
 
         public SelectableItem(int icon, int color, string name, bool selectable)
         {
