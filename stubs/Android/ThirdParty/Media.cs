@@ -106,6 +106,12 @@ namespace OtaliaStudios.CameraView
         Video = 1
     }
 
+    public enum Audio
+    {
+        Off = 0,
+        On = 1
+    }
+
     public class CameraException : Java.Lang.Exception
     {
         public CameraException(int reason) { Reason = reason; }
@@ -126,6 +132,7 @@ namespace OtaliaStudios.CameraView
         public CameraView(Context context) : base(context) { }
 
         public SessionType SessionType { get; set; }
+        public Audio Audio { get; set; } = Audio.On;
         public bool IsStarted { get; private set; }
         public Java.IO.File VideoFile { get; private set; }
 
@@ -149,7 +156,7 @@ namespace OtaliaStudios.CameraView
         {
             var file = VideoFile;
             VideoFile = null;
-            global::Android.Media.Mp4.Write(file.AbsolutePath, (int)(System.DateTime.UtcNow - started).TotalMilliseconds, "avc1", "mp4a");
+            global::Android.Media.Mp4.Write(file.AbsolutePath, (int)(System.DateTime.UtcNow - started).TotalMilliseconds, Audio == Audio.On ? new[] { "avc1", "mp4a" } : new[] { "avc1" });
             global::Android.Host.Device.Current.Post(() => listeners.ForEach(l => l.OnVideoTaken(file)));
         }
     }

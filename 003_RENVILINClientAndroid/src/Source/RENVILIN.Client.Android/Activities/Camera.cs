@@ -26,6 +26,7 @@ namespace Bellanex.Client.AndroidClient.Activities
     public partial class Camera : AppCompatActivity
     {
         private bool isRecording;
+        private bool continueSilently;
 
         public const string ResultPath = "MediaFile";
         
@@ -48,7 +49,7 @@ namespace Bellanex.Client.AndroidClient.Activities
             {
                 if (OSHelpers.IsSystemVersionAtLeast(23))
                 {
-                    if (ContextCompat.CheckSelfPermission(this, Android.Manifest.Permission.RecordAudio) != Permission.Granted)
+                    if (!continueSilently && ContextCompat.CheckSelfPermission(this, Android.Manifest.Permission.RecordAudio) != Permission.Granted)
                     {
                         new AlertDialog.Builder(this)
                             .SetCancelable(false)
@@ -56,7 +57,9 @@ namespace Bellanex.Client.AndroidClient.Activities
                             .SetMessage(Resource.String.camera_scratchPadContinueSilent)
                             .SetPositiveButton(Resource.String.continue_, (v, i) =>
                             {
-
+                                continueSilently = true;
+                                CameraPreview.Audio = Audio.Off;
+                                OnSessionSwitched(sender, e);
                             })
                             .Show();
                         return;
