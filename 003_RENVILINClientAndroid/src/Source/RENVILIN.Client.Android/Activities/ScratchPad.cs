@@ -73,8 +73,8 @@ namespace Bellanex.Client.AndroidClient.Activities
             
             if (OSHelpers.IsSystemVersionAtLeast(23))
             {
-                if (_mode == ScanMode && _link == null && ContextCompat.CheckSelfPermission(this, Android.Manifest.Permission.Camera) != Permission.Granted || 
-                    ContextCompat.CheckSelfPermission(this, Android.Manifest.Permission.Flashlight) != Permission.Granted)
+                if (_mode == ScanMode && _link == null && (ContextCompat.CheckSelfPermission(this, Android.Manifest.Permission.Camera) != Permission.Granted || 
+                    ContextCompat.CheckSelfPermission(this, Android.Manifest.Permission.Flashlight) != Permission.Granted))
                 {
                     ActivityCompat.RequestPermissions(this, new [] { Android.Manifest.Permission.Camera, Android.Manifest.Permission.Flashlight }, CameraPermissionsCallback);
                     return;
