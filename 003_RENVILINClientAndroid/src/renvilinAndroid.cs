@@ -725,13 +725,13 @@ namespace Bellanex.Client.AndroidClient.Activities
 		{
 			if (MetadataHelpers.HasH265(path))
 			{
-				new AlertDialog.Builder(this).SetIcon(Resource.Mipmap.icon_launcher_round).SetTitle(Resource.String.lbl_transcode_for_compatibility_title).SetMessage(Resource.String.lbl_transcode_for_compatibility).SetPositiveButton(Resource.String.lbl_option_transcode, delegate
+				RunOnUiThread(() => new AlertDialog.Builder(this).SetIcon(Resource.Mipmap.icon_launcher_round).SetTitle(Resource.String.lbl_transcode_for_compatibility_title).SetMessage(Resource.String.lbl_transcode_for_compatibility).SetPositiveButton(Resource.String.lbl_option_transcode, delegate
 				{
 					RunOnUiThread(() => new Transcoder { VideoPath = path }.Show(SupportFragmentManager, "Transcoder"));
 				}).SetNeutralButton(Resource.String.lbl_option_skip, (o, i) =>
 				{
 					SendMessageWithVideo(path);
-				}).Show();
+				}).Show());
 			}
 			else
 				SendMessageWithVideo(path);
@@ -925,7 +925,7 @@ namespace Bellanex.Client.AndroidClient.Activities
 						adapter.AddItem(0, new FileBundleSent(item));
 						Messages.ReloadableTable.ScrollToPosition(0);
 					});
-					Main.Client.PostMessageAsync(item, voucher);
+					Main.Client.PostMessageAsync(item, voucher == -1 ? 0 : voucher);
 				}
 				catch (ChatClientException exception)
 				{
@@ -973,7 +973,7 @@ namespace Bellanex.Client.AndroidClient.Activities
 						adapter.AddItem(0, new MediaMessageSent(item));
 						Messages.ReloadableTable.ScrollToPosition(0);
 					});
-					Main.Client.PostMessageAsync(item, voucher);
+					Main.Client.PostMessageAsync(item, voucher == -1 ? 0 : voucher);
 				}
 				catch (ChatClientException exception)
 				{
@@ -1014,7 +1014,7 @@ namespace Bellanex.Client.AndroidClient.Activities
 					adapter.AddItem(0, new MediaBundleSent(item));
 					Messages.ReloadableTable.ScrollToPosition(0);
 				});
-				Main.Client.PostMessageAsync(item, voucher, 0, Newtonsoft.Json.JsonConvert.SerializeObject(new[] { videoThumbPath }.ToList()));
+				Main.Client.PostMessageAsync(item, voucher == -1 ? 0 : voucher, 0, Newtonsoft.Json.JsonConvert.SerializeObject(new[] { videoThumbPath }.ToList()));
 			}
 			catch (ChatClientException exception)
 			{
@@ -1050,7 +1050,7 @@ namespace Bellanex.Client.AndroidClient.Activities
 					adapter.AddItem(0, new VoicemailSent(item));
 					Messages.ReloadableTable.ScrollToPosition(0);
 				});
-				Main.Client.PostMessageAsync(item, voucher);
+				Main.Client.PostMessageAsync(item, voucher == -1 ? 0 : voucher);
 			}
 			catch (ChatClientException exception)
 			{
@@ -1059,6 +1059,7 @@ namespace Bellanex.Client.AndroidClient.Activities
 			catch (Exception ex)
 			{
 				SentrySdk.CaptureException(ex);
+				RunOnUiThread(() => Snackbar.Make(ChatMessages, Resource.String.lbl_unknown_error, Snackbar.LengthLong).Show());
 			}
 		}
 
@@ -1405,14 +1406,14 @@ namespace Bellanex.Client.AndroidClient.Activities
 				case ViewModelEventType.SendQueueStatusUpdate:
 					if (arg is long timestamp)
 					{
-						Task.Run(() =>
+						RunOnUiThread(() =>
 						{
 							var item = adapter.CurrentItems.Cast<IFlexible>().FirstOrDefault(x => x is AbstractMessageItem messageItem && messageItem.ClientId == timestamp) as AbstractMessageItem;
 							if (item != null)
 							{
 								var index = adapter.CurrentItems.IndexOf(item);
 								item.Status = MessageStatus.Failed;
-								RunOnUiThread(() => adapter.NotifyItemChanged(index));
+								adapter.NotifyItemChanged(index);
 							}
 						});
 					}
@@ -1503,6 +1504,7 @@ namespace Bellanex.Client.AndroidClient.Activities
 					{
 						//Open a new Chat activity to display the message for the announcement
 						var info = Main.Client.GetAnnouncementById(message.Announcement.ZhihuiID);
+						if (info == null) break;
 						RunOnUiThread(() => { StartActivity(new Intent(this, typeof(Chat)).PutExtra(ExtraSessionId, info.ChatId).PutExtra(ExtraSessionType, (int)UidType.ChatGroup).PutExtra(ExtraAnnouncement, JsonConvert.SerializeObject(info))); if (Intent.HasExtra(ExtraAnnouncement)) Finish(); });
 					}
 					else if (view == announcementVh.ResendButton)
@@ -1651,7 +1653,7 @@ namespace Bellanex.Client.AndroidClient.Activities
 				RunOnUiThread(() => new AlertDialog.Builder(view.Context).SetIcon(Resource.Mipmap.icon_launcher_round).SetTitle(Resource.String.lbl_cannot_save_picture).SetMessage(Resource.String.lbl_missing_storage_permissions).SetPositiveButton(Resource.String.lbl_ok, (sender, e) => { }).Show());
 				return;
 			}
-			RunOnUiThread(() => new AlertDialog.Builder(view.Context).SetIcon(Resource.Mipmap.icon_launcher_round).SetTitle(Resource.String.lbl_confirm_save_loaction_prompt).SetMessage(Resource.String.lbl_confirm_save_loaction).SetPositiveButton(Resource.String.lbl_apply, (sender, e) =>
+			RunOnUiThread(() => new AlertDialog.Builder(view.Context).SetIcon(Resource.Mipmap.icon_launcher_round).SetTitle(Resource.String.lbl_confirm_save_loaction_prompt).SetMessage(Resource.String.lbl_confirm_save_loaction).SetPositiveButton(Resource.String.lbl_apply, async (sender, e) =>
 			{
 				try
 				{
@@ -1662,13 +1664,14 @@ namespace Bellanex.Client.AndroidClient.Activities
 					var dest = Path.Combine(folder, $"{DateTime.Now:yyyyMMdd-HHmmss}{Path.GetExtension(str)}");
 					if (str.StartsWith("http:", StringComparison.OrdinalIgnoreCase) || str.StartsWith("https", StringComparison.OrdinalIgnoreCase))
 					{
-						new System.Net.WebClient().DownloadFileAsync(new System.Uri(str), dest);
+						using (var client = new System.Net.WebClient())
+							await client.DownloadFileTaskAsync(new System.Uri(str), dest);
 					}
 					else
 					{
-						var inputStream = ContentResolver.OpenInputStream(uri);
-						FileStream fileStream = new FileStream(dest, FileMode.CreateNew, FileAccess.Write, FileShare.Read);
-						inputStream.CopyToAsync(fileStream);
+						using (var inputStream = ContentResolver.OpenInputStream(uri))
+						using (FileStream fileStream = new FileStream(dest, FileMode.CreateNew, FileAccess.Write, FileShare.Read))
+							await inputStream.CopyToAsync(fileStream);
 					}
 				}
 				catch (Exception)
