@@ -341,7 +341,7 @@ namespace Bellanex.Client.AndroidClient.Activities
         {
             if (requestCode == PermissionsCallback)
             {
-                if (grantResults.All(x => x == Permission.Granted))
+                if (grantResults.Length > 0 && grantResults.All(x => x == Permission.Granted))
                 {
                     UIHelpers.ShowFilePicker(this, FilePickerCallback, @".*\.(jpg|png)$");
                     return;

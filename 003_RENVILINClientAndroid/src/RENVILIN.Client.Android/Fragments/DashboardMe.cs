@@ -393,7 +393,7 @@ namespace Bellanex.Client.AndroidClient.Fragments
         {
             if (requestCode == PermissionsCallback)
             {
-                if (System.Linq.Enumerable.All(grantResults, permission => permission == Permission.Granted))
+                if (grantResults.Length > 0 && System.Linq.Enumerable.All(grantResults, permission => permission == Permission.Granted))
                 {
                     // All permissions granted, show the file picker
                     UIHelpers.ShowFilePicker(this, FilePickerCallback, ".*\\.(jpg|png)$");

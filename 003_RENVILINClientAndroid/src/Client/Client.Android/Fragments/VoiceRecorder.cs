@@ -113,7 +113,7 @@ namespace Bellanex.Client.AndroidClient.Fragments
             base.OnRequestPermissionsResult(requestCode, permissions, grantResults);
             if (requestCode == PermissionCallback)
             {
-                if (grantResults.All(x => x == Permission.Granted))
+                if (grantResults.Length > 0 && grantResults.All(x => x == Permission.Granted))
                 {
                     canRecord = true;
                     autoRecord = true;

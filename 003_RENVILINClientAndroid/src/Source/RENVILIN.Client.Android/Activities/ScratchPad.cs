@@ -317,7 +317,7 @@ namespace Bellanex.Client.AndroidClient.Activities
             switch (requestCode)
             {
                 case CameraPermissionsCallback:
-                    if (grantResults.Any(x => x != Permission.Granted))
+                    if (grantResults.Length == 0 || grantResults.Any(x => x != Permission.Granted))
                     {
                         new AlertDialog.Builder(this)
                             .SetCancelable(false)
@@ -342,7 +342,7 @@ namespace Bellanex.Client.AndroidClient.Activities
                     break;
 
                 case MicrophonePermissionsCallback:
-                    if (grantResults.Any(x => x != Permission.Granted))
+                    if (grantResults.Length == 0 || grantResults.Any(x => x != Permission.Granted))
                     {
                         new AlertDialog.Builder(this)
                             .SetCancelable(false)
