@@ -442,8 +442,9 @@ namespace Bellanex.Client.AndroidClient.Fragments
                             {
                                 try
                                 {
+                                    using var stream = File.OpenRead(path);
                                     var result = ChatClient.WebApis.UploadUserAvatarImage(
-                                        File.OpenRead(path), System.IO.Path.GetFileName(path),  Main.Client.Uid, Main.Client.SessionKey);
+                                        stream, System.IO.Path.GetFileName(path),  Main.Client.Uid, Main.Client.SessionKey);
 
                                     if (self != null)
                                     {
