@@ -323,10 +323,10 @@ namespace Bellanex.Client.AndroidClient.Fragments
 
         void PlayerLoop(object state)
         {
-            if (player == null || !player.IsPlaying)
-                return;
             try
             {
+                if (player == null || !player.IsPlaying)
+                    return;
                 var position = player.CurrentPosition;
                 Activity.RunOnUiThread(() =>
                 {
@@ -366,6 +366,7 @@ namespace Bellanex.Client.AndroidClient.Fragments
                 proximityLock?.Release();
             recorder?.Release();
             player?.Release();
+            player = null;
             base.OnDestroy();
         }
 
