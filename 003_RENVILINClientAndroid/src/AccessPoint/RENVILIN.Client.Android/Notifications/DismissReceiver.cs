@@ -15,9 +15,11 @@ namespace Bellanex.Client.AndroidClient.Notifications
 			{
 				try
 				{
-					var database = NotificationHelpers.GetNotificationDatabase(context);
-					var notification = database.Get<MessageNotification>(x => x.Id == id);
-					database.Delete<MessageNotification>(notification.MessageId);
+					using (var database = NotificationHelpers.GetNotificationDatabase(context))
+					{
+						var notification = database.Get<MessageNotification>(x => x.Id == id);
+						database.Delete<MessageNotification>(notification.MessageId);
+					}
 				}
 				catch { }
 			}
