@@ -1605,7 +1605,7 @@ namespace Bellanex.Client.AndroidClient.Activities
 		/// Resend a message which has failed in transmission.
 		/// </summary>
 		/// <param name="id">The client message tracking id.</param>
-		private void ResendMessage(long id) => new AlertDialog.Builder(this).SetCancelable(true).SetIcon(Resource.Mipmap.icon_launcher_round).SetTitle(Resource.String.lbl_resend_message).SetMessage(Resource.String.lbl_confirm_resend_message).SetPositiveButton(Resource.String.lbl_ok, delegate { Task.Run(() => Main.Client.RePostMessage(id, voucher)); }).SetNegativeButton(Resource.String.lbl_cancel, delegate { }).Show();
+		private void ResendMessage(long id) => new AlertDialog.Builder(this).SetCancelable(true).SetIcon(Resource.Mipmap.icon_launcher_round).SetTitle(Resource.String.lbl_resend_message).SetMessage(Resource.String.lbl_confirm_resend_message).SetPositiveButton(Resource.String.lbl_ok, delegate { Task.Run(() => Main.Client.RePostMessage(id, voucher == -1 ? 0 : voucher)); }).SetNegativeButton(Resource.String.lbl_cancel, delegate { }).Show();
 
 		/// <summary>
 		/// Withdraw message from the specific session
