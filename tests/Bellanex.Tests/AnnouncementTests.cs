@@ -31,11 +31,11 @@ namespace Bellanex.Tests
         }
 
         /// <summary>An announcement asking for confirmation posted to the chat's other members, as the chat screen posts it</summary>
-        static ZhihuiInfo Announce(ViewModelClient sender, long session, UidType type, params long[] receivers)
+        static ZhihuiInfo Announce(ViewModelClient sender, long session, UidType type, string title, params long[] receivers)
         {
             var z = sender.PostAnnouncement(new APISendNotification
             {
-                Title = "Trip", Content = "Bring your books", RequireConfirm = 1, ChatGroup_ID = type == UidType.ChatGroup ? session : 0, ExpectingSMSPromtTime = -1, ExpectingPhoneCallTime = -1,
+                Title = title, Content = "Bring your books", RequireConfirm = 1, ChatGroup_ID = type == UidType.ChatGroup ? session : 0, ExpectingSMSPromtTime = -1, ExpectingPhoneCallTime = -1,
                 Receivers = receivers.Select(uid => new APICreateGroupChatItem { Uid = uid }).ToList(),
             });
             sender.PostMessageAsync(sender.PreparePostMessage(JsonConvert.SerializeObject(new MessageZhihui { Title = z.Title, Content = z.Content, ZhihuiId = z.ZhihuiID, GroupChatID = z.ChatId }),
@@ -77,7 +77,7 @@ namespace Bellanex.Tests
         public void ReceivedAnnouncement_IsReadAndConfirmed_ThenHidden()
         {
             var bob = InGroup("13800000221", out long group, "13800000222")[0];
-            var z = Announce(bob, group, UidType.ChatGroup, Main.Client.Uid);
+            var z = Announce(bob, group, UidType.ChatGroup, "Trip", Main.Client.Uid);
             Assert.True(_device.WaitFor(() => _device.Screen().Contains("| Trip |")));
             Assert.Contains("Team | [知会]Trip", _device.Screen());
             _device.Tap("知会");
@@ -100,13 +100,20 @@ namespace Bellanex.Tests
             LoggedIn("13800000241");
             var bob = OtherUser("13800000242");
             ChatTests.MakeFriends(bob, Main.Client, "13800000241");
-            Announce(bob, Main.Client.Uid, UidType.User, Main.Client.Uid);
+            Announce(bob, Main.Client.Uid, UidType.User, "Trip", Main.Client.Uid);
             Assert.True(_device.WaitFor(() => _device.Screen().Contains("User 13800000242 | [知会]Trip")));
             _device.Tap("User 13800000242");
             _device.Tap("Trip");
             Assert.IsType<ChatActivity>(_device.CurrentActivity);
             Assert.Equal("Trip", ((Android.Widget.TextView)_device.Find("AnnouncementTitle")).Text);
             Assert.NotNull(_device.Find("ReplyButton"));
+
+            // One posted here but sent to somebody else is not the user's: tapping it keeps the chat
+            _device.Back();
+            Announce(bob, Main.Client.Uid, UidType.User, "Outing", OtherUser("13800000243").Uid);
+            Assert.True(_device.WaitFor(() => _device.Screen().Contains("Outing")));
+            _device.Tap("Outing");
+            Assert.Equal("User 13800000242", ((ChatActivity)_device.CurrentActivity).SupportActionBar.Title);
         }
 
         [Fact]
@@ -114,7 +121,7 @@ namespace Bellanex.Tests
         {
             var others = InGroup("13800000231", out long group, "13800000232", "13800000233");
             var (bob, carol) = (others[0], others[1]);
-            var z = Announce(Main.Client, group, UidType.ChatGroup, bob.Uid, carol.Uid);
+            var z = Announce(Main.Client, group, UidType.ChatGroup, "Trip", bob.Uid, carol.Uid);
             ChatTests.WaitFor(() => bob.GetAnnouncementById(z.ZhihuiID) != null);
             bob.AcknowledgeAnnouncement(z.ZhihuiID);
             Assert.True(_device.WaitFor(() => _device.Screen().Contains("| Trip |")));

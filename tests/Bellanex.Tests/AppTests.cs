@@ -42,7 +42,9 @@ namespace Bellanex.Tests
         public void Register_RefusesAWrongSmsCode_AndTheNewAccountLogsIn()
         {
             Launch();
+            _device.Tap("ResetButton"); // to the recovery screen, and from there on to registration
             _device.Tap("RegisterButton");
+            Assert.IsType<AccountRegister>(_device.CurrentActivity);
             _device.Type("RegisterUsername", "13800000013");
             _device.Type("RegisterCaptcha", Printed(@"captcha \w+: (\w+)"));
             _device.Tap("RegisterSMSButton");
@@ -78,6 +80,17 @@ namespace Bellanex.Tests
             Launch("another phone");
             LogIn("13800000014", "old secret");
             Assert.Equal("用户名或密码错误", _device.Snackbar?.Text);
+
+            // reset again from the registration screen: the new password logs in all the same
+            _device.Tap("RegisterButton");
+            _device.Tap("ResetButton");
+            _device.Type("RecoveryUsername", "13800000014");
+            _device.Type("RecoveryCaptcha", Printed(@"captcha \w+: (\w+)"));
+            _device.Tap("RecoverySMSButton");
+            _device.Type("RecoveryTFA", Printed(@"SMS code for 13800000014: (\d+)"));
+            _device.Type("RecoveryPassword", "third secret");
+            _device.Tap("ResetButton");
+            Assert.IsType<Dashboard>(_device.CurrentActivity);
         }
     }
 }

@@ -202,7 +202,8 @@ namespace Bellanex.Tests
             Assert.NotEqual(0, group.GID);
             Assert.StartsWith("https://bellanex.com/u/", a.GenerateUserBarcode().Result.Item1);
 
-            Assert.Throws<ChatClientException>(() => WebApis.GroupChatCreate("Team", new List<APICreateGroupChatItem>(), (int)ChatGroupType.Normal, 0, 0, null));
+            var refused = Assert.Throws<ChatClientException>(() => WebApis.GroupChatCreate("Team", new List<APICreateGroupChatItem>(), (int)ChatGroupType.Normal, 0, 0, null));
+            Assert.Equal("尚未登录，请稍后再试，如问题依旧，请升级客户端", refused.Message);
         }
     }
 }

@@ -126,6 +126,13 @@ namespace Bellanex.Tests
             _device.Tap("Yes");
             Assert.Equal("Coach Amy (User 13800000072)", TextOf("ProfileNickname"));
 
+            _server.Dispose(); // the server unreachable: the nickname stays as it was
+            _device.TapItem("SessionOptionsList", 0);
+            _device.Type("Editor", "Coach Bob");
+            _device.Tap("Yes");
+            Assert.True(_device.WaitFor(() => _device.Snackbar != null));
+            Assert.Equal("Coach Amy (User 13800000072)", TextOf("ProfileNickname"));
+
             _device.Back();
             Assert.True(_device.WaitFor(() => Rows().Contains("Coach Amy")));
         }

@@ -47,6 +47,17 @@ namespace Bellanex.Tests
         public void MissingDatabaseFailsToMigrate()
         {
             Assert.False(new DatabaseMigration(Path.Combine(Path.GetTempPath(), Guid.NewGuid().ToString("N"), "vm.db")).Migrate());
+
+            // A version 1 database without its contacts: a step fails, and so does the migration
+            var file = Path.Combine(Path.GetTempPath(), "migration-" + Guid.NewGuid().ToString("N") + ".db");
+            using (var db = new SQLiteConnection(file))
+            {
+                db.Execute("CREATE TABLE SQLiteVersion (Release integer)");
+                db.Execute("CREATE TABLE GInfo (GID bigint primary key not null, OriginalName varchar)");
+                db.SetUserVersion(1);
+            }
+            Assert.False(new DatabaseMigration(file).Migrate());
+            File.Delete(file);
         }
     }
 }

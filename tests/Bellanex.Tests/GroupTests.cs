@@ -47,6 +47,9 @@ namespace Bellanex.Tests
 
             _device.Type("CreateGroupNameEditor", "Team");
             _device.TapItem("CreateGroupOptionsList", 0);
+            _device.Type("SelectionSearch", "0183");
+            Assert.DoesNotContain("User 13800000182", _device.Screen());
+            _device.Type("SelectionSearch", "");
             _device.Tap("User 13800000182");
             _device.Tap("User 13800000183");
             _device.Menu("SelectionConfirm");
