@@ -13,7 +13,7 @@ using ChatActivity = Bellanex.Client.AndroidClient.Activities.Chat;
 namespace Bellanex.Tests
 {
     /// <summary>
-    /// Jobs 21-23 as a user does them: create an announcement in a group; read, confirm and hide one; its responses; the other members through the library
+    /// As a user does them: create an announcement in a group; read, confirm and hide one; its responses; the other members through the library
     /// </summary>
     public class AnnouncementTests : AppTestBase
     {

@@ -6,7 +6,7 @@ using Xunit;
 namespace Bellanex.Tests
 {
     /// <summary>
-    /// Jobs 1-4 as a user does them: the app started from its launcher on the Android stand-in, against this test's server stand-in
+    /// As a user does them: the app started from its launcher on the Android stand-in, against this test's server stand-in
     /// </summary>
     public class AppTests : AppTestBase
     {

@@ -13,7 +13,7 @@ using ChatActivity = Bellanex.Client.AndroidClient.Activities.Chat;
 namespace Bellanex.Tests
 {
     /// <summary>
-    /// Jobs 5-8 as a user does them: the conversation list, one-to-one and group chat, message actions; the other party through the library
+    /// As a user does them: the conversation list, one-to-one and group chat, message actions; the other party through the library
     /// </summary>
     public class ChatScreenTests : AppTestBase
     {

@@ -12,7 +12,7 @@ using Xunit;
 namespace Bellanex.Tests
 {
     /// <summary>
-    /// Jobs 13-17 as a user does them: QR codes and links, contacts, friend requests and search, a user's profile
+    /// As a user does them: QR codes and links, contacts, friend requests and search, a user's profile
     /// </summary>
     public class ContactsTests : AppTestBase
     {

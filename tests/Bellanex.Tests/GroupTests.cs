@@ -12,7 +12,7 @@ using ChatActivity = Bellanex.Client.AndroidClient.Activities.Chat;
 namespace Bellanex.Tests
 {
     /// <summary>
-    /// Jobs 18-20 as a user does them: create a group and add members, the group's info, manage a group; the other members through the library
+    /// As a user does them: create a group and add members, the group's info, manage a group; the other members through the library
     /// </summary>
     public class GroupTests : AppTestBase
     {

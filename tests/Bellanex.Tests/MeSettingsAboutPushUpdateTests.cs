@@ -10,7 +10,7 @@ using ChatActivity = Bellanex.Client.AndroidClient.Activities.Chat;
 namespace Bellanex.Tests
 {
     /// <summary>
-    /// Jobs 25-27 and 29-31 as a user does them: the Me tab, settings, about, notifications and push, the update check, the scratch pad (the app's log)
+    /// As a user does them: the Me tab, settings, about, notifications and push, the update check, the scratch pad (the app's log)
     /// </summary>
     public class MeSettingsAboutPushUpdateTests : AppTestBase
     {

@@ -11,7 +11,7 @@ using Xunit;
 namespace Bellanex.Tests
 {
     /// <summary>
-    /// Jobs 9-12 and 28 as a user does them in a chat: files, pictures, voice messages, the camera, the text editor; the other party through the library
+    /// As a user does them in a chat: files, pictures, voice messages, the camera, the text editor; the other party through the library
     /// </summary>
     public class MediaMessageTests : AppTestBase
     {

@@ -10,7 +10,7 @@ using ChatActivity = Bellanex.Client.AndroidClient.Activities.Chat;
 namespace Bellanex.Tests
 {
     /// <summary>
-    /// Job 24 as a user does it: schools and classes, enrolment, inviting teachers and making them admins; a teacher through the library
+    /// As a user does them: schools and classes, enrolment, inviting teachers and making them admins; a teacher through the library
     /// </summary>
     public class SchoolTests : AppTestBase
     {
