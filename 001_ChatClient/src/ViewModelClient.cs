@@ -1220,13 +1220,13 @@ namespace Bellanex.ChatClient
 
                         using (FileStream src = new FileStream(curcover, FileMode.Open, FileAccess.Read, FileShare.Read))
                         {
-                            var i8r = new global::AccessPoint.API.V1.Models.APIUploadMediaFile()
+                            var coverRequest = new global::AccessPoint.API.V1.Models.APIUploadMediaFile()
                             {
                                 Type = 2,
                                 OriginalFile = url
                             };
 
-                            var responseInfo = await AccessPointClient.File.MultipartUploadUserMediaFileAsync(i8r, src, "cover.jpg");
+                            var responseInfo = await AccessPointClient.File.MultipartUploadUserMediaFileAsync(coverRequest, src, "cover.jpg");
 
                             imgmsg.Url = responseInfo.Result.Path;
                         }
@@ -1985,7 +1985,7 @@ namespace Bellanex.ChatClient
             }
         }
 
-        public SQLiteChatMessage GetMessageBySessionId(long id)
+        public SQLiteChatMessage GetMessageByClientTrackId(long id)
         {
             lock (_sqliteConnection)
             {
@@ -2529,9 +2529,9 @@ namespace Bellanex.ChatClient
 
         #region Menu
         #region Session High connectionless
-        public void SetHighlight(long uiUid, int user, bool highlight)
+        public void SetHighlight(long sessionId, int sessionType, bool highlight)
         {
-            var item = MyHomePage.SetHighlight(uiUid, user, highlight);
+            var item = MyHomePage.SetHighlight(sessionId, sessionType, highlight);
             int total = MyHomePage.GetTotalUnread();
             SetPromtNumber(PromptsCatalog.Sessions, total);
             FireEvent(this, ViewModelEventType.HomePageItem, item);
@@ -2759,9 +2759,9 @@ namespace Bellanex.ChatClient
 
         public ZhihuiInfo GetAnnouncementByChatId(long sessionId)
         {
-            var gone = _sqliteConnection.Find<ChatGroupInfo>(x => x.GID == sessionId);
-            if (gone != null)
-                return _sqliteConnection.Find<ZhihuiInfo>(x => x.ChatId == gone.GID);
+            var group = _sqliteConnection.Find<ChatGroupInfo>(x => x.GID == sessionId);
+            if (group != null)
+                return _sqliteConnection.Find<ZhihuiInfo>(x => x.ChatId == group.GID);
             return null;
         }
 

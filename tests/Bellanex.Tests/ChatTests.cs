@@ -104,7 +104,7 @@ namespace Bellanex.Tests
 
         /// <summary>The server's echo has replaced the sender's copy of the message</summary>
         static bool Sent(ViewModelClient vm, SQLiteChatMessage m) =>
-            vm.GetMessageBySessionId(m.ClientTrackID) is SQLiteChatMessage x && x.Status != (int)MessageStatus.Sending;
+            vm.GetMessageByClientTrackId(m.ClientTrackID) is SQLiteChatMessage x && x.Status != (int)MessageStatus.Sending;
 
         /// <summary>a asks b to be friends, b accepts the request it received</summary>
         internal static void MakeFriends(ViewModelClient a, ViewModelClient b, string bMobile)
