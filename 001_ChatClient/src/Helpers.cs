@@ -151,8 +151,7 @@ namespace Bellanex.ChatClient
         {
             TimeSpan ts = new(start.Hour, start.Minute, 0);
             TimeSpan te = new(end.Hour, end.Minute, 0);
-            var list = TimeSpanToUtc(ts, te);
-            return list;
+            return TimeSpanToUtc(ts, te);
         }
         public static List<string> PhoneNumbersFromText(string text)
         {

@@ -451,8 +451,7 @@ namespace Bellanex.ChatClient
             {
                 if (syncResponseMessage.Messages != null && syncResponseMessage.Messages.Count > 0)
                 {
-                    var l = new List<SQLiteChatMessage>(syncResponseMessage.Messages.Select(SQLiteChatMessage.FromClientMessage));
-                    return l;
+                    return new List<SQLiteChatMessage>(syncResponseMessage.Messages.Select(SQLiteChatMessage.FromClientMessage));
                 }
             }
             return new List<SQLiteChatMessage>();
@@ -2223,13 +2222,11 @@ namespace Bellanex.ChatClient
             catch (Exception ex)
             {
                 DeleteCachedClientConfig();
-                ClientConfig c1 = ClientConfig.LoadFromString(_platformInfo.GetClientConfig());
-                return c1;
+                return ClientConfig.LoadFromString(_platformInfo.GetClientConfig());
             }
 
             //Fallback solution.
-            ClientConfig c2 = ClientConfig.LoadFromString(_platformInfo.GetClientConfig());
-            return c2;
+            return ClientConfig.LoadFromString(_platformInfo.GetClientConfig());
         }
 
         public string UpdateLocalClientConfigCache(bool force)
