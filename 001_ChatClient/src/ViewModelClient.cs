@@ -170,7 +170,7 @@ namespace Bellanex.ChatClient
             {
                 lock (_sqliteConnection)
                 {
-                    _sqliteConnection.SetUserVersion(6);
+                    _sqliteConnection.SetUserVersion(SQLite.DatabaseMigration.LatestVersion);
 
                     _sqliteConnection.CreateTable<HomePageItem>();
                     _sqliteConnection.CreateTable<SQLiteChatMessage>();
@@ -578,7 +578,7 @@ namespace Bellanex.ChatClient
                     m.PreviousMessage = lastInsertTime;
                     lastInsertTime = m.InstanceReceiveTime;
 
-                    if (m.Type == 2)
+                    if (m.Type == (int)SQLiteChatMessage.DavyType.SYSTEM_NOTIFICATION)
                     {
                         if (!OnSystemMessage(m, MyHomePage))
                             continue;
@@ -640,7 +640,7 @@ namespace Bellanex.ChatClient
         {
             switch (sqLiteChatMessage.CompositedContent)
             {
-                case 2:
+                case (byte)Interfaces.CompositedMessageType.Announcement:
                     try
                     {
                         var z = JsonConvert.DeserializeObject<Interfaces.MessageZhihui>(sqLiteChatMessage.Content);
@@ -655,7 +655,7 @@ namespace Bellanex.ChatClient
                     }
                     break;
 
-                case 4:
+                case (byte)Interfaces.CompositedMessageType.MessageMediaBundle:
                     try
                     {                        
                         FireEvent(this, ViewModelEventType.MediaFileReceived, sqLiteChatMessage);
@@ -1648,7 +1648,7 @@ namespace Bellanex.ChatClient
 
         protected void _UpdateBadge(long typedID, int type, Action<long> NewBadgeNumCB = null)
         {
-            if(type == 0 || type == 1)
+            if(type == (int)HomeItemType.User || type == (int)HomeItemType.GroupChat)
             {
                 Interfaces.SystemNotificationMessage msg = new Interfaces.SystemNotificationMessage()
                 {
@@ -2799,7 +2799,7 @@ namespace Bellanex.ChatClient
 
         public void MarkAnnouncementRead(long announcementId)
         {
-            WebApis.UpdateNotificationStatus(announcementId, 1, Uid, SessionKey);
+            WebApis.UpdateNotificationStatus(announcementId, (byte)ResponseType.Read, Uid, SessionKey);
             _sqliteConnection.InsertOrReplace(new AnnouncementUserResponse() {
                 AnnouncementId = announcementId,
                 ResponseType = ResponseType.Read,
@@ -2809,7 +2809,7 @@ namespace Bellanex.ChatClient
 
         public void AcknowledgeAnnouncement(long announcementId)
         {
-            WebApis.UpdateNotificationStatus(announcementId, 2, Uid, SessionKey);
+            WebApis.UpdateNotificationStatus(announcementId, (byte)ResponseType.Acknowledged, Uid, SessionKey);
             _sqliteConnection.InsertOrReplace(new AnnouncementUserResponse(){
                 AnnouncementId = announcementId,
                 ResponseType = ResponseType.Acknowledged,
@@ -3609,7 +3609,7 @@ namespace Bellanex.ChatClient
 
         public List<UserInfo> GetAvailableContactsList()
         {
-            return GetContactsList().Where(x => x.Uid != Uid && x.Uid > 99999).ToList();
+            return GetContactsList().Where(x => x.Uid != Uid && x.Uid > MobileConst.ReservedUidRange).ToList();
         }
 
         public UserInfo ChangeAccountNickname(string name)
