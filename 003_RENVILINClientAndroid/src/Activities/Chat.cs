@@ -341,7 +341,7 @@ namespace Bellanex.Client.AndroidClient.Activities
 		{
 			PopupMenu menu = new PopupMenu(this, ReplyBar.ReplyAttachment);
 			menu.MenuInflater.Inflate(Resource.Menu.add_attachments, menu.Menu);
-			if (sessionId <= 99999 || Announcement != null)
+			if (sessionId <= MobileConst.ReservedUidRange || Announcement != null)
 				menu.Menu.FindItem(Resource.Id.AttachmentAnnounce).SetVisible(false);
 			menu.Menu.FindItem(Resource.Id.AttachmentRichText).SetVisible(false);
 			menu.MenuItemClick += (o, args) =>
@@ -647,7 +647,7 @@ namespace Bellanex.Client.AndroidClient.Activities
 			var members = Main.Client.GetGroupMembersInfo(sessionId);
 			if (members.Count > 1)
 			{
-				var recipients = members.Where(x => x.Uid != Main.Client.Uid && x.Uid > 99999).Select(x => new Recipient(x)).ToList();
+				var recipients = members.Where(x => x.Uid != Main.Client.Uid && x.Uid > MobileConst.ReservedUidRange).Select(x => new Recipient(x)).ToList();
 				StartActivityForResult(new Intent(this, typeof(SelectGroupMember)).PutExtra("Members", JsonConvert.SerializeObject(recipients)), MentionUserCallback);
 			}
 			else
@@ -1378,7 +1378,7 @@ namespace Bellanex.Client.AndroidClient.Activities
 		{
 			if (!(sessionType == UidType.ChatGroup && sender is AbstractMessageItem message)) return;
 
-			if (message.SenderId != Main.Client.Uid && message.SenderId > 99999)
+			if (message.SenderId != Main.Client.Uid && message.SenderId > MobileConst.ReservedUidRange)
 			{
 				IEditable editable = ReplyBar.ReplyEditor.EditableText;
 				if (editable.Length() != 0 && editable.CharAt(editable.Length() - 1) == '@')

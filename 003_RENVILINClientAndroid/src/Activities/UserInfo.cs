@@ -93,7 +93,7 @@ namespace Bellanex.Client.AndroidClient.Activities
             else
             {
                 MessageButton.Visibility = ViewStates.Visible;
-                if (user.Uid > 99999)
+                if (user.Uid > MobileConst.ReservedUidRange)
                 {
                     DeleteContactButton.Visibility = ViewStates.Visible;
                 }

@@ -8,6 +8,7 @@ using Android.Views;
 using Android.Widget;
 using AccessPoint.API.V1.Models;
 using Bellanex.ChatClient.VM;
+using Bellanex.Interfaces;
 using Bellanex.Client.AndroidClient.Utilities;
 using FendaVik.FlexibleAdapter;
 using FendaVik.FlexibleAdapter.Items;
@@ -63,7 +64,7 @@ namespace Bellanex.Client.AndroidClient.FlexibleAdapterItems
                 StatusMessage = mobilePlaceholder;
             }
 
-            Timestamp = ((int) teacher.UserRoleInSchool & 8) == 8
+            Timestamp = (teacher.UserRoleInSchool & UserRoleInSchool.SchoolAdmin) == UserRoleInSchool.SchoolAdmin
                 ? adminTag
                 : string.Empty;
         }

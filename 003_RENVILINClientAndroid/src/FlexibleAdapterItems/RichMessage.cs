@@ -25,7 +25,7 @@ namespace Bellanex.Client.AndroidClient.FlexibleAdapterItems
         protected RichMessage(ChatClient.VM.SQLiteChatMessage message, bool showSender) : base(message, showSender)
         {
             Body = message.Content;
-            if (message.CompositedContent == 3)
+            if (message.CompositedContent == (byte)CompositedMessageType.MessagePlainTextWithAt)
                 Type = RichMessageType.Mention;
         }
     }

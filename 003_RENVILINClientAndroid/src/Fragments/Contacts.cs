@@ -207,7 +207,7 @@ namespace Bellanex.Client.AndroidClient.Fragments
             var popupMenu = new PopupMenu(Activity, anchorView);
             popupMenu.MenuInflater.Inflate(Resource.Menu.contact_actions, popupMenu.Menu);
 
-            if (user.Id < 99999)
+            if (user.Id < MobileConst.ReservedUidRange)
             {
                 popupMenu.Menu.FindItem(Resource.Id.ContactActionDelete).SetVisible(false);
             }
@@ -239,7 +239,7 @@ namespace Bellanex.Client.AndroidClient.Fragments
 
         private void Unfriend(long id)
         {
-            if (id < 99999) return;
+            if (id < MobileConst.ReservedUidRange) return;
 
             new AlertDialog.Builder(Activity)
                 .SetCancelable(false)

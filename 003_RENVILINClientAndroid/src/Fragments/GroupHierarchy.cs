@@ -20,6 +20,7 @@ using FendaVik.FlexibleAdapter.Common;
 using FendaVik.FlexibleAdapter.Helpers;
 using Bellanex.AccessPoint.WebAPI;
 using Bellanex.ChatClient;
+using Bellanex.Interfaces;
 using Bellanex.Client.AndroidClient.Activities;
 using Bellanex.Client.AndroidClient.FlexibleAdapterItems;
 
@@ -256,8 +257,8 @@ namespace Bellanex.Client.AndroidClient.Fragments {
 			try {
 				// Get data from server
 				var result = await Main.Client.GetSchoolTeachers(schoolId).ConfigureAwait(true);
-				var users = result.Where(x => x.Uid > 99999).OrderByDescending(x => ((int)x.UserRoleInSchool & 8) == 8).Select(x => new MemberResponseItem(x, GetString(Resource.String.Permission_Teacher), GetString(Resource.String.Anonymous))).ToList();
-				isAdmin = result.Any(x => x.Uid == Main.Client.Uid && ((int)x.UserRoleInSchool & 8) == 8);
+				var users = result.Where(x => x.Uid > MobileConst.ReservedUidRange).OrderByDescending(x => (x.UserRoleInSchool & UserRoleInSchool.SchoolAdmin) == UserRoleInSchool.SchoolAdmin).Select(x => new MemberResponseItem(x, GetString(Resource.String.Permission_Teacher), GetString(Resource.String.Anonymous))).ToList();
+				isAdmin = result.Any(x => x.Uid == Main.Client.Uid && (x.UserRoleInSchool & UserRoleInSchool.SchoolAdmin) == UserRoleInSchool.SchoolAdmin);
 				// Update UI
 				Activity.RunOnUiThread(() => {
 					adapter.UpdateDataSet(users, true);

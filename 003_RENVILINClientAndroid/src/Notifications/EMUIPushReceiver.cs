@@ -27,7 +27,7 @@ namespace Bellanex.Client.AndroidClient.Notifications {
         public override void OnToken(Context context, string token, Bundle extras) {
             if (Main.Client?.HasLoggedIn() ?? false) {
                 Main.Client.SetDeviceToken(Platform.Android, token, "HMS");
-                Main.Settings.Edit().PutInt("PushProvider", 1)
+                Main.Settings.Edit().PutInt("PushProvider", (int)PushProvider.HuaWei)
                     .PutString("PushToken", token).Commit();
             }
         }

@@ -41,7 +41,7 @@ namespace Bellanex.Client.AndroidClient.Notifications {
                         #region Push Notification Token
 
                         Main.Client?.SetDeviceToken(Platform.Android, token, "MI");
-                        Main.Settings.Edit().PutInt("PushProvider", 2).PutString("PushToken", token).Commit();
+                        Main.Settings.Edit().PutInt("PushProvider", (int)PushProvider.XiaoMi).PutString("PushToken", token).Commit();
 
                         #endregion
                     }

@@ -17,7 +17,7 @@ namespace Bellanex.Client.AndroidClient.Notifications {
             if (intent.Action == "cn.jpush.android.intent.REGISTRATION" &&
                 intent.HasExtra("cn.jpush.android.REGISTRATION_ID")) {
                 string registrationId = intent.GetStringExtra("cn.jpush.android.REGISTRATION_ID");
-                Main.Settings.Edit().PutInt("PushProvider", 0)
+                Main.Settings.Edit().PutInt("PushProvider", (int)PushProvider.JiGuang)
                     .PutString("PushToken", registrationId).Commit();
                 if (!string.IsNullOrEmpty(registrationId)) // 获取到推送ID
                 {

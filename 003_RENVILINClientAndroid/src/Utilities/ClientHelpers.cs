@@ -27,6 +27,6 @@ namespace Bellanex.Client.AndroidClient.Utilities
         }
 
         public static List<GroupMember> GetOtherGroupMembers(this ViewModelClient client, long groupId) =>
-            client.GetGroupMembersInfo(groupId).Where(x => x.Uid != client.Uid && x.Uid > 99999).ToList();
+            client.GetGroupMembersInfo(groupId).Where(x => x.Uid != client.Uid && x.Uid > MobileConst.ReservedUidRange).ToList();
     }
 }
