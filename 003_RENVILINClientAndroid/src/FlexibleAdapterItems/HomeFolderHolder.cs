@@ -21,23 +21,23 @@ namespace Bellanex.Client.AndroidClient.FlexibleAdapterItems
         public HomeFolderHolder(View view, FlexibleAdapter adapter)
             : base(view, adapter)
         {
-            var bV = new item_folder(view);
-            Icon = bV.home_icon;
-            Badge = bV.home_badge;
-            Title = bV.home_title;
-            Preview = bV.home_preview;
-            Time = bV.home_time;
+            var binding = new item_folder(view);
+            Icon = binding.home_icon;
+            Badge = binding.home_badge;
+            Title = binding.home_title;
+            Preview = binding.home_preview;
+            Time = binding.home_time;
         }
 
         public HomeFolderHolder(View view, FlexibleAdapter adapter, bool stickyHeader)
             : base(view, adapter, stickyHeader)
         {
-            var bV = new item_folder(view);
-            Icon = bV.home_icon;
-            Badge = bV.home_badge;
-            Title = bV.home_title;
-            Preview = bV.home_preview;
-            Time = bV.home_time;
+            var binding = new item_folder(view);
+            Icon = binding.home_icon;
+            Badge = binding.home_badge;
+            Title = binding.home_title;
+            Preview = binding.home_preview;
+            Time = binding.home_time;
         }
     }
 }

@@ -11,8 +11,7 @@ namespace Bellanex.Client.AndroidClient.Utilities
         public static string GetMD5Hash(string input)
         {
             byte[] data = Encoding.UTF8.GetBytes(input);
-            string hash = string.Concat(MD5.ComputeHash(data).Select(x => x.ToString("X2")));
-            return hash;
+            return string.Concat(MD5.ComputeHash(data).Select(x => x.ToString("X2")));
         }
     }
 }
