@@ -1,5 +1,5 @@
 namespace Binding {
-	// Generated from item-generic.xml
+	// Generated from item_generic.xml
 	internal sealed class item_generic: Xamarin.Android.Design.LayoutBinding {
 		public Android.Support.Constraints.ConstraintLayout item {
 			get {

@@ -1,5 +1,5 @@
 namespace Binding {
-	// Generated from item-friend-request.xml
+	// Generated from item_friend_request.xml
 	internal sealed class item_friend_request: Xamarin.Android.Design.LayoutBinding {
 		public Android.Support.V7.Widget.AppCompatImageView ProfileIcon {
 			get {

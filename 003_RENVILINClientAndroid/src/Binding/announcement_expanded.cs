@@ -1,5 +1,5 @@
 namespace Binding {
-	// Generated from announcement-expanded.xml
+	// Generated from announcement_expanded.xml
 	internal sealed class announcement_expanded: Xamarin.Android.Design.LayoutBinding {
 		public Android.Support.V7.Widget.CardView AnnouncementCard {
 			get {

@@ -1,5 +1,5 @@
 namespace Binding {
-	// Generated from item-folder.xml
+	// Generated from item_folder.xml
 	internal sealed class item_folder: Xamarin.Android.Design.LayoutBinding {
 		public Android.Support.V7.Widget.AppCompatImageView home_icon {
 			get {

@@ -1,5 +1,5 @@
 namespace Binding {
-	// Generated from announcement-received.xml
+	// Generated from announcement_received.xml
 	internal sealed class announcement_received: Xamarin.Android.Design.LayoutBinding {
 		public Android.Support.V7.Widget.AppCompatTextView message_nickname {
 			get {

@@ -1,5 +1,5 @@
 namespace Binding {
-	// Generated from generic-table.xml
+	// Generated from generic_table.xml
 	internal sealed class generic_table: Xamarin.Android.Design.LayoutBinding {
 		public Android.Widget.FrameLayout table_root {
 			get {

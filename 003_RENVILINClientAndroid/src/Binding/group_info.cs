@@ -1,5 +1,5 @@
 namespace Binding {
-	// Generated from group-info.xml
+	// Generated from group_info.xml
 	internal sealed class group_info: Xamarin.Android.Design.LayoutBinding {
 		public Android.Support.V7.Widget.RecyclerView GroupMembersList {
 			get {

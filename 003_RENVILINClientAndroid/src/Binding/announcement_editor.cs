@@ -1,5 +1,5 @@
 namespace Binding {
-	// Generated from announcement-editor.xml
+	// Generated from announcement_editor.xml
 	internal sealed class announcement_editor: Xamarin.Android.Design.LayoutBinding {
 		public Android.Support.V7.Widget.CardView AnnouncementCard {
 			get {

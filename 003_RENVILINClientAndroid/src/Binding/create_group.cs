@@ -1,5 +1,5 @@
 namespace Binding {
-	// Generated from create-group.xml
+	// Generated from create_group.xml
 	internal sealed class create_group: Xamarin.Android.Design.LayoutBinding {
 		public Android.Support.Design.Widget.TextInputLayout CreateGroupNameEditor {
 			get {

@@ -1,5 +1,5 @@
 namespace Binding {
-	// Generated from announcement-sent.xml
+	// Generated from announcement_sent.xml
 	internal sealed class announcement_sent: Xamarin.Android.Design.LayoutBinding {
 		public Android.Support.V7.Widget.AppCompatTextView message_nickname {
 			get {

@@ -1,5 +1,5 @@
 namespace Binding {
-	// Generated from create-institution.xml
+	// Generated from create_institution.xml
 	internal sealed class create_institution: Xamarin.Android.Design.LayoutBinding {
 		public Android.Support.V7.Widget.AppCompatRadioButton CreateInstitutionNewSchoolChoice {
 			get {
