@@ -40,10 +40,10 @@ namespace Bellanex.Client.AndroidClient.Activities
                 Window.SetNavigationBarColor(UIHelpers.ColorFromResource(this, Resource.Color.renvilin_primaryDark));
             }
 
-            string stringExtra = Intent.GetStringExtra(ExtraUsername);
-            if (stringExtra != null)
+            string username = Intent.GetStringExtra(ExtraUsername);
+            if (username != null)
             {
-                RecoveryUsername.EditText.Text = stringExtra;
+                RecoveryUsername.EditText.Text = username;
             }
 
             RecoveryCaptchaImage.Click += RefreshCaptcha;
@@ -196,10 +196,10 @@ namespace Bellanex.Client.AndroidClient.Activities
             try
             {
                 Bitmap imageBitmap = null;
-                var array = WebApis.GetCaptcha();
-                if (array != null && array.Length != 0)
+                var captcha = WebApis.GetCaptcha();
+                if (captcha != null && captcha.Length != 0)
                 {
-                    imageBitmap = BitmapFactory.DecodeByteArray(array, 0, array.Length);
+                    imageBitmap = BitmapFactory.DecodeByteArray(captcha, 0, captcha.Length);
                 }
                 RunOnUiThread(() =>
                 {

@@ -154,10 +154,10 @@ namespace Bellanex.Client.AndroidClient.Activities
             try
             {
                 Bitmap imageBitmap = null;
-                var array = WebApis.GetCaptcha();
-                if (array != null && array.Length != 0)
+                var captcha = WebApis.GetCaptcha();
+                if (captcha != null && captcha.Length != 0)
                 {
-                    imageBitmap = BitmapFactory.DecodeByteArray(array, 0, array.Length);
+                    imageBitmap = BitmapFactory.DecodeByteArray(captcha, 0, captcha.Length);
                 }
                 RunOnUiThread(() =>
                 {

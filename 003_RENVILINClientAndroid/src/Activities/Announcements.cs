@@ -94,7 +94,7 @@ namespace Bellanex.Client.AndroidClient.Activities
 				StartActivity(
 					new Intent(this, typeof(Chat))
 						.PutExtra("ID", item.Id)
-						.PutExtra("Type", 1)
+						.PutExtra("Type", (int)Bellanex.Interfaces.UidType.ChatGroup)
 				);
 			}
 			return false;

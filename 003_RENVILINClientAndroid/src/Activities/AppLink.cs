@@ -61,7 +61,7 @@ namespace Bellanex.Client.AndroidClient.Activities
                 return;
             }
 
-            StartActivity(new Intent(this, typeof(ScratchPad)).PutExtra("Mode", 2).PutExtra("URL", Intent.DataString.Replace("telnetec://", "https://", StringComparison.InvariantCultureIgnoreCase)));
+            StartActivity(new Intent(this, typeof(ScratchPad)).PutExtra(ScratchPad.ExtraMode, ScratchPad.ScanMode).PutExtra(ScratchPad.ExtraURL, Intent.DataString.Replace("telnetec://", "https://", StringComparison.InvariantCultureIgnoreCase)));
 
             Finish();
         }

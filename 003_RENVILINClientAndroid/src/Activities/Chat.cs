@@ -350,7 +350,7 @@ namespace Bellanex.Client.AndroidClient.Activities
 				switch (itemId)
 				{
 					case Resource.Id.AttachmentCamera:
-						StartActivityForResult(new Intent(this, typeof(ScratchPad)).PutExtra("Mode", 1), CameraCallback);
+						StartActivityForResult(new Intent(this, typeof(ScratchPad)).PutExtra(ScratchPad.ExtraMode, ScratchPad.ShootMode), CameraCallback);
 						break;
 					case Resource.Id.AttachmentGallery:
 						if (OSHelpers.IsSystemVersionAtLeast(23) && ContextCompat.CheckSelfPermission(this, Android.Manifest.Permission.ReadExternalStorage) != Permission.Granted)
@@ -445,8 +445,7 @@ namespace Bellanex.Client.AndroidClient.Activities
 		{
 			try
 			{
-				var voucherId = Intent.GetLongExtra(ExtraVoucherId, -1);
-				voucher = voucherId;
+				voucher = Intent.GetLongExtra(ExtraVoucherId, -1);
 				var sessionUid = Intent.GetLongExtra(ExtraSessionId, -1);
 				if (sessionUid > 0)
 				{
@@ -775,13 +774,13 @@ namespace Bellanex.Client.AndroidClient.Activities
 						if (title == null) break;
 						var body = data.GetStringExtra("Body");
 						if (body == null) break;
-						var uid = data.GetLongExtra(ExtraSessionId, -1);
-						var groupUid = data.GetLongExtra("GroupID", -1);
+						var announcementId = data.GetLongExtra(CreateAnnouncement.ResultAnnouncement, -1);
+						var announcementChatId = data.GetLongExtra(CreateAnnouncement.ResultGroupChat, -1);
 						Task.Run(() =>
 						{
 							try
 							{
-								var msg = Main.Client.PreparePostMessage(JsonConvert.SerializeObject(new MessageZhihui { Title = title, Content = body, ZhihuiId = uid, GroupChatID = groupUid }), sessionId, sessionType, CompositedMessageType.Announcement);
+								var msg = Main.Client.PreparePostMessage(JsonConvert.SerializeObject(new MessageZhihui { Title = title, Content = body, ZhihuiId = announcementId, GroupChatID = announcementChatId }), sessionId, sessionType, CompositedMessageType.Announcement);
 								Main.Client.PostMessageAsync(msg, voucher == -1 ? 0 : voucher);
 							}
 							catch (Exception)

@@ -236,7 +236,7 @@ namespace Bellanex.Client.AndroidClient.Activities
 
                             StartActivity(new Intent(this, typeof(Chat))
                                 .PutExtra(ExtraGroupId, group.GID)
-                                .PutExtra("Type", 1));
+                                .PutExtra("Type", (int)UidType.ChatGroup));
                             Finish();
                         });
                     }

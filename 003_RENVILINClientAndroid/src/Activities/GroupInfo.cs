@@ -103,12 +103,12 @@ namespace Bellanex.Client.AndroidClient.Activities
                         }
                         catch (ChatClientException exception)
                         {
-                            RunOnUiThread(() => Snackbar.Make(LeaveGroupButton, exception.Message, 0).Show());
+                            RunOnUiThread(() => Snackbar.Make(LeaveGroupButton, exception.Message, Snackbar.LengthLong).Show());
                         }
                         catch (Exception s)
                         {
                             SentrySdk.CaptureException(s);
-                            RunOnUiThread(() => Snackbar.Make(LeaveGroupButton, Resource.String.requesterror_general, 0).Show());
+                            RunOnUiThread(() => Snackbar.Make(LeaveGroupButton, Resource.String.requesterror_general, Snackbar.LengthLong).Show());
                         }
 
                         RunOnUiThread(() => LeaveGroupButton.Enabled = true);
@@ -294,12 +294,12 @@ namespace Bellanex.Client.AndroidClient.Activities
                                 }
                                 catch (ChatClientException exception)
                                 {
-                                    RunOnUiThread(() => Snackbar.Make(GroupExtrasList, exception.Message, 0).Show());
+                                    RunOnUiThread(() => Snackbar.Make(GroupExtrasList, exception.Message, Snackbar.LengthLong).Show());
                                 }
                                 catch (Exception s)
                                 {
                                     SentrySdk.CaptureException(s);
-                                    RunOnUiThread(() => Snackbar.Make(GroupExtrasList, Resource.String.requesterror_general, 0).Show());
+                                    RunOnUiThread(() => Snackbar.Make(GroupExtrasList, Resource.String.requesterror_general, Snackbar.LengthLong).Show());
                                 }
                             });
                         }
@@ -323,12 +323,12 @@ namespace Bellanex.Client.AndroidClient.Activities
             }
             catch (ChatClientException exception)
             {
-                RunOnUiThread(() => Snackbar.Make(GroupExtrasList, exception.Message, 0).Show());
+                RunOnUiThread(() => Snackbar.Make(GroupExtrasList, exception.Message, Snackbar.LengthLong).Show());
             }
             catch (Exception e)
             {
                 SentrySdk.CaptureException(e);
-                RunOnUiThread(() => Snackbar.Make(GroupExtrasList, Resource.String.requesterror_general, 0).Show());
+                RunOnUiThread(() => Snackbar.Make(GroupExtrasList, Resource.String.requesterror_general, Snackbar.LengthLong).Show());
             }
 
             return false;
@@ -344,12 +344,12 @@ namespace Bellanex.Client.AndroidClient.Activities
             }
             catch (ChatClientException exception)
             {
-                RunOnUiThread(() => Snackbar.Make(GroupExtrasList, exception.Message, 0).Show());
+                RunOnUiThread(() => Snackbar.Make(GroupExtrasList, exception.Message, Snackbar.LengthLong).Show());
             }
             catch (Exception e)
             {
                 SentrySdk.CaptureException(e);
-                RunOnUiThread(() => Snackbar.Make(GroupExtrasList, Resource.String.requesterror_general, 0).Show());
+                RunOnUiThread(() => Snackbar.Make(GroupExtrasList, Resource.String.requesterror_general, Snackbar.LengthLong).Show());
             }
 
             return false;
@@ -423,7 +423,7 @@ namespace Bellanex.Client.AndroidClient.Activities
                             RunOnUiThread(() =>
                             {
                                 progress.Dismiss();
-                                Snackbar.Make(LeaveGroupButton, exception.Message, 0).Show();
+                                Snackbar.Make(LeaveGroupButton, exception.Message, Snackbar.LengthLong).Show();
                             });
                         }
                         catch
@@ -431,7 +431,7 @@ namespace Bellanex.Client.AndroidClient.Activities
                             RunOnUiThread(() =>
                             {
                                 progress.Dismiss();
-                                Snackbar.Make(LeaveGroupButton, Resource.String.requesterror_general, 0).Show();
+                                Snackbar.Make(LeaveGroupButton, Resource.String.requesterror_general, Snackbar.LengthLong).Show();
                             });
                         }
                     });

@@ -188,7 +188,7 @@ namespace Bellanex.Client.AndroidClient.Activities
             this.prefInviteOnly.SwitchDescription.SetText(Resource.String.chat_group_invite_only_setting_description);
             this.prefInviteOnly.SwitchIcon.Visibility = ViewStates.Gone;
 
-            if (this.group.AddUserPolicy == 1)
+            if (this.group.AddUserPolicy == (long)AddUserPolicy.RequireVerifyJoin)
             {
                 this.prefInviteOnly.SwitchWidget.Checked = true;
             }
@@ -568,11 +568,11 @@ namespace Bellanex.Client.AndroidClient.Activities
             return base.OnOptionsItemSelected(item);
         }
 
-        public void OnTimeSet(ViewGroup dialog, int hourOfDay, int minuteOfDay)
+        public void OnTimeSet(ViewGroup dialog, int hourOfDay, int minute)
         {
             if (!this.pendingTime.HasValue)
             {
-                this.pendingTime = new TimeSpan(hourOfDay, minuteOfDay, 0);
+                this.pendingTime = new TimeSpan(hourOfDay, minute, 0);
                 this.picker = GridTimePickerDialog.NewInstance(this, 0, 0, true);
                 this.picker.Show(this.SupportFragmentManager, "EndTimePicker");
                 return;
@@ -584,7 +584,7 @@ namespace Bellanex.Client.AndroidClient.Activities
                 try
                 {
                     var startTime = this.pendingTime.Value;
-                    var endTime = new TimeSpan(hourOfDay, minuteOfDay, 0);
+                    var endTime = new TimeSpan(hourOfDay, minute, 0);
                     if (endTime.Hours == 0 && endTime.Minutes == 0)
                     {
                         endTime = new TimeSpan(24, 0, 0);

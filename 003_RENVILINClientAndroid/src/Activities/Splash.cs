@@ -73,7 +73,7 @@ namespace Bellanex.Client.AndroidClient.Activities
 
             if (!permissionsGranted.HasValue)
             {
-                if (OSHelpers.IsSystemVersionAtLeast((int)Android.OS.BuildVersionCodes.M) &&
+                if (OSHelpers.IsSystemVersionAtLeast(Android.OS.BuildVersionCodes.M) &&
                     (ContextCompat.CheckSelfPermission(this, Manifest.Permission.ReadPhoneState) != Permission.Granted
                         || ContextCompat.CheckSelfPermission(this, Manifest.Permission.ReadExternalStorage) != Permission.Granted
                         || ContextCompat.CheckSelfPermission(this, Manifest.Permission.WriteExternalStorage) != Permission.Granted))

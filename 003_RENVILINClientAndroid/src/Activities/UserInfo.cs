@@ -155,7 +155,7 @@ namespace Bellanex.Client.AndroidClient.Activities
             {
                 StartActivity(new Android.Content.Intent(this, typeof(Chat))
                     .PutExtra(ExtraUserId, user.Uid)
-                    .PutExtra("Type", (int)SessionType.ChatStranger)
+                    .PutExtra("Type", (int)UidType.User)
                     .PutExtra(ExtraVoucher, voucher));
             }
             else

@@ -43,8 +43,8 @@ namespace Bellanex.Client.AndroidClient.Fragments
 		private DatePickerDialog datePicker;
 		private GridTimePickerDialog timePicker;
 
-		public string Title => ((TextView) R.AnnouncementTitle.EditText).Text.Trim();
-		public string Body => ((TextView) R.AnnouncementBody.EditText).Text;
+		public string Title => R.AnnouncementTitle.EditText.Text.Trim();
+		public string Body => R.AnnouncementBody.EditText.Text;
 		public bool RequiresReceipt => R.ConfirmationCheckbox.Checked;
 
 		private DateTime pushTime;

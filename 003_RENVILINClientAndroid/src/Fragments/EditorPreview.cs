@@ -23,9 +23,7 @@ namespace Bellanex.Client.AndroidClient.Fragments
 		{
 			base.OnCreateView(inflater, container, savedInstanceState);
 
-			var v = inflater.Inflate(Resource.Layout.announcement_board_preview, container, false);
-
-			return v;
+			return inflater.Inflate(Resource.Layout.announcement_board_preview, container, false);
 		}
 	}
 }

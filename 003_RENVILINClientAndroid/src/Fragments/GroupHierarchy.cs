@@ -177,7 +177,7 @@ namespace Bellanex.Client.AndroidClient.Fragments {
 				Activity.StartActivity(
 					new Intent(Activity, typeof(Activities.Chat))
 						.PutExtra("ID", groupId)
-						.PutExtra("Type", 1)
+						.PutExtra("Type", (int)UidType.ChatGroup)
 				)
 			);
 
@@ -306,7 +306,7 @@ namespace Bellanex.Client.AndroidClient.Fragments {
 						case Resource.Id.TeacherMessage:
 							StartActivity(new Intent(Activity, typeof(Activities.Chat))
 								.PutExtra("ID", item.UserId)
-								.PutExtra("Type", 0)
+								.PutExtra("Type", (int)UidType.User)
 								.PutExtra("Voucher", schoolId)
 							);
 							break;

@@ -133,7 +133,7 @@ namespace Bellanex.Client.AndroidClient.Fragments
             try
             {
                 var items = (from x in Main.Client.MyHomePage.GetHomePageItems()
-                    select x.Type < 256 ? (IFlexible) new HomeItem(x) : x.Type == 1010 ? new HomeFolder(x) : null).Where(i => i != null).ToList();
+                    select x.Type < 256 ? (IFlexible) new HomeItem(x) : x.Type == (int)HomeItemType.FolderAnnouncements ? new HomeFolder(x) : null).Where(i => i != null).ToList();
                 Activity.RunOnUiThread(() =>
                 {
                     adapter.UpdateDataSet(items, true);
@@ -161,7 +161,7 @@ namespace Bellanex.Client.AndroidClient.Fragments
             }
 
             var folder = adapter.GetItem(position) as HomeFolder;
-            if (folder != null && (int) folder.Type == ((int)ChatSessionType.Annoucements))
+            if (folder != null && folder.Type == HomeItemType.FolderAnnouncements)
             {
                 StartActivity(new Intent(Activity, typeof(Announcements)));
             }

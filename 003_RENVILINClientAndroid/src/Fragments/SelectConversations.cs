@@ -22,7 +22,7 @@ namespace Bellanex.Client.AndroidClient.Fragments
         public override void OnCreate(Bundle savedInstanceState)
         {
             base.OnCreate(savedInstanceState);
-            _data = Main.Client.MyHomePage.GetHomePageItems().Where(x => x.Type == 0 || x.Type == 1).Select(x => new Conversation(x, true)).ToList();
+            _data = Main.Client.MyHomePage.GetHomePageItems().Where(x => x.Type == (int)HomeItemType.User || x.Type == (int)HomeItemType.GroupChat).Select(x => new Conversation(x, true)).ToList();
             _adapter = new FlexibleAdapter(null, this)
             {
                 Mode = 2

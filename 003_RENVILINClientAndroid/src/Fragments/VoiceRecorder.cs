@@ -249,7 +249,7 @@ namespace Bellanex.Client.AndroidClient.Fragments
 
         void OnRecorderReported(object sender, MediaRecorder.InfoEventArgs e)
         {
-            if ((int)e.What == 800) // max duration reached
+            if (e.What == MediaRecorderInfo.MaxDurationReached)
             {
                 if (autoRecord)
                     VibrationHelpers.VibrateLong(vibrator);
