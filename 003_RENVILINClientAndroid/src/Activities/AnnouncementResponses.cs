@@ -118,7 +118,7 @@ namespace Bellanex.Client.AndroidClient.Activities
 			{
 				StartActivity(
 					new Intent(this, typeof(UserInfo))
-						.PutExtra(ExtraAnnouncementId, userAttendance.UserId)
+						.PutExtra(UserInfo.ExtraUserId, userAttendance.UserId)
 						.PutExtra("CurrentSession", false)
 				);
 			}

@@ -235,7 +235,7 @@ namespace Bellanex.Client.AndroidClient.Activities
                             progress.Dismiss();
 
                             StartActivity(new Intent(this, typeof(Chat))
-                                .PutExtra(ExtraGroupId, group.GID)
+                                .PutExtra(Chat.ExtraSessionId, group.GID)
                                 .PutExtra("Type", (int)UidType.ChatGroup));
                             Finish();
                         });
@@ -321,11 +321,11 @@ namespace Bellanex.Client.AndroidClient.Activities
                 case ChooseTeacherCallback:
                     if (resultCode == Result.Ok &&
                         data != null &&
-                        data.HasExtra(ExtraGroupId) &&
+                        data.HasExtra(SearchDirectory.ResultUserId) &&
                         data.HasExtra("SchoolID"))
                         Task.Run(() =>
                         {
-                            var userId = data.GetLongExtra(ExtraGroupId, -1);
+                            var userId = data.GetLongExtra(SearchDirectory.ResultUserId, -1);
                             var schoolId = data.GetLongExtra("SchoolID", -1);
 
                             if (userId == -1 || schoolId == -1) return;

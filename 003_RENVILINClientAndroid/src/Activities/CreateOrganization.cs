@@ -190,7 +190,7 @@ namespace Bellanex.Client.AndroidClient.Activities
 
 								RunOnUiThread(() =>
 								{
-									StartActivity(new Intent(this, typeof(Chat)).PutExtra(ExtraSchoolId, groupId).PutExtra("Type", (int)Bellanex.Interfaces.UidType.ChatGroup));
+									StartActivity(new Intent(this, typeof(Chat)).PutExtra(Chat.ExtraSessionId, groupId).PutExtra("Type", (int)Bellanex.Interfaces.UidType.ChatGroup));
 									Finish();
 								});
 							}

@@ -172,7 +172,7 @@ namespace Bellanex.Client.AndroidClient.Activities
 
                 if ((item is MemberResponseItem user) && user.UserId != Main.Client.Uid)
                 {
-                    activity.StartActivity(new Intent(activity, typeof(UserInfo)).PutExtra(ExtraGroupId, user.UserId));
+                    activity.StartActivity(new Intent(activity, typeof(UserInfo)).PutExtra(UserInfo.ExtraUserId, user.UserId));
                 }
                 else if (item is ExtraItem t)
                 {

@@ -138,7 +138,7 @@ namespace Bellanex.Client.AndroidClient.Activities
 
         private void ViewAccountDetails(long id)
         {
-            StartActivity(new Intent(this, typeof(UserInfo)).PutExtra(ExtraGroupId, id));
+            StartActivity(new Intent(this, typeof(UserInfo)).PutExtra(UserInfo.ExtraUserId, id));
         }
 
         protected override void OnStart()

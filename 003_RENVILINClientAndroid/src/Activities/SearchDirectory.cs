@@ -162,7 +162,7 @@ namespace Bellanex.Client.AndroidClient.Activities
 				}
 				else
 				{
-					StartActivity(new Intent(this, typeof(UserInfo)).PutExtra(ResultUserId, item.Id));
+					StartActivity(new Intent(this, typeof(UserInfo)).PutExtra(UserInfo.ExtraUserId, item.Id));
 				}
 			}
 
