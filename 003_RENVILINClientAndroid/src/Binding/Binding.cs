@@ -50,11 +50,11 @@ namespace Binding {
 			}
 		}
 		
-		global::VannikTech.Emojis.EmojiTextView __home_preview;
+		global::Com.Vanniktech.Emoji.EmojiTextView __home_preview;
 		
-		public global::VannikTech.Emojis.EmojiTextView home_preview {
+		public global::Com.Vanniktech.Emoji.EmojiTextView home_preview {
 			get {
-				return FindView<global::VannikTech.Emojis.EmojiTextView>(Resource.Id.home_preview, ref __home_preview);
+				return FindView<global::Com.Vanniktech.Emoji.EmojiTextView>(Resource.Id.home_preview, ref __home_preview);
 			}
 		}
 	}
@@ -166,11 +166,11 @@ namespace Binding {
 			}
 		}
 		
-		global::VannikTech.Emojis.EmojiTextView __message_content;
+		global::Com.Vanniktech.Emoji.EmojiTextView __message_content;
 		
-		public global::VannikTech.Emojis.EmojiTextView message_content {
+		public global::Com.Vanniktech.Emoji.EmojiTextView message_content {
 			get {
-				return FindView<global::VannikTech.Emojis.EmojiTextView>(Resource.Id.message_content, ref __message_content);
+				return FindView<global::Com.Vanniktech.Emoji.EmojiTextView>(Resource.Id.message_content, ref __message_content);
 			}
 		}
 	}
@@ -204,11 +204,11 @@ namespace Binding {
 			}
 		}
 		
-		global::VannikTech.Emojis.EmojiTextView __message_content;
+		global::Com.Vanniktech.Emoji.EmojiTextView __message_content;
 		
-		public global::VannikTech.Emojis.EmojiTextView message_content {
+		public global::Com.Vanniktech.Emoji.EmojiTextView message_content {
 			get {
-				return FindView<global::VannikTech.Emojis.EmojiTextView>(Resource.Id.message_content, ref __message_content);
+				return FindView<global::Com.Vanniktech.Emoji.EmojiTextView>(Resource.Id.message_content, ref __message_content);
 			}
 		}
 		
@@ -242,11 +242,11 @@ namespace Binding {
 		{
 		}
 		
-		global::VannikTech.Emojis.EmojiTextView __message_content;
+		global::Com.Vanniktech.Emoji.EmojiTextView __message_content;
 		
-		public global::VannikTech.Emojis.EmojiTextView message_content {
+		public global::Com.Vanniktech.Emoji.EmojiTextView message_content {
 			get {
-				return FindView<global::VannikTech.Emojis.EmojiTextView>(Resource.Id.message_content, ref __message_content);
+				return FindView<global::Com.Vanniktech.Emoji.EmojiTextView>(Resource.Id.message_content, ref __message_content);
 			}
 		}
 	}
@@ -670,11 +670,11 @@ namespace Binding {
 			}
 		}
 		
-		global::VannikTech.Emojis.EmojiEditText __ReplyEditor;
+		global::Com.Vanniktech.Emoji.EmojiEditText __ReplyEditor;
 		
-		public global::VannikTech.Emojis.EmojiEditText ReplyEditor {
+		public global::Com.Vanniktech.Emoji.EmojiEditText ReplyEditor {
 			get {
-				return FindView<global::VannikTech.Emojis.EmojiEditText>(Resource.Id.ReplyEditor, ref __ReplyEditor);
+				return FindView<global::Com.Vanniktech.Emoji.EmojiEditText>(Resource.Id.ReplyEditor, ref __ReplyEditor);
 			}
 		}
 		

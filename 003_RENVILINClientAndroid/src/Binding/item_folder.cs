@@ -25,12 +25,12 @@ namespace Binding {
 			}
 		}
 		private Android.Support.V7.Widget.AppCompatTextView __home_time;
-		public VannikTech.Emojis.EmojiTextView home_preview {
+		public Com.Vanniktech.Emoji.EmojiTextView home_preview {
 			get {
 				return this.FindView (global::Resource.Id.home_preview, ref __home_preview);
 			}
 		}
-		private VannikTech.Emojis.EmojiTextView __home_preview;
+		private Com.Vanniktech.Emoji.EmojiTextView __home_preview;
 
 		[global::Android.Runtime.PreserveAttribute (Conditional=true)]
 		public item_folder (global::Android.App.Activity client, global::Xamarin.Android.Design.OnLayoutItemNotFoundHandler itemNotFoundHandler = null)

@@ -1,6 +1,6 @@
 using Android.Views;
 using FendaVik.FlexibleAdapter;
-using VannikTech.Emojis;
+using Com.Vanniktech.Emoji;
 
 namespace Bellanex.Client.AndroidClient.FlexibleAdapterItems
 {

@@ -37,7 +37,7 @@ namespace Bellanex.Client.AndroidClient.Fragments
     using Android.Content.PM;
     using Android.Runtime;
     using Android.Webkit;
-    using ExoPlayer.UI;
+    using Com.Google.Android.Exoplayer2.UI;
     using FendaVik.FlexibleAdapter.Items;
     using Utilities;
     using Binding;

@@ -1,9 +1,9 @@
-// Stands in for the Vanniktech emoji library (VannikTech.Emojis, Com.Vanniktech.Emoji): emoji views are plain text views.
+// Stands in for the Vanniktech emoji library (Com.Vanniktech.Emoji): emoji views are plain text views.
 using Android.Content;
 using Android.Runtime;
 using Android.Views;
 
-namespace VannikTech.Emojis
+namespace Com.Vanniktech.Emoji
 {
     public class EmojiTextView : Android.Support.V7.Widget.AppCompatTextView
     {
@@ -53,7 +53,7 @@ namespace VannikTech.Emojis
     }
 }
 
-namespace VannikTech.Emojis.Listeners
+namespace Com.Vanniktech.Emoji.Listeners
 {
     public interface IOnEmojiPopupShownListener : IJavaObject
     {

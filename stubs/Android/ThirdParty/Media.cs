@@ -91,13 +91,6 @@ namespace Com.Google.Android.Exoplayer2.UI
     }
 }
 
-namespace ExoPlayer.UI
-{
-    public interface IPlayerControlView : IJavaObject
-    {
-    }
-}
-
 namespace OtaliaStudios.CameraView
 {
     public enum SessionType
