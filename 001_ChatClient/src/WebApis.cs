@@ -171,6 +171,19 @@ namespace Bellanex.ChatClient
 			return ((nStatusCode >= 200) && (nStatusCode <= 299));
 		}
 
+		// The server's answer, an error status too (GetResponse throws for one)
+		static HttpWebResponse GetResponse(WebRequest request)
+		{
+			try
+			{
+				return (HttpWebResponse)request.GetResponse();
+			}
+			catch (WebException wex) when (wex.Response is HttpWebResponse response)
+			{
+				return response;
+			}
+		}
+
 		/// <summary>
 		/// 上传
 		/// </summary>
@@ -207,14 +220,7 @@ namespace Bellanex.ChatClient
 
 				try
 				{
-					try
-					{
-						response = (HttpWebResponse)request.GetResponse();
-					}
-					catch (WebException wex) when (wex.Response is HttpWebResponse)
-					{
-						response = (HttpWebResponse)wex.Response;
-					}
+					response = GetResponse(request);
 					if (!WebApis.IsSuccessStatusCode(response.StatusCode))
 					{
 						if (response.StatusCode == HttpStatusCode.Unauthorized)
@@ -347,16 +353,7 @@ namespace Bellanex.ChatClient
                 requestStream.Write(trailer, 0, trailer.Length);
 			}
 
-			HttpWebResponse response;
-			try
-			{
-				response = (HttpWebResponse)request.GetResponse();
-			}
-			catch (WebException wex) when (wex.Response is HttpWebResponse)
-			{
-				response = (HttpWebResponse)wex.Response;
-			}
-			using (response)
+			using (HttpWebResponse response = GetResponse(request))
 			{
 				if (!WebApis.IsSuccessStatusCode(response.StatusCode))
 				{

@@ -160,15 +160,6 @@ namespace Bellanex.Client.AndroidClient.Activities
                 members = Main.Client.GetGroupMembersInfo(group.GID)
                     .OrderByDescending(x => x.IsAdmin).Select(x => new MemberResponseItem(x, GetString(Resource.String.admin))).ToList();
             }
-            catch (ChatClientException exception)
-            {
-                RunOnUiThread(() =>
-                {
-                    R.ReloadableRefresher.Refreshing = false;
-                    Snackbar.Make(R.ReloadableTable, exception.Message, Snackbar.LengthLong).Show();
-                });
-                return;
-            }
             catch (Exception exception)
             {
                 Sentry.SentrySdk.CaptureException(exception);

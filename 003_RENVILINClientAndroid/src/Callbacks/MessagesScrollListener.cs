@@ -23,13 +23,11 @@ namespace Bellanex.Client.AndroidClient.Callbacks {
             }
             Task.Run(() => {
                 foreach (var item in delivered) {
-                    {
-                        Main.Client.MessageRead(item.ServerId);
-                        if (item is AnnouncementMessage message) {
-                            var info = Main.Client.GetAnnouncementById(message.Announcement.ZhihuiID);
-                            if (info != null && !info.RequiresConfirmation) { //Auto mark read if not requires confirmation
-                                Main.Client.MarkAnnouncementRead(message.Announcement.ZhihuiID);
-                            }
+                    Main.Client.MessageRead(item.ServerId);
+                    if (item is AnnouncementMessage message) {
+                        var info = Main.Client.GetAnnouncementById(message.Announcement.ZhihuiID);
+                        if (info != null && !info.RequiresConfirmation) { //Auto mark read if not requires confirmation
+                            Main.Client.MarkAnnouncementRead(message.Announcement.ZhihuiID);
                         }
                     }
                 }

@@ -6,7 +6,6 @@ using Android.Support.V7.Widget;
 using Android.Views;
 using Android.Widget;
 using FendaVik.FlexibleAdapter;
-using System.Runtime.CompilerServices;
 using Newtonsoft.Json;
 using ZhangHai.MaterialProgressBar;
 
@@ -15,8 +14,6 @@ namespace Bellanex.Client.AndroidClient.FlexibleAdapterItems
     public abstract class FileBundleMessage : AbstractMessageItem
     {
         protected MaterialProgressBar Indicator { get; private set; }
-        private static readonly ConditionalWeakTable<MaterialProgressBar, FileBundleMessage> IndicatorOwners =
-            new ConditionalWeakTable<MaterialProgressBar, FileBundleMessage>();
         public string Name { get; }
         public string Url { get; }
         public string Extension { get; }
@@ -39,14 +36,9 @@ namespace Bellanex.Client.AndroidClient.FlexibleAdapterItems
             base.BindViewHolder(adapter, viewHolder, position, payloads);
             if (!(viewHolder is FileBundleHolder holder))
                 return;
-            if (holder.UploadIndicator != null)
-            {
-                if (IndicatorOwners.TryGetValue(holder.UploadIndicator, out var previous) && !ReferenceEquals(previous, this) && ReferenceEquals(previous.Indicator, holder.UploadIndicator))
-                    previous.Indicator = null;
-                IndicatorOwners.Remove(holder.UploadIndicator);
-                IndicatorOwners.Add(holder.UploadIndicator, this);
-            }
             Indicator = holder.UploadIndicator;
+            if (Indicator != null)
+                Indicator.Tag = this;
             holder.FileName.Text = this.Name;
             if (holder.Status is null)
                 return;
@@ -95,12 +87,11 @@ namespace Bellanex.Client.AndroidClient.FlexibleAdapterItems
             if (Indicator is null) return;
             activity.RunOnUiThread(() =>
             {
-                var indicator = Indicator;
-                if (indicator is null) return;
-                indicator.Indeterminate = false;
-                indicator.Progress = percentage;
+                if (!ReferenceEquals(Indicator.Tag, this)) return;
+                Indicator.Indeterminate = false;
+                Indicator.Progress = percentage;
                 if (percentage >= 99)
-                    indicator.Indeterminate = true;
+                    Indicator.Indeterminate = true;
             });
         }
     }

@@ -91,7 +91,7 @@ namespace Bellanex.Client.AndroidClient.FlexibleAdapterItems
             if (!(viewHolder is MediaMessageHolder holder))
                 return;
             view = holder;
-            holder.ItemView.Tag = this;
+            holder.Indicator.Tag = this;
             holder.PlayButton.Visibility = Type == MediaType.Video ? ViewStates.Visible : ViewStates.Gone;
             var url = Path.StartsWith("/", StringComparison.Ordinal) ? Path : Path + "?type=thumb";
             var placeholder = UIHelpers.TintVectorDrawable(holder.MessageBubble.Context,
@@ -121,7 +121,7 @@ namespace Bellanex.Client.AndroidClient.FlexibleAdapterItems
             if (holder is null) return;
             activity.RunOnUiThread(() =>
             {
-                if (!ReferenceEquals(holder.ItemView.Tag, this)) return;
+                if (!ReferenceEquals(holder.Indicator.Tag, this)) return;
                 holder.Indicator.Indeterminate = false;
                 holder.Indicator.Progress = percentage;
                 if (percentage >= 99)

@@ -19,7 +19,6 @@ namespace Bellanex.Client.AndroidClient.FlexibleAdapterItems
         public AppCompatImageView MessageBubble { get; }
         public AppCompatTextView AudioLength { get; }
         public MaterialProgressBar UploadIndicator { get; }
-        public object BoundItem { get; set; }
         public VoicemailHolder(View view, FlexibleAdapter adapter)
             : base(view, adapter)
         {
@@ -52,8 +51,6 @@ namespace Bellanex.Client.AndroidClient.FlexibleAdapterItems
     public abstract class VoicemailMessage : AbstractMessageItem
     {
         protected MaterialProgressBar Indicator { get; private set; }
-        private VoicemailHolder boundHolder;
-        protected bool IsIndicatorCurrent => boundHolder != null && ReferenceEquals(boundHolder.BoundItem, this);
         public double Length { get; }
         public string URL { get; }
         public VoicemailMessage(SQLiteChatMessage message, bool showSender) : base(message, showSender)
@@ -71,8 +68,8 @@ namespace Bellanex.Client.AndroidClient.FlexibleAdapterItems
                 return;
 
             Indicator = holder.UploadIndicator;
-            boundHolder = holder;
-            holder.BoundItem = this;
+            if (Indicator != null)
+                Indicator.Tag = this;
             holder.AudioLength.Text = TimeSpan.FromSeconds(Length).ToString(@"mm\:ss");
             if (holder.Status == null)
                 return;
@@ -112,7 +109,7 @@ namespace Bellanex.Client.AndroidClient.FlexibleAdapterItems
                 return;
             activity.RunOnUiThread(() =>
             {
-                if (!IsIndicatorCurrent)
+                if (!ReferenceEquals(Indicator.Tag, this))
                     return;
                 Indicator.Indeterminate = false;
                 Indicator.Progress = percentage;
