@@ -34,6 +34,7 @@ namespace Bellanex.Tests
         {
             var bob = LoggedInWithFriend("13800000051", "13800000052");
             bob.PostMessageAsync(bob.PreparePostMessage("first", Main.Client.Uid));
+            Assert.True(_device.WaitFor(() => _device.Screen().Contains("first"))); // each post goes on its own task: the order is the test's
             bob.PostMessageAsync(bob.PreparePostMessage("second", Main.Client.Uid));
 
             Assert.True(_device.WaitFor(() => _device.Screen().Contains("second")));
